@@ -1,0 +1,12 @@
+namespace BuildSidekick.Controls
+{
+    /// <summary>
+    /// How the project tree orders its nodes.
+    /// </summary>
+    public enum ProjectTreeViewMode
+    {
+        Ordered,
+        Categorized
+    }
+
+}

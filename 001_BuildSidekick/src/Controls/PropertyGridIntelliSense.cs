@@ -1,0 +1,60 @@
+using System;
+using System.Windows.Forms;
+
+namespace BuildSidekick.Controls {
+  /// <summary>
+  /// IntelliSense attached to PropertyGrid control.
+  /// </summary>
+  internal class PropertyGridIntelliSense : PropertyGrid {
+    #region Contants
+    /// <summary>
+    /// PropertyGrid's inner grid view and edit box are internal types, so they are matched by full
+    /// type name string; a rename in the framework makes these checks silently fail.
+    /// </summary>
+    private const string cGridViewTypeName = "System.Windows.Forms.PropertyGridInternal.PropertyGridView";
+    private const string cGridViewEditTypeName = "System.Windows.Forms.PropertyGridInternal.PropertyGridView+GridViewEdit";
+    #endregion
+
+    #region Fields
+    IntelliSence _intelliSence;
+    #endregion
+
+    #region Constructors
+    public PropertyGridIntelliSense() {
+      System.Windows.Forms.ListBox ListBox = new ListBox();
+      foreach (System.Windows.Forms.Control ctrl in this.Controls) {
+        // The list box is parented to the grid view so it draws over the property rows; if no
+        // child matches, it is never added to any control.
+        if (ctrl.GetType().ToString() == cGridViewTypeName) {
+          ctrl.Controls.Add((Control)ListBox);
+        }
+      }
+      this._intelliSence = new IntelliSence(ListBox, false);
+    }
+    #endregion
+
+    #region Event handlers
+    protected override void OnLeave(EventArgs e) {
+      this._intelliSence.OnLeave();
+      base.OnLeave(e);
+    }
+
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
+      // Reassigned on every key because ParentForm can change after construction.
+      this._intelliSence.ParentControl = this.ParentForm;
+      var activeControl = this.ActiveControl;
+      if (this.SelectedGridItem == null) {
+        return base.ProcessCmdKey(ref msg, keyData);
+      }
+      if (activeControl.GetType().ToString() == cGridViewEditTypeName) {
+        this._intelliSence.TextBox = activeControl as TextBox;
+        // A handled key is swallowed so the edit box never sees it.
+        if (this._intelliSence.ProccesKey(keyData)) {
+          return true;
+        }
+      }
+      return base.ProcessCmdKey(ref msg, keyData);
+    }
+    #endregion
+  }
+}

@@ -1,0 +1,7 @@
+namespace BuildSidekick.Forms
+{
+    /// <summary>
+    /// Returns whether the reload succeeded.
+    /// </summary>
+    public delegate bool ReloadDelegate();
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections;
+using System.Reflection;
+
+namespace BuildSidekick.GAC
+{
+    /// <summary>
+    /// Lists the assemblies in the global assembly cache through a non-public framework type
+    /// reached by reflection.
+    /// </summary>
+    static class GacBrowser
+    {
+        public static ArrayList ReadGAC()
+        {
+            // The type is looked up by name at run time. If it cannot be found, implementedType is
+            // null.
+            var implementedType = Type.GetType(cFusionNamespace);
+
+            var readCache = implementedType.GetMethod(cReadCacheMethod, BindingFlags.Static | BindingFlags.Public);
+            // This flag is passed to ReadCache to choose the global assembly cache.
+            const uint assGac = 0x2;
+
+            var list = new ArrayList();
+                // ReadCache fills the list passed in. It is invoked as a static method, so the
+                // target is null.
+                readCache.Invoke(null, new object[] {list, null, assGac});
+
+            return list;
+        }
+
+        private const string cFusionNamespace = "Microsoft.Win32.Fusion";
+        private const string cReadCacheMethod = "ReadCache";
+    }
+}
