@@ -643,4 +643,301 @@ namespace MSHelpServices
         [System.Runtime.InteropServices.DispIdAttribute(68361)]
         int GetFilterTopicCount([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrQuery);
     }
+    
+    /// <summary>
+    /// This is a dual list of the filters defined for a collection. It extends IEnumerable so that
+    /// foreach can be used over it.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("C1C733B7-F99C-4F2D-B9C1-4674E889D646")]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    public interface IHxFilters : System.Collections.IEnumerable
+    {
+        
+        [System.Runtime.InteropServices.DispIdAttribute(76288)]
+        int Count
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(76288)]
+            get;
+        }
+        
+        /// <summary>
+        /// ItemAt takes an int index, and range checking is left to the COM side.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+        [System.Runtime.InteropServices.DispIdAttribute(76289)]
+        IHxRegFilter ItemAt([System.Runtime.InteropServices.In()] int index);
+        
+        /// <summary>
+        /// This is the same enumerator wrapping as in the other list interfaces: DispId -4 and the
+        /// exact CustomMarshalers assembly string must stay.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMar" +
+            "shalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        [System.Runtime.InteropServices.DispIdAttribute(-4)]
+        new System.Collections.IEnumerator GetEnumerator();
+    }
+    
+    /// <summary>
+    /// This is a dual interface for one registered filter: its name and the query that defines it.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("4BC048E6-1CE5-449A-8040-B5C4CAA349AA")]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    public interface IHxRegFilter
+    {
+        
+        [System.Runtime.InteropServices.DispIdAttribute(76544)]
+        string Name
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            [System.Runtime.InteropServices.DispIdAttribute(76544)]
+            get;
+        }
+        
+        [System.Runtime.InteropServices.DispIdAttribute(76545)]
+        string Query
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            [System.Runtime.InteropServices.DispIdAttribute(76545)]
+            get;
+        }
+    }
+    
+    /// <summary>
+    /// This dual interface walks the help registry. It is the default interface of the creatable
+    /// HxRegistryWalkerClass.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("F4B57B1D-0B02-4491-AAFE-834F758DD637")]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    public interface IHxRegistryWalker
+    {
+        /// <summary>
+        /// RegisteredNamespaceList is a method, not an indexed property. An empty bstrStart lists
+        /// every registered namespace; the list is 1-based.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+        [System.Runtime.InteropServices.DispIdAttribute(76800)]
+        IHxRegNamespaceList RegisteredNamespaceList([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrStart);
+    }
+    
+    /// <summary>
+    /// This is a dual interface for one registered help namespace (a collection).
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("49B8257A-C19F-4EF2-AD23-324866709516")]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    public interface IHxRegNamespace
+    {
+        
+        [System.Runtime.InteropServices.DispIdAttribute(77056)]
+        string Name
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            [System.Runtime.InteropServices.DispIdAttribute(77056)]
+            get;
+        }
+        
+        [System.Runtime.InteropServices.DispIdAttribute(77057)]
+        string Description
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            [System.Runtime.InteropServices.DispIdAttribute(77057)]
+            get;
+        }
+    }
+    
+    /// <summary>
+    /// This is a dual list of registered namespaces. It extends IEnumerable so that foreach can be
+    /// used over it.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("EABD9788-79E2-430E-8C07-4254E002EF8B")]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    public interface IHxRegNamespaceList : System.Collections.IEnumerable
+    {
+        
+        [System.Runtime.InteropServices.DispIdAttribute(77312)]
+        int Count
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(77312)]
+            get;
+        }
+        
+        /// <summary>
+        /// Item is 1-based: valid indexes run from 1 to Count.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+        [System.Runtime.InteropServices.DispIdAttribute(0)]
+        IHxRegNamespace Item([System.Runtime.InteropServices.In()] int index);
+        
+        /// <summary>
+        /// This is the same enumerator wrapping as in the other list interfaces: DispId -4 and the
+        /// exact CustomMarshalers assembly string must stay.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMar" +
+            "shalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        [System.Runtime.InteropServices.DispIdAttribute(-4)]
+        new System.Collections.IEnumerator GetEnumerator();
+    }
+    
+    /// <summary>
+    /// This is a dual interface for one registered plug-in, which joins a child namespace into a
+    /// parent one.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("931AE834-1E45-44DF-A336-B722842CDCFE")]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    public interface IHxRegPlugIn
+    {
+        
+        [System.Runtime.InteropServices.DispIdAttribute(77568)]
+        string ParentNamespace
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            [System.Runtime.InteropServices.DispIdAttribute(77568)]
+            get;
+        }
+        
+        [System.Runtime.InteropServices.DispIdAttribute(77569)]
+        string ChildNamespace
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            [System.Runtime.InteropServices.DispIdAttribute(77569)]
+            get;
+        }
+    }
+    
+    /// <summary>
+    /// This is a dual interface for one title registered in a namespace.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("A6491CF3-73D0-484D-B2F6-A8B3682AE997")]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    public interface IHxRegTitle
+    {
+        
+        [System.Runtime.InteropServices.DispIdAttribute(77824)]
+        string Name
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            [System.Runtime.InteropServices.DispIdAttribute(77824)]
+            get;
+        }
+        
+        /// <summary>
+        /// Language is the title's locale id.
+        /// </summary>
+        [System.Runtime.InteropServices.DispIdAttribute(77825)]
+        int Language
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(77825)]
+            get;
+        }
+    }
+    
+    /// <summary>
+    /// This is a dual interface for one help topic.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("6C16FCED-937C-4D08-84F2-124CA37CB9E7")]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
+    public interface IHxTopic
+    {
+        
+        [System.Runtime.InteropServices.DispIdAttribute(78080)]
+        string Title
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            [System.Runtime.InteropServices.DispIdAttribute(78080)]
+            get;
+        }
+        
+        [System.Runtime.InteropServices.DispIdAttribute(78081)]
+        string URL
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            [System.Runtime.InteropServices.DispIdAttribute(78081)]
+            get;
+        }
+    }
+    
+    /// <summary>
+    /// The status carried by IHxCancel.Cancel: the COM side keeps going while it reads Continue.
+    /// </summary>
+    public enum HxCancelStatus
+    {
+        HxCancelStatus_Continue = 0,
+        HxCancelStatus_Cancel = 1,
+    }
+    
+    /// <summary>
+    /// The property ids passed to IHxCollection.GetProperty and SetProperty.
+    /// </summary>
+    public enum HxCollectionPropId
+    {
+        HxCollectionProp_NamespaceName = 0,
+        HxCollectionProp_LangId = 1,
+        HxCollectionProp_Title = 2,
+    }
+    
+    /// <summary>
+    /// The property ids passed to GetProperty and SetProperty of IHxAttrName, IHxAttrValue and
+    /// IHxAttribute.
+    /// </summary>
+    public enum HxQueryPropId
+    {
+        HxQueryProp_Name = 0,
+        HxQueryProp_DisplayName = 1,
+        HxQueryProp_Value = 2,
+    }
+    
+    /// <summary>
+    /// This is the coclass interface: it carries the IID of the default interface and names the
+    /// creatable class through CoClassAttribute.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("F4B57B1D-0B02-4491-AAFE-834F758DD637")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(HxRegistryWalkerClass))]
+    public interface HxRegistryWalker : IHxRegistryWalker
+    {
+    }
+    
+    /// <summary>
+    /// This is the creatable COM class behind HxRegistryWalker. Its members are extern and bound by
+    /// the runtime; where the class is not registered (or there is no COM, as on Mono on Linux),
+    /// creating it throws.
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("348CA359-835F-4E2E-9FD0-B9B566C36C94")]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    public class HxRegistryWalkerClass : IHxRegistryWalker, HxRegistryWalker
+    {
+        // No constructor is declared: C# forbids one on a ComImport class, and the compiler emits
+        // the parameterless, runtime-implemented constructor that creates the COM object.
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall, MethodCodeType=System.Runtime.CompilerServices.MethodCodeType.Runtime)]
+        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
+        [System.Runtime.InteropServices.DispIdAttribute(76800)]
+        public virtual extern IHxRegNamespaceList RegisteredNamespaceList([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrStart);
+    }
 }

@@ -17,7 +17,6 @@ namespace BuildSidekick.Configuration
     using Microsoft.Build.Framework;
     using Microsoft.Win32;
 
-    using BuildSidekick.BuildEngine;
     using BuildSidekick.ProjectDOM;
     using BuildSidekick.Tools;
     using Editors;

@@ -44,8 +44,8 @@ namespace BuildSidekick.Configuration
         /// Unlike IsPre35Scheme, this and IsPre45Scheme read the schema version of
         /// Project.BuildConfiguration rather than of this instance.
         /// </summary>
-        public bool IsPre40Scheme { get { return (Project.BuildConfiguration.SchemaVersion == SchemaVersion.NotSet || Project.BuildConfiguration.SchemaVersion == SchemaVersion.Framework35); } }
-        public bool IsPre45Scheme { get { return (Project.BuildConfiguration.SchemaVersion == SchemaVersion.NotSet || Project.BuildConfiguration.SchemaVersion == SchemaVersion.Framework35 || Project.BuildConfiguration.SchemaVersion == SchemaVersion.Framework40); } }
+        public bool IsPre40Scheme { get { return (Project.BuildConfiguration.SchemaVersion == SchemaVersion.Framework20 || Project.BuildConfiguration.SchemaVersion == SchemaVersion.Framework35); } }
+        public bool IsPre45Scheme { get { return (Project.BuildConfiguration.SchemaVersion == SchemaVersion.Framework20 || Project.BuildConfiguration.SchemaVersion == SchemaVersion.Framework35 || Project.BuildConfiguration.SchemaVersion == SchemaVersion.Framework40); } }
 
         public List<PropertyConfiguration> ProjectProperties
         {

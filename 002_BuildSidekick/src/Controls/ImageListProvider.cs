@@ -129,6 +129,7 @@ namespace BuildSidekick.Controls
             _imageList.Images.Add(cTargetsImageKey, global::BuildSidekick.Core.Properties.Resources.Targets);
             _imageList.Images.Add(cTargetImageKey, global::BuildSidekick.Core.Properties.Resources.Target);
             _imageList.Images.Add(cTargetImportedImageKey, global::BuildSidekick.Core.Properties.Resources.Target_Import);
+            _imageList.Images.Add(cTargetsImportedImageKey, global::BuildSidekick.Core.Properties.Resources.Target_Import);
             // The ProjectExtension and ProjectExtensions keys both use the Project_Extensions
             // images, so either key gives the same icon.
             _imageList.Images.Add(cProjectExtensionImageKey, global::BuildSidekick.Core.Properties.Resources.Project_Extensions);
@@ -137,11 +138,13 @@ namespace BuildSidekick.Controls
             _imageList.Images.Add(cProjectImportedImageKey, global::BuildSidekick.Core.Properties.Resources.Project_Import);
             _imageList.Images.Add(cPropertyGroupImageKey, global::BuildSidekick.Core.Properties.Resources.Property_Group);            
             _imageList.Images.Add(cPropertyGroupImportedImageKey, global::BuildSidekick.Core.Properties.Resources.Property_Group_Import);
+            _imageList.Images.Add(cPropertyGroupsImageKey, global::BuildSidekick.Core.Properties.Resources.Property_Group);
             _imageList.Images.Add(cPropertyImageKey, global::BuildSidekick.Core.Properties.Resources.Property);            
             _imageList.Images.Add(cPropertiesImageKey, global::BuildSidekick.Core.Properties.Resources.MSBuild_Properties);
             _imageList.Images.Add(cPropertyImportedImageKey, global::BuildSidekick.Core.Properties.Resources.Property_Import);
             _imageList.Images.Add(cItemGroupImageKey, global::BuildSidekick.Core.Properties.Resources.Item_Group);
             _imageList.Images.Add(cItemGroupImportedImageKey, global::BuildSidekick.Core.Properties.Resources.Item_Group_Import);
+            _imageList.Images.Add(cItemGroupsImageKey, global::BuildSidekick.Core.Properties.Resources.Item_Group);
             _imageList.Images.Add(cTaskImageKey, global::BuildSidekick.Core.Properties.Resources.Task);
             _imageList.Images.Add(cTaskImportedImageKey, global::BuildSidekick.Core.Properties.Resources.Task_Import);
             _imageList.Images.Add(cImportImageKey, global::BuildSidekick.Core.Properties.Resources.Import);

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 
 using BuildSidekick.Configuration;
+using BuildSidekick.ProjectDOM;
 
 namespace BuildSidekick.Editors
 {
@@ -30,7 +31,7 @@ namespace BuildSidekick.Editors
         {
             // Schema versions up to 4.5 (and unset) get only True/False; every other version also
             // gets the three named error modes.
-            if (Project.BuildConfiguration.SchemaVersion == SchemaVersion.NotSet || 
+            if (Project.BuildConfiguration.SchemaVersion == SchemaVersion.Framework20 || 
                 Project.BuildConfiguration.SchemaVersion == SchemaVersion.Framework35 ||
                 Project.BuildConfiguration.SchemaVersion == SchemaVersion.Framework40 ||
                 Project.BuildConfiguration.SchemaVersion == SchemaVersion.Framework45

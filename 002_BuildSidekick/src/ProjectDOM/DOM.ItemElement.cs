@@ -1,6 +1,3 @@
-using ActiproSoftware.Text;
-using ActiproSoftware.Text.Parsing;
-using BuildSidekick.Utilities;
 using System;
 using System.Xml;
 using System.Collections.Generic;
@@ -484,12 +481,12 @@ namespace BuildSidekick.ProjectDOM
         }
         else
         {
-          lText = String.Format(cTextFormat, Exclude.Substring(0, cItemTextMaxLength), cMultiDots);
+          lText = Exclude.Length > cItemTextMaxLength ? String.Format(cTextFormat, Exclude.Substring(0, cItemTextMaxLength), cMultiDots) : Exclude;
         }
       }
       else
       {
-        lText = String.Format(cTextFormat, Include.Substring(0, cItemTextMaxLength), cMultiDots);
+        lText = Include.Length > cItemTextMaxLength ? String.Format(cTextFormat, Include.Substring(0, cItemTextMaxLength), cMultiDots) : Include;
       }
 
       return String.Format(cFullTextFormat, Name, lText);

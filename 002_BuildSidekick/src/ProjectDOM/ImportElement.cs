@@ -193,7 +193,7 @@ namespace BuildSidekick.ProjectDOM
                 // before it is detached, and OnChildDeleted lets listeners drop it.
                 if (this.Children.Count > 0)
                 {
-                    Project.FreeImportsPaths(this);
+                    ProjectDOM.Project.FreeImportsPaths(this);
                     BaseElement removedChild = this.Children[0];
                     this.Children.Remove(removedChild);
                     OnChildDeleted(removedChild);
@@ -209,9 +209,9 @@ namespace BuildSidekick.ProjectDOM
             {
                 // Clearing first means only messages from this parse are copied into the local
                 // list.
-                Project.Messages.Clear();
-                Project.ParseImports(this);
-                messages.AddRange( Project.Messages);
+                ProjectDOM.Project.Messages.Clear();
+                ProjectDOM.Project.ParseImports(this);
+                messages.AddRange( ProjectDOM.Project.Messages);
             }
 
             // Validation runs last, so it checks the final attributes and the children after

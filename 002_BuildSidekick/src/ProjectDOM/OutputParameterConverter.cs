@@ -29,8 +29,8 @@ namespace BuildSidekick.ProjectDOM
         }
 
         /// <summary>
-        /// The parent descriptor's DisplayName is used as the output's parameter name, so a
-        /// required output shown as "*X" is looked up under "*X".
+        /// The parent descriptor's DisplayName is used as the output's parameter name; a
+        /// required output shown as "*X" is written and looked up as "X".
         /// </summary>
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
         {
@@ -141,7 +141,7 @@ namespace BuildSidekick.ProjectDOM
                 if ((_output = _task.GetOutput(_outputName)) == null)
                 {
                     _output = _task.AddChild(ElementType.Output) as OutputElement; 
-                    _output.TaskParameter = _outputName;
+                    _output.TaskParameter = _outputName.TrimStart('*');
                 }
             }
             

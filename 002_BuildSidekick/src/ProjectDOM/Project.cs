@@ -430,25 +430,11 @@ namespace BuildSidekick.ProjectDOM
 
 			_environmentProperties = new Dictionary<string, string>();
 
-			// MSBuild keeps its environment property table internal, so it is reached by
-			// reflection. Single throws unless exactly one referenced assembly is named
-			// "Microsoft.Build". The result is cached for the life of the process, so later
-			// environment changes are not seen.
-			Assembly msbuildAssembly = Assembly.Load(
-				    Assembly.GetExecutingAssembly().GetReferencedAssemblies()
-				            .Single(a => a.Name == "Microsoft.Build"));
-            
-			Type utilities = msbuildAssembly.GetType("Microsoft.Build.Internal.Utilities");
-			MethodInfo getEnvironmentProperties = utilities.GetMethod("GetEnvironmentProperties", BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.FlattenHierarchy);
-			
-			object environmentProperties = getEnvironmentProperties.Invoke(null, null);
-			dynamic properties = environmentProperties;
-
-			// Each returned entry is assumed to be a ProjectPropertyInstance, and the dynamic
-			// enumeration fails at run time otherwise. A later entry with the same name overwrites
-			// an earlier one.
-			foreach (ProjectPropertyInstance prop in properties)
-				_environmentProperties[prop.Name] = prop.EvaluatedValue;
+			// The table comes from MSBuild's public BuildParameters, which every MSBuild host
+			// (including Mono's) provides. The result is cached for the life of the process, so
+			// later environment changes are not seen.
+			foreach (KeyValuePair<string, string> prop in new BuildParameters().EnvironmentProperties)
+				_environmentProperties[prop.Key] = prop.Value;
 
 			return _environmentProperties;
 		}

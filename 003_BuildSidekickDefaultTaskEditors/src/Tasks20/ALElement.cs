@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20 {
 	/// through the constants below.
 	/// </summary>
 	[Help("2ddefbf2-5662-4d55-99a6-ac383bf44560")]
-	[Associate(RuntimeVersion.Net20, "AL", "Microsoft.Build.Tasks.AL")]
+	[Associate(RuntimeVersion.Framework20, "AL", "Microsoft.Build.Tasks.AL")]
 	public class ALElement : TaskElement {
 		
 		/// <summary>

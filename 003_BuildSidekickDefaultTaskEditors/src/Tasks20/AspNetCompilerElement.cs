@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// cannot be edited.
     /// </summary>
     [Help("f811c019-a67b-4d54-82e6-e29549496f6e")]
-    [Associate(RuntimeVersion.v2_0, "AspNetCompiler", "Microsoft.Build.Tasks.AspNetCompiler")]
+    [Associate(RuntimeVersion.Framework20, "AspNetCompiler", "Microsoft.Build.Tasks.AspNetCompiler")]
     public class AspNetCompilerElement : TaskElement
     {
         #region Attributes

@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// input, and the other four properties are outputs stored as XML attributes.
     /// </summary>
     [Help("8f8314cc-82a6-4f16-a62d-b9f0d1d5e274")]
-    [Associate(RuntimeVersion.v2_0, "AssignCulture", "Microsoft.Build.Tasks.AssignCulture")]
+    [Associate(RuntimeVersion.Framework20, "AssignCulture", "Microsoft.Build.Tasks.AssignCulture")]
     public class AssignCultureElement : TaskElement
     {
         #region Attributes

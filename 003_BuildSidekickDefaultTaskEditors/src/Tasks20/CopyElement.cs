@@ -1,6 +1,5 @@
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.Editors;
-using BuildSidekick.ExpressionTree;
 using BuildSidekick.ProjectDOM;
 using Microsoft.Build.Framework;
 using System.Collections.Generic;
@@ -15,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// Binds this editor to the MSBuild Copy task for the 2.0 runtime; the name string must match
     /// the task element name in the project XML for the editor to be picked.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.Net20, "Copy", "Microsoft.Build.Tasks.Copy")]
+    [AssociateAttribute(RuntimeVersion.Framework20, "Copy", "Microsoft.Build.Tasks.Copy")]
     [HelpAttribute("a46ba9da-3e4e-4890-b4ea-09a099b6bc40")]
     public class CopyElement : TaskElement
     {

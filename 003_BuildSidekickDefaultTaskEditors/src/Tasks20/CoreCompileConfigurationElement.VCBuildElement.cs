@@ -7,7 +7,6 @@ using System.Web;
 using System.Xml;
 using Microsoft.Build.Framework;
 
-using BuildSidekick.Common;
 using BuildSidekick.ProjectDOM;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
@@ -19,7 +18,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// the same name.
     /// </summary>
     [HelpAttribute("0dba862c-ccd9-41ac-8f22-bbaec18661fc")]
-    [Associate(RuntimeVersion.Version20,"VCBuild","Microsoft.Build.Tasks.VCBuild")]
+    [Associate(RuntimeVersion.Framework20,"VCBuild","Microsoft.Build.Tasks.VCBuild")]
     public class VCBuildElement:TaskElement
     {
         private const string cAdditionalLibPaths = "AdditionalLibPaths";

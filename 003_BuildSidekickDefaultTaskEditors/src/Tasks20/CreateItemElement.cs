@@ -1,6 +1,5 @@
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.Editors;
-using BuildSidekick.ExpressionTree;
 using BuildSidekick.ProjectDOM;
 using Microsoft.Build.Framework;
 using System.Collections;
@@ -17,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// Same task name as the 3.5 CreateItemElement; the runtime version in this attribute is what
     /// tells the two apart.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.Net20, "CreateItem", "Microsoft.Build.Tasks.CreateItem")]
+    [AssociateAttribute(RuntimeVersion.Framework20, "CreateItem", "Microsoft.Build.Tasks.CreateItem")]
     [HelpAttribute("c4311f38-979e-4324-b524-9e8c1cbdc41a")]
     public class CreateItemElement : TaskElement
     {

@@ -1,6 +1,5 @@
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.Editors;
-using BuildSidekick.ExpressionTree;
 using BuildSidekick.ProjectDOM;
 using Microsoft.Build.Framework;
 using System.Collections;
@@ -15,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// <summary>
     /// Binds this editor to the MSBuild CreateProperty task for the 2.0 runtime.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.Net20, "CreateProperty", "Microsoft.Build.Tasks.CreateProperty")]
+    [AssociateAttribute(RuntimeVersion.Framework20, "CreateProperty", "Microsoft.Build.Tasks.CreateProperty")]
     [HelpAttribute("fbc31a88-62d4-43d2-b739-68ef3fac38f5")]
     public class CreatePropertyElement : TaskElement
     {

@@ -1,6 +1,5 @@
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.Editors;
-using BuildSidekick.ExpressionTree;
 using BuildSidekick.ProjectDOM;
 using Microsoft.Build.Framework;
 using System;
@@ -16,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// <summary>
     /// Binds this editor to the MSBuild Csc task for the 2.0 runtime.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.Net20, "Csc", "Microsoft.Build.Tasks.Csc")]
+    [AssociateAttribute(RuntimeVersion.Framework20, "Csc", "Microsoft.Build.Tasks.Csc")]
     [HelpAttribute("d8c19b36-f5ca-484b-afa6-8ff3b90e103a")]
     public class CscElement : TaskElement
     {

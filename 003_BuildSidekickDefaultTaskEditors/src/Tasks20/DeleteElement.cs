@@ -11,7 +11,7 @@ using BuildSidekick.ProjectDOM;
 namespace BuildSidekick.DefaultTaskEditors.Tasks20
 {
     [Help("916bb2e3-3017-4828-ae27-c0b5c99bbb48")]
-    [Associate(RuntimeVersion.Net20, "Delete", "Microsoft.Build.Tasks.Delete")]
+    [Associate(RuntimeVersion.Framework20, "Delete", "Microsoft.Build.Tasks.Delete")]
     public class DeleteElement : TaskElement
     {
         private const string cDeletedFilesAttribute = "DeletedFiles";

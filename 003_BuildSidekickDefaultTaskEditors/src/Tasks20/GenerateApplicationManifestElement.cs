@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// edits the build file itself, and the class holds no copies of the values.
     /// </summary>
     [Help("a494102b-0cb2-4755-8e2a-d2c0f39fac1d")]
-    [Associate(RuntimeVersion.v2_0, "GenerateApplicationManifest", "Microsoft.Build.Tasks.GenerateApplicationManifest")]
+    [Associate(RuntimeVersion.Framework20, "GenerateApplicationManifest", "Microsoft.Build.Tasks.GenerateApplicationManifest")]
     public class GenerateApplicationManifestElement : TaskElement
     {
         #region Attributes

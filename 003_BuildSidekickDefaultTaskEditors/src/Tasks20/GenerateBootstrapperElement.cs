@@ -19,7 +19,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// configuration for ClickOnce setups.
     /// </para>
     /// </remarks>
-    [Associate(RuntimeVersion.v2_0, "GenerateBootstrapperElement", "Microsoft.Build.Tasks.GenerateBootstrapperElement")]
+    [Associate(RuntimeVersion.Framework20, "GenerateBootstrapper", "Microsoft.Build.Tasks.GenerateBootstrapper")]
     [Help("ca3ba2c6-d2ea-41f2-b7e3-0fc2b0730460")]
     public class GenerateBootstrapperElement : TaskElement
     {

@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// This task is used to generate the deployment manifest.
     /// </para>
     /// </remarks>
-    [Associate(RuntimeVersion.v2_0, "GenerateDeploymentManifest", "Microsoft.Build.Tasks.GenerateDeploymentManifest")]
+    [Associate(RuntimeVersion.Framework20, "GenerateDeploymentManifest", "Microsoft.Build.Tasks.GenerateDeploymentManifest")]
     [Help("0734ebda-734d-49c4-9642-8d9d919d45fd")]
     public class GenerateDeploymentManifestElement : TaskElement
     {

@@ -19,7 +19,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 	/// This task is used to convert resource files between file formats.
 	/// </para>
     /// </remarks>
-    [Associate(RuntimeVersion.v2_0, "GenerateResource", "Microsoft.Build.Tasks.GenerateResource")]
+    [Associate(RuntimeVersion.Framework20, "GenerateResource", "Microsoft.Build.Tasks.GenerateResource")]
     [Help("c0aff32f-f2cc-46f6-9c3e-a5c9f8f912b1")]
     public class GenerateResourceElement : TaskElement
     {

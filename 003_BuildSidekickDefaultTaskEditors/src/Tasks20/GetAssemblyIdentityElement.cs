@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 	/// This task is used to retrieve information about the given assembly file.
 	/// </para>
     /// </remarks>
-    [Associate(RuntimeVersion.v2_0, "GetAssemblyIdentity", "Microsoft.Build.Tasks.GetAssemblyIdentity")]
+    [Associate(RuntimeVersion.Framework20, "GetAssemblyIdentity", "Microsoft.Build.Tasks.GetAssemblyIdentity")]
     [Help("a977e072-37ad-4941-84a6-32a4483be55d")]
     public class GetAssemblyIdentityElement : TaskElement
     {

@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 	/// This task is used to return the installation path of the targeted framework.
  	/// </para>
     /// </remarks>
-    [Associate(RuntimeVersion.v2_0, "GetFrameworkPath", "Microsoft.Build.Tasks.GetFrameworkPath")]
+    [Associate(RuntimeVersion.Framework20, "GetFrameworkPath", "Microsoft.Build.Tasks.GetFrameworkPath")]
     [Help("5b7bcdd7-d4a0-442d-af29-8aadb3b10598")]
     public class GetFrameworkPathElement : TaskElement
     {

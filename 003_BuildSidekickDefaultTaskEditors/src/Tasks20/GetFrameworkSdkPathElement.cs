@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
  	/// with the targeted framework version.
  	/// </para>
     /// </remarks>
-    [Associate(RuntimeVersion.v2_0, "GetFrameworkSdkPath", "Microsoft.Build.Tasks.GetFrameworkSdkPath")]
+    [Associate(RuntimeVersion.Framework20, "GetFrameworkSdkPath", "Microsoft.Build.Tasks.GetFrameworkSdkPath")]
     [Help("2ef82b98-02b6-40cf-a9b5-f0e882fb5064")]
     public class GetFrameworkSdkPathElement : TaskElement
     {

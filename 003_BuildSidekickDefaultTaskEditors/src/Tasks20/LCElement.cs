@@ -25,7 +25,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
  	/// grant instances of the component.
  	/// </para>
     /// </remarks>
-    [Associate(RuntimeVersion.v2_0, "LC", "Microsoft.Build.Tasks.LC")]
+    [Associate(RuntimeVersion.Framework20, "LC", "Microsoft.Build.Tasks.LC")]
     [Help("d5a53472-6f2a-42b8-a6db-593ca99c9790")]
     public class LCElement : TaskElement
     {

@@ -9,10 +9,6 @@ using BuildSidekick;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.DefaultTaskEditors;
-using BuildSidekick.DefaultTaskEditors.Services;
-using BuildSidekick.ProjectBuilder;
-using BuildSidekick.Base;
-using BuildSidekick.GUIServices;
 using System.ComponentModel.Design;
 using System.Xml.Serialization;
 using Microsoft.Build.Framework;
@@ -24,7 +20,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 	/// <c>MSBuildElement</c> class provides methods and properties to work with &lt;MSBuild&gt; task elements.
 	/// </summary>
 	[Help("76577f6c-7669-44ad-a840-363e37a04d34" )]
-	[Associate( RuntimeVersion.Default, "MSBuild", "Microsoft.Build.Tasks.MSBuild" )]
+	[Associate( RuntimeVersion.Framework20, "MSBuild", "Microsoft.Build.Tasks.MSBuild" )]
 	public class MSBuildElement : TaskElement
 	{
 		#region attribute names

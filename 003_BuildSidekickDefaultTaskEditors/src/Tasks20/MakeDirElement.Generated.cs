@@ -9,10 +9,6 @@ using BuildSidekick;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.DefaultTaskEditors;
-using BuildSidekick.DefaultTaskEditors.Services;
-using BuildSidekick.ProjectBuilder;
-using BuildSidekick.Base;
-using BuildSidekick.GUIServices;
 using System.ComponentModel.Design;
 using System.Xml.Serialization;
 using Microsoft.Build.Framework;
@@ -24,7 +20,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 	/// <c>MakeDirElement</c> class provides methods and properties to work with &lt;MakeDir&gt; task elements.
 	/// </summary>
 	[Help("bc951577-1bfb-4100-b1f1-bc8278c45bf7" )]
-	[Associate( RuntimeVersion.Default, "MakeDir", "Microsoft.Build.Tasks.MakeDir" )]
+	[Associate( RuntimeVersion.Framework20, "MakeDir", "Microsoft.Build.Tasks.MakeDir" )]
 	public class MakeDirElement : TaskElement
 	{
 		#region attribute names

@@ -9,10 +9,6 @@ using BuildSidekick;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.DefaultTaskEditors;
-using BuildSidekick.DefaultTaskEditors.Services;
-using BuildSidekick.ProjectBuilder;
-using BuildSidekick.Base;
-using BuildSidekick.GUIServices;
 using System.ComponentModel.Design;
 using System.Xml.Serialization;
 using Microsoft.Build.Framework;
@@ -24,7 +20,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 	/// <c>MessageElement</c> class provides methods and properties to work with &lt;Message&gt; task elements.
 	/// </summary>
 	[Help("2293309d-42b6-46dc-9684-8c146f66bc28" )]
-	[Associate( RuntimeVersion.Default, "Message", "Microsoft.Build.Tasks.Message" )]
+	[Associate( RuntimeVersion.Framework20, "Message", "Microsoft.Build.Tasks.Message" )]
 	public class MessageElement : TaskElement
 	{
 		#region attribute names

@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// Property-grid wrapper over a Warning task node; unlike the compiler elements it also
     /// restricts which attributes are allowed.
     /// </summary>
-    [Associate(RuntimeVersion.Version20, "Warning", "Microsoft.Build.Tasks.Warning")]
+    [Associate(RuntimeVersion.Framework20, "Warning", "Microsoft.Build.Tasks.Warning")]
     [HelpAttribute("96ba5507-8b43-4f54-a1d7-9b15644dd56c")]
     public class WarningElement : TaskElement
     {

@@ -9,10 +9,6 @@ using BuildSidekick;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.DefaultTaskEditors;
-using BuildSidekick.DefaultTaskEditors.Services;
-using BuildSidekick.ProjectBuilder;
-using BuildSidekick.Base;
-using BuildSidekick.GUIServices;
 using System.ComponentModel.Design;
 using System.Xml.Serialization;
 using Microsoft.Build.Framework;
@@ -25,7 +21,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 	/// <c>ReadLinesFromFileElement</c> class provides methods and properties to work with &lt;ReadLinesFromFile&gt; task elements.
 	/// </summary>
 	[Help("a18af929-b53a-4d9e-b7bf-e3d3737ee85f" )]
-	[Associate( RuntimeVersion.Default, "ReadLinesFromFile", "Microsoft.Build.Tasks.ReadLinesFromFile" )]
+	[Associate( RuntimeVersion.Framework20, "ReadLinesFromFile", "Microsoft.Build.Tasks.ReadLinesFromFile" )]
 	public class ReadLinesFromFileElement : TaskElement
 	{
 		#region attribute names

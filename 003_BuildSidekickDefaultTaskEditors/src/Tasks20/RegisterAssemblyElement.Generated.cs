@@ -9,10 +9,6 @@ using BuildSidekick;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.DefaultTaskEditors;
-using BuildSidekick.DefaultTaskEditors.Services;
-using BuildSidekick.ProjectBuilder;
-using BuildSidekick.Base;
-using BuildSidekick.GUIServices;
 using System.ComponentModel.Design;
 using System.Xml.Serialization;
 using Microsoft.Build.Framework;
@@ -24,7 +20,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 	/// <c>RegisterAssemblyElement</c> class provides methods and properties to work with &lt;RegisterAssembly&gt; task elements.
 	/// </summary>
 	[Help("ba5f19ac-6764-4d28-9b79-a86de58f8987" )]
-	[Associate( RuntimeVersion.Default, "RegisterAssembly", "Microsoft.Build.Tasks.RegisterAssembly" )]
+	[Associate( RuntimeVersion.Framework20, "RegisterAssembly", "Microsoft.Build.Tasks.RegisterAssembly" )]
 	public class RegisterAssemblyElement : TaskElement
 	{
 		#region attribute names

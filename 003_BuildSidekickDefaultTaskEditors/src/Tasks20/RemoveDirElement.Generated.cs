@@ -9,10 +9,6 @@ using BuildSidekick;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.DefaultTaskEditors;
-using BuildSidekick.DefaultTaskEditors.Services;
-using BuildSidekick.ProjectBuilder;
-using BuildSidekick.Base;
-using BuildSidekick.GUIServices;
 using System.ComponentModel.Design;
 using System.Xml.Serialization;
 using Microsoft.Build.Framework;
@@ -24,7 +20,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 	/// <c>RemoveDirElement</c> class provides methods and properties to work with &lt;RemoveDir&gt; task elements.
 	/// </summary>
 	[Help("7ab214be-26b2-4bcd-9de8-c1b2091c0b74" )]
-	[Associate( RuntimeVersion.Default, "RemoveDir", "Microsoft.Build.Tasks.RemoveDir" )]
+	[Associate( RuntimeVersion.Framework20, "RemoveDir", "Microsoft.Build.Tasks.RemoveDir" )]
 	public class RemoveDirElement : TaskElement
 	{
 		#region attribute names

@@ -9,10 +9,6 @@ using BuildSidekick;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.DefaultTaskEditors;
-using BuildSidekick.DefaultTaskEditors.Services;
-using BuildSidekick.ProjectBuilder;
-using BuildSidekick.Base;
-using BuildSidekick.GUIServices;
 using System.ComponentModel.Design;
 using System.Xml.Serialization;
 using Microsoft.Build.Framework;
@@ -24,7 +20,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 	/// <c>ResolveAssemblyReferenceElement</c> class provides methods and properties to work with &lt;ResolveAssemblyReference&gt; task elements.
 	/// </summary>
 	[Help("4d56d848-b29b-4dff-86a2-0a96c9e4a170" )]
-	[Associate( RuntimeVersion.Default, "ResolveAssemblyReference", "Microsoft.Build.Tasks.ResolveAssemblyReference" )]
+	[Associate( RuntimeVersion.Framework20, "ResolveAssemblyReference", "Microsoft.Build.Tasks.ResolveAssemblyReference" )]
 	public class ResolveAssemblyReferenceElement : TaskElement
 	{
 		#region attribute names

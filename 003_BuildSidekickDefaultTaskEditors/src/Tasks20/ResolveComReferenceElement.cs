@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20 {
 	/// own. Each property reads and writes the element attribute named by its constant.
 	/// </summary>
 	[Help("c9bf5fcf-6453-40ea-b50f-a212adc3e9b5")]
-	[Associate(RuntimeVersion.Net20, "ResolveComReference", "Microsoft.Build.Tasks.ResolveComReference")]
+	[Associate(RuntimeVersion.Framework20, "ResolveComReference", "Microsoft.Build.Tasks.ResolveComReference")]
 	public class ResolveComReferenceElement : TaskElement {
 
 		/// <summary>

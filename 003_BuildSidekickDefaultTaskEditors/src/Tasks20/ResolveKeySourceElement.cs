@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20 {
 	/// onto an element attribute through the constants below.
 	/// </summary>
 	[Help("449f06c2-e9aa-4236-ab1e-c45c25452b2e")]
-	[Associate(RuntimeVersion.Net20, "ResolveKeySource", "Microsoft.Build.Tasks.ResolveKeySource")]
+	[Associate(RuntimeVersion.Framework20, "ResolveKeySource", "Microsoft.Build.Tasks.ResolveKeySource")]
 	public class ResolveKeySourceElement : TaskElement {
 
 		/// <summary>

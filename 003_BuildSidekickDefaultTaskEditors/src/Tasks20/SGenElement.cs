@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20 {
 	/// attribute named by its constant.
 	/// </summary>
 	[Help("22c5ade4-4159-4667-b891-0c1aa06f4df5")]
-	[Associate(RuntimeVersion.Net20, "SGen", "Microsoft.Build.Tasks.SGen")]
+	[Associate(RuntimeVersion.Framework20, "SGen", "Microsoft.Build.Tasks.SGen")]
 	public class SGenElement : TaskElement {
 
 		/// <summary>

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20 {
 	/// so the output list comes from TaskElement.
 	/// </summary>
 	[Help("edef1819-ddeb-4e09-95de-fc7063ba9388")]
-	[Associate(RuntimeVersion.Net20, "SignFile", "Microsoft.Build.Tasks.SignFile")]
+	[Associate(RuntimeVersion.Framework20, "SignFile", "Microsoft.Build.Tasks.SignFile")]
 	public class SignFileElement : TaskElement {
 
 		private const string cCertificateThumbprint = "CertificateThumbprint";

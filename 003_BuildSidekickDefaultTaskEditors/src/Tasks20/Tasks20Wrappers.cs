@@ -13,7 +13,6 @@ using Microsoft.Build.Framework;
 using System.Drawing.Design;
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.Editors;
-using BuildSidekick.Global;
 
 namespace BuildSidekick.DefaultTaskEditors.Tasks20
 {
@@ -21,7 +20,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// Property-grid wrapper for the Exec task; each property reads or writes the attribute of the
     /// same name on the underlying XML node, so values stay as raw strings.
     /// </summary>
-    [Associate(RuntimeVersion.Net20, "Exec", "Microsoft.Build.Tasks.Exec")]
+    [Associate(RuntimeVersion.Framework20, "Exec", "Microsoft.Build.Tasks.Exec")]
     [Help("c9b7525a-b1c9-40fc-8bce-77a5b8f960d8")]
     public class ExecElement : TaskElement
     {
@@ -160,7 +159,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// <summary>
     /// Wrapper for FindUnderPath, which sorts the Files list into items inside or outside Path.
     /// </summary>
-    [Associate(RuntimeVersion.Net20, "FindUnderPath", "Microsoft.Build.Tasks.FindUnderPath")]
+    [Associate(RuntimeVersion.Framework20, "FindUnderPath", "Microsoft.Build.Tasks.FindUnderPath")]
     [Help("3c6d58b0-36e8-47aa-bfca-b73dd2045d91")]
     public class FindUnderPathElement : TaskElement
     {
@@ -247,7 +246,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// only AdditionalSearchPaths and NativeReferences are inputs.
     /// </summary>
     [Help("56acd101-de77-4eec-92c6-f5c6d2187579")]
-    [Associate(RuntimeVersion.Net20, "ResolveNativeReference", "Microsoft.Build.Tasks.ResolveNativeReference")]
+    [Associate(RuntimeVersion.Framework20, "ResolveNativeReference", "Microsoft.Build.Tasks.ResolveNativeReference")]
     public class ResolveNativeReferenceElement : TaskElement
     {
         private const string cAdditionalSearchPaths = "AdditionalSearchPaths";
@@ -352,7 +351,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// explicitly.
     /// </summary>
     [Help("e96a90ee-a8ae-4e5b-8ef2-b5cf5fedd8b2")]
-    [Associate(RuntimeVersion.Net20, "Error", "Microsoft.Build.Tasks.Error")]
+    [Associate(RuntimeVersion.Framework20, "Error", "Microsoft.Build.Tasks.Error")]
     public class ErrorElement : TaskElement
     {
         private const string cTextAttribute = "Text";
@@ -412,7 +411,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// ReadOnly outputs have getters only, so the grid cannot write them back to the node.
     /// </summary>
     [Help("4d56d848-b29b-4dff-86a2-0a96c9e4a170")]
-    [Associate(RuntimeVersion.Net35, "ResolveAssemblyReference", "Microsoft.Build.Tasks.ResolveAssemblyReference")]
+    [Associate(RuntimeVersion.Framework35, "ResolveAssemblyReference", "Microsoft.Build.Tasks.ResolveAssemblyReference")]
     public class ResolveAssemblyReferenceElement : TaskElement
     {
         private const string cAllowedAssemblyExtensions = "AllowedAssemblyExtensions";

@@ -33,7 +33,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// </table>
     /// </summary>
     [Help("8a978645-1393-4904-ae69-42afabd8c109")]
-	[AssociateAttribute(RuntimeVersion.Version20, "Touch", "Microsoft.Build.Tasks.Touch")]
+	[AssociateAttribute(RuntimeVersion.Framework20, "Touch", "Microsoft.Build.Tasks.Touch")]
 	public class TouchElement : TaskElement
     {
         /// <summary>

@@ -31,7 +31,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// </table>
     /// </summary>
 	[Help("04f549dd-3591-4dda-9c3a-cf6ede9df2c3")]
-	[AssociateAttribute(RuntimeVersion.Version20, "UnregisterAssembly", "Microsoft.Build.Tasks.UnregisterAssembly")]
+	[AssociateAttribute(RuntimeVersion.Framework20, "UnregisterAssembly", "Microsoft.Build.Tasks.UnregisterAssembly")]
 	public class UnregisterAssemblyElement : TaskElement
     {
         /// <summary>

@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 	/// be matched.
 	/// </summary>
 	[Help("595278b1-2782-4577-b1ba-b4b5ab5625a3")]
-	[Associate(RuntimeVersion.V20 , "Vbc", "Microsoft.Build.Tasks.Vbc")]
+	[Associate(RuntimeVersion.Framework20 , "Vbc", "Microsoft.Build.Tasks.Vbc")]
 	public class VbcElement : TaskElement
 	{
 		#region Native Parameter Names

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
     /// Same task name as the Tasks40 version but bound to the VS2008 runtime, so each runtime gets
     /// its own editor class.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.VS2008, "WriteLinesToFile", "Microsoft.Build.Tasks.WriteLinesToFile")]
+    [AssociateAttribute(RuntimeVersion.Framework20, "WriteLinesToFile", "Microsoft.Build.Tasks.WriteLinesToFile")]
     [HelpAttribute("9c8862ac-8da5-4437-9430-ecc30421f1c9")]
     public class WriteLinesToFileElement : TaskElement
     {

@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// attribute on the task's XML element, and its text is passed through without parsing.
     /// </summary>
     [Help("2ddefbf2-5662-4d55-99a6-ac383bf44560")]
-    [Associate(RuntimeVersion.v3_5, "AL", "Microsoft.Build.Tasks.AL")]
+    [Associate(RuntimeVersion.Framework35, "AL", "Microsoft.Build.Tasks.AL")]
     public class ALElement : TaskElement
     {
         #region Attributes

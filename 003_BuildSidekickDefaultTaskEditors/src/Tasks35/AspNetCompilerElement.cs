@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// task name and the fully qualified one, so either spelling in a project file opens this
     /// editor.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.NET35, new string[] { "AspNetCompiler", "Microsoft.Build.Tasks.AspNetCompiler" })]
+    [AssociateAttribute(RuntimeVersion.Framework35, new string[] { "AspNetCompiler", "Microsoft.Build.Tasks.AspNetCompiler" })]
     [HelpAttribute("f811c019-a67b-4d54-82e6-e29549496f6e")]
     public class AspNetCompilerElement : TaskElement
     {

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// Binds this editor to the AssignCulture task under both its short and fully qualified names.
     /// </summary>
     [HelpAttribute("8f8314cc-82a6-4f16-a62d-b9f0d1d5e274")]
-    [AssociateAttribute(RuntimeVersion.NET35, new string[] {"AssignCulture", "Microsoft.Build.Tasks.AssignCulture" })]
+    [AssociateAttribute(RuntimeVersion.Framework35, new string[] {"AssignCulture", "Microsoft.Build.Tasks.AssignCulture" })]
     public class AssignCultureElement : TaskElement
     {
         private const string cAssignedFilesAttribute = "AssignedFiles";

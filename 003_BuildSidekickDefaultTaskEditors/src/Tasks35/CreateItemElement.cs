@@ -1,6 +1,5 @@
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.Editors;
-using BuildSidekick.ExpressionTree;
 using BuildSidekick.ProjectDOM;
 using Microsoft.Build.Framework;
 using System.Collections;
@@ -17,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// Same task as the 2.0 CreateItemElement, registered for the 3.5 runtime; it adds
     /// PreserveExistingMetadata.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.Net35, "CreateItem", "Microsoft.Build.Tasks.CreateItem")]
+    [AssociateAttribute(RuntimeVersion.Framework35, "CreateItem", "Microsoft.Build.Tasks.CreateItem")]
     [HelpAttribute("c4311f38-979e-4324-b524-9e8c1cbdc41a")]
     public class CreateItemElement : TaskElement
     {

@@ -12,7 +12,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// <summary>
     /// Binds this editor to the CreateProperty task under both its short and fully qualified names.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.NET35, new string[] { "CreateProperty", "Microsoft.Build.Tasks.CreateProperty" })]
+    [AssociateAttribute(RuntimeVersion.Framework35, new string[] { "CreateProperty", "Microsoft.Build.Tasks.CreateProperty" })]
     [HelpAttribute("fbc31a88-62d4-43d2-b739-68ef3fac38f5")]
     public class CreatePropertyElement : TaskElement
     {

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// <summary>
     /// Binds this editor to the Delete task under both its short and fully qualified names.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.NET35, new string[] { "Delete", "Microsoft.Build.Tasks.Delete" })]
+    [AssociateAttribute(RuntimeVersion.Framework35, new string[] { "Delete", "Microsoft.Build.Tasks.Delete" })]
     [HelpAttribute("916bb2e3-3017-4828-ae27-c0b5c99bbb48")]
     public class DeleteElement : TaskElement
     {

@@ -11,7 +11,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// Binds this editor to the Error task under both its short and fully qualified names.
     /// </summary>
     [HelpAttribute("e96a90ee-a8ae-4e5b-8ef2-b5cf5fedd8b2")]
-    [AssociateAttribute(RuntimeVersion.NET35, new string[] { "Error", "Microsoft.Build.Tasks.Error" })]
+    [AssociateAttribute(RuntimeVersion.Framework35, new string[] { "Error", "Microsoft.Build.Tasks.Error" })]
     public class ErrorElement : TaskElement
     {
         private const string cTextAttribute = "Text";

@@ -13,7 +13,7 @@ using BuildSidekick.DefaultTaskEditors.Editors;
 namespace BuildSidekick.DefaultTaskEditors.Tasks35
 {
     [Help("c9b7525a-b1c9-40fc-8bce-77a5b8f960d8")]
-    [Associate(RuntimeVersion.Net35, "Exec", "Microsoft.Build.Tasks.Exec")]
+    [Associate(RuntimeVersion.Framework35, "Exec", "Microsoft.Build.Tasks.Exec")]
     public class ExecElement : TaskElement
     {
         private const string cCommandAttribute = "Command";

@@ -10,7 +10,7 @@ using BuildSidekick.Editors;
 namespace BuildSidekick.DefaultTaskEditors.Tasks35
 {
     [Help("d49b9f84-52a2-4242-9269-b741a7a7e9f7")]
-    [Associate(RuntimeVersion.Net35, "FindInList", "Microsoft.Build.Tasks.FindInList")]
+    [Associate(RuntimeVersion.Framework35, "FindInList", "Microsoft.Build.Tasks.FindInList")]
     public class FindInListElement : TaskElement
     {
         public FindInListElement(BaseElement parent, XmlNode node, List<XmlComment> comments)

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// <summary>
     /// Binds this editor to the FindUnderPath task under both its short and fully qualified names.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.NET35, new string[] {"FindUnderPath", "Microsoft.Build.Tasks.FindUnderPath" })]
+    [AssociateAttribute(RuntimeVersion.Framework35, new string[] {"FindUnderPath", "Microsoft.Build.Tasks.FindUnderPath" })]
     [HelpAttribute("3c6d58b0-36e8-47aa-bfca-b73dd2045d91")]
     public class FindUnderPathElement : TaskElement
     {

@@ -13,7 +13,7 @@ using BuildSidekick.ProjectDOM;
 namespace BuildSidekick.DefaultTaskEditors.Tasks35
 {
     [Help("a494102b-0cb2-4755-8e2a-d2c0f39fac1d")]
-    [Associate(RuntimeVersion.Net35, "GenerateApplicationManifest", "Microsoft.Build.Tasks.GenerateApplicationManifest")]
+    [Associate(RuntimeVersion.Framework35, "GenerateApplicationManifest", "Microsoft.Build.Tasks.GenerateApplicationManifest")]
     public class GenerateApplicationManifestElement : TaskElement
     {
         private const string cHostInBrowserAttribute = "HostInBrowser";

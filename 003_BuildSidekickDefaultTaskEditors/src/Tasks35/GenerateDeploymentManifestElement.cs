@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// qualified names. This editor reports no output parameters and defines no extra attribute
     /// check.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.NET35, new string[] { "GenerateDeploymentManifest", "Microsoft.Build.Tasks.GenerateDeploymentManifest" })]
+    [AssociateAttribute(RuntimeVersion.Framework35, new string[] { "GenerateDeploymentManifest", "Microsoft.Build.Tasks.GenerateDeploymentManifest" })]
     [HelpAttribute("0734ebda-734d-49c4-9642-8d9d919d45fd")]
     public class GenerateDeploymentManifestElement : TaskElement
     {

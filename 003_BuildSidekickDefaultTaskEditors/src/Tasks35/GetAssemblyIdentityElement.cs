@@ -12,7 +12,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// Binds this editor to the GetAssemblyIdentity task under both its short and fully qualified
     /// names. No output parameters are reported here even though Assemblies is marked as an output.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.NET35, new string[] { "GetAssemblyIdentity", "Microsoft.Build.Tasks.GetAssemblyIdentity" })]
+    [AssociateAttribute(RuntimeVersion.Framework35, new string[] { "GetAssemblyIdentity", "Microsoft.Build.Tasks.GetAssemblyIdentity" })]
     [HelpAttribute("a977e072-37ad-4941-84a6-32a4483be55d")]
     public class GetAssemblyIdentityElement : TaskElement
     {

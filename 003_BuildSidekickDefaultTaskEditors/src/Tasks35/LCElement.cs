@@ -4,7 +4,6 @@ using Microsoft.Build.Framework;
 using System.Xml;
 using System.ComponentModel;
 using BuildSidekick.ProjectDOM;
-using BuildSidekick.Util;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
 
@@ -14,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// Binds this editor to the MSBuild LC task element name and the task type it wraps, for the
     /// 2.0 runtime.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.Version20, "LC", "Microsoft.Build.Tasks.LC")]
+    [AssociateAttribute(RuntimeVersion.Framework35, "LC", "Microsoft.Build.Tasks.LC")]
     [HelpAttribute("d5a53472-6f2a-42b8-a6db-593ca99c9790")]
     public class LCElement : TaskElement
     {

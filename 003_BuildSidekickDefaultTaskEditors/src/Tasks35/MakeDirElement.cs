@@ -4,7 +4,6 @@ using Microsoft.Build.Framework;
 using System.Xml;
 using System.ComponentModel;
 using BuildSidekick.ProjectDOM;
-using BuildSidekick.Util;
 using BuildSidekick.DefaultTaskEditors.Editors;
 
 
@@ -16,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// it.
     /// </summary>
     [HelpAttribute("bc951577-1bfb-4100-b1f1-bc8278c45bf7")]
-    [AssociateAttribute(RuntimeVersion.Version20, "MakeDir", "Microsoft.Build.Tasks.MakeDir")]
+    [AssociateAttribute(RuntimeVersion.Framework35, "MakeDir", "Microsoft.Build.Tasks.MakeDir")]
     public class MakeDirElement : TaskElement
     {
         #region PropertyConstants

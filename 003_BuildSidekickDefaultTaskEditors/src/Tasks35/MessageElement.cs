@@ -11,7 +11,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// Associates this editor with the Message task; unlike the other editors it also validates its
     /// attributes.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.Version20, "Message", "Microsoft.Build.Tasks.Message")]
+    [AssociateAttribute(RuntimeVersion.Framework35, "Message", "Microsoft.Build.Tasks.Message")]
     [HelpAttribute("2293309d-42b6-46dc-9684-8c146f66bc28")]
     public class MessageElement : TaskElement
     {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using BuildSidekick.ProjectDOM;
-using BuildSidekick.Util;
 using System.Xml;
 using Microsoft.Build.Framework;
 using BuildSidekick.DefaultTaskEditors.Editors;
@@ -14,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// <summary>
     /// Associates this editor with the ReadLinesFromFile task element.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.Version20, "ReadLinesFromFile", "Microsoft.Build.Tasks.ReadLinesFromFile")]
+    [AssociateAttribute(RuntimeVersion.Framework35, "ReadLinesFromFile", "Microsoft.Build.Tasks.ReadLinesFromFile")]
     [HelpAttribute("a18af929-b53a-4d9e-b7bf-e3d3737ee85f")]
     public class ReadLinesFromFileElement : TaskElement
     {

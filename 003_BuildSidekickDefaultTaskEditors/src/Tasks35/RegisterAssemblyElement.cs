@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using BuildSidekick.ProjectDOM;
-using BuildSidekick.Util;
 using System.Xml;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
@@ -13,7 +12,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// <summary>
     /// Associates this editor with the RegisterAssembly task element.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.Version20, "RegisterAssembly", "Microsoft.Build.Tasks.RegisterAssembly")]
+    [AssociateAttribute(RuntimeVersion.Framework35, "RegisterAssembly", "Microsoft.Build.Tasks.RegisterAssembly")]
     [HelpAttribute("ba5f19ac-6764-4d28-9b79-a86de58f8987")]
     public class RegisterAssemblyElement : TaskElement
     {

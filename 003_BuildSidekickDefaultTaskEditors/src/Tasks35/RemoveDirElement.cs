@@ -4,13 +4,12 @@ using Microsoft.Build.Framework;
 using System.Xml;
 using System.ComponentModel;
 using BuildSidekick.ProjectDOM;
-using BuildSidekick.Util;
 using BuildSidekick.DefaultTaskEditors.Editors;
 
 namespace BuildSidekick.DefaultTaskEditors.Tasks35
 {
     [HelpAttribute("7ab214be-26b2-4bcd-9de8-c1b2091c0b74")]
-    [AssociateAttribute(RuntimeVersion.Version20, "RemoveDir", "Microsoft.Build.Tasks.RemoveDir")]
+    [AssociateAttribute(RuntimeVersion.Framework35, "RemoveDir", "Microsoft.Build.Tasks.RemoveDir")]
     public class RemoveDirElement : TaskElement
     {
         #region PropertyConstants

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using BuildSidekick.ProjectDOM;
-using BuildSidekick.Util;
 using System.Xml;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
@@ -15,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// list follow the properties.
     /// </summary>
     [HelpAttribute("c9bf5fcf-6453-40ea-b50f-a212adc3e9b5")]
-    [AssociateAttribute(RuntimeVersion.Version20, "ResolveComReference", "Microsoft.Build.Tasks.ResolveComReference")]
+    [AssociateAttribute(RuntimeVersion.Framework35, "ResolveComReference", "Microsoft.Build.Tasks.ResolveComReference")]
     public class ResolveComReferenceElement : TaskElement
     {
         #region PropertyConstants

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using BuildSidekick.ProjectDOM;
-using BuildSidekick.Util;
 using System.Xml;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
@@ -15,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// list follow the properties.
     /// </summary>
     [HelpAttribute("449f06c2-e9aa-4236-ab1e-c45c25452b2e")]
-    [AssociateAttribute(RuntimeVersion.Version20, "ResolveKeySource", "Microsoft.Build.Tasks.ResolveKeySource")]
+    [AssociateAttribute(RuntimeVersion.Framework35, "ResolveKeySource", "Microsoft.Build.Tasks.ResolveKeySource")]
     public class ResolveKeySourceElement : TaskElement
     {
         #region PropertyConstants

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using BuildSidekick.ProjectDOM;
-using BuildSidekick.Util;
 using System.Xml;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
@@ -15,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
     /// output list follow the properties.
     /// </summary>
     [HelpAttribute("56acd101-de77-4eec-92c6-f5c6d2187579")]
-    [AssociateAttribute(RuntimeVersion.Version20, "ResolveNativeReference", "Microsoft.Build.Tasks.ResolveNativeReference")]
+    [AssociateAttribute(RuntimeVersion.Framework35, "ResolveNativeReference", "Microsoft.Build.Tasks.ResolveNativeReference")]
     public class ResolveNativeReferenceElement : TaskElement
     {
         #region PropertyConstants

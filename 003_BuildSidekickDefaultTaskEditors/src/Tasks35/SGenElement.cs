@@ -18,7 +18,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
 	/// and numbers stay as typed text and may hold property or item references.
 	/// </summary>
 	[Help("22c5ade4-4159-4667-b891-0c1aa06f4df5")]
-	[Associate(RuntimeVersion.Version35,"SGen","Microsoft.Build.Tasks.SGen")]
+	[Associate(RuntimeVersion.Framework35,"SGen","Microsoft.Build.Tasks.SGen")]
 	public class SGenElement: TaskElement
 	{
 		/// <summary>

@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
 	/// Editable SignFile task element; it has no outputs, so it keeps the base GetOutputParameters.
 	/// </summary>
 	[Help("edef1819-ddeb-4e09-95de-fc7063ba9388")]
-	[Associate(RuntimeVersion.Version35,"SignFile","Microsoft.Build.Tasks.SignFile")]
+	[Associate(RuntimeVersion.Framework35,"SignFile","Microsoft.Build.Tasks.SignFile")]
 	public class SignFileElement: TaskElement
 	{
 		private const String cCertificateThumbprint = "CertificateThumbprint";

@@ -18,7 +18,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
 	/// Editable Touch task element; its only output is TouchedFiles.
 	/// </summary>
 	[Help("8a978645-1393-4904-ae69-42afabd8c109")]
-	[Associate(RuntimeVersion.Version35,"Touch","Microsoft.Build.Tasks.Touch")]
+	[Associate(RuntimeVersion.Framework35,"Touch","Microsoft.Build.Tasks.Touch")]
 	public class TouchElement: TaskElement
 	{
 		private const String cAlwaysCreate = "AlwaysCreate";

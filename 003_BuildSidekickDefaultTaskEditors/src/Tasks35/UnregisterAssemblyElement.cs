@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
 	/// Editable UnregisterAssembly task element; TypeLibFiles is its only output.
 	/// </summary>
 	[Help("04f549dd-3591-4dda-9c3a-cf6ede9df2c3")]
-	[Associate(RuntimeVersion.Version35,"UnregisterAssembly","Microsoft.Build.Tasks.UnregisterAssembly")]
+	[Associate(RuntimeVersion.Framework35,"UnregisterAssembly","Microsoft.Build.Tasks.UnregisterAssembly")]
 	public class UnregisterAssemblyElement: TaskElement
 	{
 		private const String cAssemblies = "Assemblies";

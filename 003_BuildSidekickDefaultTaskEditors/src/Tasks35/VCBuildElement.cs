@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
 	/// Editable VCBuild task element; ExitCode is the only output it reports.
 	/// </summary>
 	[Help("0dba862c-ccd9-41ac-8f22-bbaec18661fc")]
-	[Associate(RuntimeVersion.Version35,"VCBuild","Microsoft.Build.Tasks.VCBuild")]
+	[Associate(RuntimeVersion.Framework35,"VCBuild","Microsoft.Build.Tasks.VCBuild")]
 	public class VCBuildElement : TaskElement
 	{
 #region Properties

@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
 	/// checks the value.
 	/// </summary>
 	[Help("595278b1-2782-4577-b1ba-b4b5ab5625a3")]
-	[Associate(RuntimeVersion.Net35, "Vbc", "Microsoft.Build.Tasks.Vbc")]
+	[Associate(RuntimeVersion.Framework35, "Vbc", "Microsoft.Build.Tasks.Vbc")]
 	public class Vbc35Element
 		: TaskElement
 	{

@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
 	/// Editable Warning task element with its own attribute validation.
 	/// </summary>
 	[Help("96ba5507-8b43-4f54-a1d7-9b15644dd56c")]
-	[Associate(RuntimeVersion.Version35,"Warning","Microsoft.Build.Tasks.Warning")]
+	[Associate(RuntimeVersion.Framework35,"Warning","Microsoft.Build.Tasks.Warning")]
 	public class WarningElement : TaskElement
 	{
 		#region Constants

@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
 	/// Editable WriteLinesToFile task element; it has no outputs and uses the base validation.
 	/// </summary>
 	[Help("9c8862ac-8da5-4437-9430-ecc30421f1c9")]
-	[Associate(RuntimeVersion.Version35,"WriteLinesToFile","Microsoft.Build.Tasks.WriteLinesToFile")]
+	[Associate(RuntimeVersion.Framework35,"WriteLinesToFile","Microsoft.Build.Tasks.WriteLinesToFile")]
 	public class WriteLinesToFileElement: TaskElement
 	{
 

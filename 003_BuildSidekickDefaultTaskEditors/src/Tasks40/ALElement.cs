@@ -12,7 +12,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// <summary>
     /// Represents the AL task.
     /// </summary>
-    [Associate(RuntimeVersion.T3, new string[] { "AL", "Microsoft.Build.Tasks.AL" })]
+    [Associate(RuntimeVersion.Framework40, new string[] { "AL", "Microsoft.Build.Tasks.AL" })]
     [Help("2ddefbf2-5662-4d55-99a6-ac383bf44560")]
     public class ALElement : TaskElement
     {

@@ -76,7 +76,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// <td>Optional string. The virtual path of the application.</td>
 	/// </tr></table>
 	/// </remarks>
-	[AssociateAttribute(RuntimeVersion.Net40, "AspNetCompiler", "Microsoft.Build.Tasks.AspNetCompiler")]
+	[AssociateAttribute(RuntimeVersion.Framework40, "AspNetCompiler", "Microsoft.Build.Tasks.AspNetCompiler")]
 	[Help("f811c019-a67b-4d54-82e6-e29549496f6e")]
 	public class AspNetCompilerElement : TaskElement
 	{

@@ -40,7 +40,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// on.</td>
 	/// </tr></table>
 	/// </remarks>
-	[AssociateAttribute(RuntimeVersion.Net40, "AssignCulture", "Microsoft.Build.Tasks.AssignCulture")]
+	[AssociateAttribute(RuntimeVersion.Framework40, "AssignCulture", "Microsoft.Build.Tasks.AssignCulture")]
 	[Help("8f8314cc-82a6-4f16-a62d-b9f0d1d5e274")]
 	public class AssignCultureElement : TaskElement
 	{

@@ -47,7 +47,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// those results.</td>
 	/// </tr></table>
 	/// </remarks>
-	[AssociateAttribute(RuntimeVersion.Net40, "CallTarget", "Microsoft.Build.Tasks.CallTarget")]
+	[AssociateAttribute(RuntimeVersion.Framework40, "CallTarget", "Microsoft.Build.Tasks.CallTarget")]
 	[Help("bb1fe2c4-4383-436f-8326-c24cc4a46150")]
 	public class CallTargetElement : TaskElement
 	{

@@ -52,7 +52,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// copying. Only valid for MSBuild 4.0 and greater</td>
 	/// </tr></table>
 	/// </remarks>
-	[AssociateAttribute(RuntimeVersion.Net40, "Copy", "Microsoft.Build.Tasks.Copy")]
+	[AssociateAttribute(RuntimeVersion.Framework40, "Copy", "Microsoft.Build.Tasks.Copy")]
 	[Help("a46ba9da-3e4e-4890-b4ea-09a099b6bc40")]
 	public class CopyElement : TaskElement
 	{

@@ -7,7 +7,6 @@ using System.Web;
 using System.Xml;
 using Microsoft.Build.Framework;
 
-using BuildSidekick.Common;
 using BuildSidekick.ProjectDOM;
 using BuildSidekick.Editors;
 using BuildSidekick.DefaultTaskEditors.Editors;
@@ -19,7 +18,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// attribute of the same name, so attribute text is the only state and nothing is cached here.
     /// </summary>
     [HelpAttribute("595278b1-2782-4577-b1ba-b4b5ab5625a3")]
-    [Associate(RuntimeVersion.Version353, "Vbc", "Microsoft.Build.Tasks.Vbc")]
+    [Associate(RuntimeVersion.Framework40, "Vbc", "Microsoft.Build.Tasks.Vbc")]
     public class Vbc35Element : TaskElement
     {
         /// <summary>

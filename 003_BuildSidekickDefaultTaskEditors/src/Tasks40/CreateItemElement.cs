@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// The Help attribute carries an identifier for this task's help entry.
 	/// </summary>
 	[Help ("c4311f38-979e-4324-b524-9e8c1cbdc41a")]
-    [Associate (RuntimeVersion.v40, "CreateItem", "Microsoft.Build.Tasks.CreateItem")]
+    [Associate (RuntimeVersion.Framework40, "CreateItem", "Microsoft.Build.Tasks.CreateItem")]
 	public class CreateItemElement : TaskElement
 	{
         public CreateItemElement (BaseElement parent, XmlNode node, List<XmlComment> comments)

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// <summary>
 	/// Binds this element to task elements named "CreateProperty" for runtime v40.
 	/// </summary>
-	[Associate (RuntimeVersion.v40, "CreateProperty", "Microsoft.Build.Tasks.CreateProperty")]
+	[Associate (RuntimeVersion.Framework40, "CreateProperty", "Microsoft.Build.Tasks.CreateProperty")]
 	[Help ("fbc31a88-62d4-43d2-b739-68ef3fac38f5")]
 	public class CreatePropertyElement : TaskElement
 	{

@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// runtime version Two, so that a Csc node in a project file is shown with this property sheet.
     /// </summary>
     [HelpAttribute("d8c19b36-f5ca-484b-afa6-8ff3b90e103a")]
-    [AssociateAttribute(RuntimeVersion.Two, "Csc", "Microsoft.Build.Tasks.Csc")]
+    [AssociateAttribute(RuntimeVersion.Framework40, "Csc", "Microsoft.Build.Tasks.Csc")]
     public class Csc35Element : BuildSidekick.ProjectDOM.TaskElement
     {
         /// <summary>

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// <summary>
     /// Binds this element to the "Delete" task for runtime version Two.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.Two, "Delete", "Microsoft.Build.Tasks.Delete")]
+    [AssociateAttribute(RuntimeVersion.Framework40, "Delete", "Microsoft.Build.Tasks.Delete")]
     [HelpAttribute("916bb2e3-3017-4828-ae27-c0b5c99bbb48")]
     public class DeleteElement : BuildSidekick.ProjectDOM.TaskElement
     {

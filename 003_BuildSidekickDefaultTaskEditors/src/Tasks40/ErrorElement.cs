@@ -11,7 +11,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// <summary>
     /// Binds this element to the "Error" task for runtime version Two.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.Two, "Error", "Microsoft.Build.Tasks.Error")]
+    [AssociateAttribute(RuntimeVersion.Framework40, "Error", "Microsoft.Build.Tasks.Error")]
     [HelpAttribute("e96a90ee-a8ae-4e5b-8ef2-b5cf5fedd8b2")]
     public class ErrorElement : BuildSidekick.ProjectDOM.TaskElement
     {

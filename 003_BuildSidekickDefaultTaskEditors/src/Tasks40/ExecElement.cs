@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// Binds this editor to the Exec task for the 4.0 runtime; the class name given here must match
     /// the task that MSBuild loads, or the designer will not pick this editor.
     /// </summary>
-    [Associate(RuntimeVersion.Version40, "Exec", "Microsoft.Build.Tasks.Exec")]
+    [Associate(RuntimeVersion.Framework40, "Exec", "Microsoft.Build.Tasks.Exec")]
     [Help("c9b7525a-b1c9-40fc-8bce-77a5b8f960d8")]
     public class ExecElement : TaskElement
     {

@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// Binds this editor to the FindInList task for the 4.0 runtime; the class name must match the
     /// task MSBuild loads.
     /// </summary>
-    [Associate(RuntimeVersion.Version40, "FindInList", "Microsoft.Build.Tasks.FindInList")]
+    [Associate(RuntimeVersion.Framework40, "FindInList", "Microsoft.Build.Tasks.FindInList")]
     [Help("d49b9f84-52a2-4242-9269-b741a7a7e9f7")]
     public class FindInListElement : TaskElement
     {

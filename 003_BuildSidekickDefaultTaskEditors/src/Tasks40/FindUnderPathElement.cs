@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// <summary>
     /// Binds this editor to the FindUnderPath task for the 4.0 runtime.
     /// </summary>
-    [Associate(RuntimeVersion.Version40, "FindUnderPath", "Microsoft.Build.Tasks.FindUnderPath")]
+    [Associate(RuntimeVersion.Framework40, "FindUnderPath", "Microsoft.Build.Tasks.FindUnderPath")]
     [Help("3c6d58b0-36e8-47aa-bfca-b73dd2045d91")]
     public class FindUnderPathElement : TaskElement
     {

@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// Binds this editor to the GenerateApplicationManifest task for the 4.0 runtime; the class
     /// name must match the task that MSBuild loads.
     /// </summary>
-    [Associate(RuntimeVersion.Version40, "GenerateApplicationManifest", "Microsoft.Build.Tasks.GenerateApplicationManifest")]
+    [Associate(RuntimeVersion.Framework40, "GenerateApplicationManifest", "Microsoft.Build.Tasks.GenerateApplicationManifest")]
     [Help("a494102b-0cb2-4755-8e2a-d2c0f39fac1d")]
     public class GenerateApplicationManifestElement : TaskElement
     {

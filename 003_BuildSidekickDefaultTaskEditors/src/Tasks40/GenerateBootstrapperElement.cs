@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// Bound to the task by both its short name and its fully qualified name, so either spelling in
     /// a project file opens this editor.
     /// </summary>
-    [Associate(RuntimeVersion.Net4X, new string[] { "GenerateBootstrapperElement", "Microsoft.Build.Tasks.GenerateBootstrapperElement" }), HelpAttribute("ca3ba2c6-d2ea-41f2-b7e3-0fc2b0730460")]
+    [Associate(RuntimeVersion.Framework40, new string[] { "GenerateBootstrapper", "Microsoft.Build.Tasks.GenerateBootstrapper" }), HelpAttribute("ca3ba2c6-d2ea-41f2-b7e3-0fc2b0730460")]
     public class GenerateBootstrapperElement : TaskElement
     {
         #region Constants...

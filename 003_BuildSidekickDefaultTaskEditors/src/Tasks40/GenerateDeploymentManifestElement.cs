@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// Same dual-name binding as the other task editors: short name and qualified name both map
     /// here.
     /// </summary>
-    [Associate(RuntimeVersion.Net4X, new string[] { "GenerateDeploymentManifest", "Microsoft.Build.Tasks.GenerateDeploymentManifest" }), HelpAttribute("0734ebda-734d-49c4-9642-8d9d919d45fd")]
+    [Associate(RuntimeVersion.Framework40, new string[] { "GenerateDeploymentManifest", "Microsoft.Build.Tasks.GenerateDeploymentManifest" }), HelpAttribute("0734ebda-734d-49c4-9642-8d9d919d45fd")]
     public class GenerateDeploymentManifestElement : TaskElement
     {
         #region Constants...

@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// <summary>
     /// Opens for both the short and the fully qualified task name.
     /// </summary>
-    [Associate(RuntimeVersion.Net4X, new string[] { "GenerateResource", "Microsoft.Build.Tasks.GenerateResource" }), HelpAttribute("c0aff32f-f2cc-46f6-9c3e-a5c9f8f912b1")]
+    [Associate(RuntimeVersion.Framework40, new string[] { "GenerateResource", "Microsoft.Build.Tasks.GenerateResource" }), HelpAttribute("c0aff32f-f2cc-46f6-9c3e-a5c9f8f912b1")]
     public class GenerateResourceElement : TaskElement
     {
         #region Constants...

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// <summary>
     /// Opens for both the short and the fully qualified task name.
     /// </summary>
-    [Associate(RuntimeVersion.Net4X, new string[] { "GetAssemblyIdentity", "Microsoft.Build.Tasks.GetAssemblyIdentity" }), HelpAttribute("a977e072-37ad-4941-84a6-32a4483be55d")]
+    [Associate(RuntimeVersion.Framework40, new string[] { "GetAssemblyIdentity", "Microsoft.Build.Tasks.GetAssemblyIdentity" }), HelpAttribute("a977e072-37ad-4941-84a6-32a4483be55d")]
     public class GetAssemblyIdentityElement : TaskElement
     {
         #region Constants...

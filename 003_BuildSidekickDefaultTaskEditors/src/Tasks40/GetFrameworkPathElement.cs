@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// same name on the task's XML node, so the constants must match the attribute names exactly.
 	/// </summary>
 	[Help("5b7bcdd7-d4a0-442d-af29-8aadb3b10598"),
-	 Associate(RuntimeVersion.Whidbey, "GetFrameworkPath", "Microsoft.Build.Tasks.GetFrameworkPath")]
+	 Associate(RuntimeVersion.Framework40, "GetFrameworkPath", "Microsoft.Build.Tasks.GetFrameworkPath")]
 	public class GetFrameworkPathElement : TaskElement
 	{
 		#region Private

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// Editor for GetFrameworkSdkPath. Each property maps one to one onto the XML attribute named
 	/// by its constant.
 	/// </summary>
-	[Associate(RuntimeVersion.Whidbey, "GetFrameworkSdkPath", "Microsoft.Build.Tasks.GetFrameworkSdkPath"),
+	[Associate(RuntimeVersion.Framework40, "GetFrameworkSdkPath", "Microsoft.Build.Tasks.GetFrameworkSdkPath"),
 	 Help("2ef82b98-02b6-40cf-a9b5-f0e882fb5064")]
 	public class GetFrameworkSdkPath35Element : TaskElement
 	{

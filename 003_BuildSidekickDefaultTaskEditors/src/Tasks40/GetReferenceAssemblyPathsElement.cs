@@ -11,7 +11,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// Editor for GetReferenceAssemblyPaths. This class has no Help attribute, unlike most of the
 	/// other editors.
 	/// </summary>
-	[Associate(RuntimeVersion.Whidbey, "GetReferenceAssemblyPaths", "Microsoft.Build.Tasks.GetReferenceAssemblyPaths")]
+	[Associate(RuntimeVersion.Framework40, "GetReferenceAssemblyPaths", "Microsoft.Build.Tasks.GetReferenceAssemblyPaths")]
 	public class GetReferenceAssemblyPathsElement : TaskElement
 	{
 		#region Private

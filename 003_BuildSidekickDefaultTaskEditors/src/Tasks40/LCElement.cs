@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// Editor for the LC task, the license compiler. Sources and LicenseTarget are marked Required.
 	/// </summary>
 	[Help("d5a53472-6f2a-42b8-a6db-593ca99c9790"),
-	 Associate(RuntimeVersion.Whidbey, "LC", "Microsoft.Build.Tasks.LC")]
+	 Associate(RuntimeVersion.Framework40, "LC", "Microsoft.Build.Tasks.LC")]
 	public class LCElement : TaskElement
 	{
 		#region Private

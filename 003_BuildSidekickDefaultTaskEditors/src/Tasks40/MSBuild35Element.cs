@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// Editor for the MSBuild task. Projects is the only required input.
 	/// </summary>
 	[Help("76577f6c-7669-44ad-a840-363e37a04d34"),
-	 Associate(RuntimeVersion.Whidbey, "MSBuild", "Microsoft.Build.Tasks.MSBuild")]
+	 Associate(RuntimeVersion.Framework40, "MSBuild", "Microsoft.Build.Tasks.MSBuild")]
 	public class MSBuild35Element : TaskElement
 	{
 		#region Private

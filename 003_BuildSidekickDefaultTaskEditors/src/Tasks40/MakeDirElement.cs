@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// Editor for MakeDir. Directories is the only required input.
 	/// </summary>
 	[Help("bc951577-1bfb-4100-b1f1-bc8278c45bf7"),
-	 Associate(RuntimeVersion.Whidbey, "MakeDir", "Microsoft.Build.Tasks.MakeDir")]
+	 Associate(RuntimeVersion.Framework40, "MakeDir", "Microsoft.Build.Tasks.MakeDir")]
 	public class MakeDirElement : TaskElement
 	{
 		#region Private

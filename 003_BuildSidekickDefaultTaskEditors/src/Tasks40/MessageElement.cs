@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// <summary>
 	/// Editor for the Message task. Only Importance has its own validation rule.
 	/// </summary>
-	[Associate(RuntimeVersion.Whidbey, "Message", "Microsoft.Build.Tasks.Message"),
+	[Associate(RuntimeVersion.Framework40, "Message", "Microsoft.Build.Tasks.Message"),
 	 Help("2293309d-42b6-46dc-9684-8c146f66bc28")]
 	public class MessageElement : TaskElement
 	{

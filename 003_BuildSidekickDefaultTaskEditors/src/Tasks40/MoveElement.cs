@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// Editor for Move. Two properties are bound to the DestinationFiles attribute: one as an
 	/// editable input and one shown as an output.
 	/// </summary>
-	[Associate(RuntimeVersion.Whidbey, "Move", "Microsoft.Build.Tasks.Move")]
+	[Associate(RuntimeVersion.Framework40, "Move", "Microsoft.Build.Tasks.Move")]
 	public class MoveElement : TaskElement
 	{
 		#region Private

@@ -22,7 +22,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// 
 	/// <property name="Lines">[Output] String\. Gets or sets the lines of text read from the file. </property>
     /// 
-	[Associate(RuntimeVersion.Net40, new string[] { "ReadLinesFromFile", "Microsoft.Build.Tasks.ReadLinesFromFile" })]
+	[Associate(RuntimeVersion.Framework40, new string[] { "ReadLinesFromFile", "Microsoft.Build.Tasks.ReadLinesFromFile" })]
     [Help("a18af929-b53a-4d9e-b7bf-e3d3737ee85f")]
 	public class ReadLinesFromFileElement : TaskElement
 	{

@@ -34,7 +34,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// 
 	/// <property name="TypeLibFiles">[Output] String\. Gets or sets the names of the TLB files. </property>
     /// 
-	[Associate(RuntimeVersion.Net40, new string[] { "RegisterAssembly", "Microsoft.Build.Tasks.RegisterAssembly" })]
+	[Associate(RuntimeVersion.Framework40, new string[] { "RegisterAssembly", "Microsoft.Build.Tasks.RegisterAssembly" })]
     [Help("ba5f19ac-6764-4d28-9b79-a86de58f8987")]
 	public class RegisterAssemblyElement : TaskElement
 	{

@@ -21,7 +21,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// 
 	/// <property name="RemovedDirectories">[Output] String\. Gets or sets the set of folders successfully removed by the task. </property>
     /// 
-	[Associate(RuntimeVersion.Net40, new string[] { "RemoveDir", "Microsoft.Build.Tasks.RemoveDir" })]
+	[Associate(RuntimeVersion.Framework40, new string[] { "RemoveDir", "Microsoft.Build.Tasks.RemoveDir" })]
     [Help("7ab214be-26b2-4bcd-9de8-c1b2091c0b74")]
 	public class RemoveDirElement : TaskElement
 	{

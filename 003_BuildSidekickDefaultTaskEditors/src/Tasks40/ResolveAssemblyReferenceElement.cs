@@ -153,7 +153,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// 
 	/// <property name="RelatedFiles">[Output] String\.  Gets or sets the related files. </property>
     /// 
-	[Associate(RuntimeVersion.Net40, new string[] { "ResolveAssemblyReference", "Microsoft.Build.Tasks.ResolveAssemblyReference" })]
+	[Associate(RuntimeVersion.Framework40, new string[] { "ResolveAssemblyReference", "Microsoft.Build.Tasks.ResolveAssemblyReference" })]
     [Help("4d56d848-b29b-4dff-86a2-0a96c9e4a170")]
 	public class ResolveAssemblyReferenceElement : TaskElement
 	{

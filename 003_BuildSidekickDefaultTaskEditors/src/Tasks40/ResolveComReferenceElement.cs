@@ -68,7 +68,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 	/// When creating interop assemblies, WrapperOutputDirectory is the directory to receive the output from registering a type library.  
 	/// </property>
     /// 
-	[Associate(RuntimeVersion.Net40, new string[] { "ResolveComReference", "Microsoft.Build.Tasks.ResolveComReference" })]
+	[Associate(RuntimeVersion.Framework40, new string[] { "ResolveComReference", "Microsoft.Build.Tasks.ResolveComReference" })]
     [Help("c9bf5fcf-6453-40ea-b50f-a212adc3e9b5")]
 	public class ResolveComReferenceElement : TaskElement
 	{

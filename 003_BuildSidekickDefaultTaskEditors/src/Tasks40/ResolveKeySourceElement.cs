@@ -39,7 +39,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// </table>
     /// </summary>
     [Help("449f06c2-e9aa-4236-ab1e-c45c25452b2e")]
-    [AssociateAttribute(RuntimeVersion.Version40, "ResolveKeySource", "Microsoft.Build.Tasks.ResolveKeySource")]
+    [AssociateAttribute(RuntimeVersion.Framework40, "ResolveKeySource", "Microsoft.Build.Tasks.ResolveKeySource")]
     public class ResolveKeySourceElement : TaskElement
     {
         /// <summary>

@@ -36,7 +36,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// </table>
     /// </summary>
     [Help("56acd101-de77-4eec-92c6-f5c6d2187579")]
-    [AssociateAttribute(RuntimeVersion.Version40, "ResolveNativeReference", "Microsoft.Build.Tasks.ResolveNativeReference")]
+    [AssociateAttribute(RuntimeVersion.Framework40, "ResolveNativeReference", "Microsoft.Build.Tasks.ResolveNativeReference")]
     public class ResolveNativeReferenceElement : TaskElement
     {
         /// <summary>

@@ -49,7 +49,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// </table>
     /// </summary>
     [Help("22c5ade4-4159-4667-b891-0c1aa06f4df5")]
-    [AssociateAttribute(RuntimeVersion.Version40, "SGen", "Microsoft.Build.Tasks.SGen")]
+    [AssociateAttribute(RuntimeVersion.Framework40, "SGen", "Microsoft.Build.Tasks.SGen")]
     public class SGenElement : TaskElement
     {
         /// <summary>

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// See http://msdn2.microsoft.com/en-us/library/microsoft.build.tasks.signfile_members.aspx for a full description of this task's methods and properties.
     /// </summary>
     [Help("edef1819-ddeb-4e09-95de-fc7063ba9388")]
-    [Associate(RuntimeVersion.Version40, "SignFile", "Microsoft.Build.Tasks.SignFile")]
+    [Associate(RuntimeVersion.Framework40, "SignFile", "Microsoft.Build.Tasks.SignFile")]
     public class SignFileElement : TaskElement
     {
         /// <summary>

@@ -31,7 +31,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// </table>
     /// </summary>
     [Help("04f549dd-3591-4dda-9c3a-cf6ede9df2c3")]
-    [Associate(RuntimeVersion.Version40, "UnregisterAssembly", "Microsoft.Build.Tasks.UnregisterAssembly")]
+    [Associate(RuntimeVersion.Framework40, "UnregisterAssembly", "Microsoft.Build.Tasks.UnregisterAssembly")]
     public class UnregisterAssemblyElement : TaskElement
     {
         /// <summary>

@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// Binds this editor to the Warning task element for the VS2010 runtime, naming the MSBuild
     /// task class it describes.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.VS2010, "Warning", "Microsoft.Build.Tasks.Warning")]
+    [AssociateAttribute(RuntimeVersion.Framework40, "Warning", "Microsoft.Build.Tasks.Warning")]
     [HelpAttribute("96ba5507-8b43-4f54-a1d7-9b15644dd56c")]
     public class WarningElement : TaskElement
     {

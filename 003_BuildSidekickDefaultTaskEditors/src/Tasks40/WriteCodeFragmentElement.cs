@@ -11,7 +11,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// Maps the VS2010 WriteCodeFragment task to this editor; unlike its neighbours it carries no
     /// help topic attribute.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.VS2010, "WriteCodeFragment", "Microsoft.Build.Tasks.WriteCodeFragment")]
+    [AssociateAttribute(RuntimeVersion.Framework40, "WriteCodeFragment", "Microsoft.Build.Tasks.WriteCodeFragment")]
     public class WriteCodeFragmentElement : TaskElement
     {
         const string cLanguage = "Language";

@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// Same task as the Tasks20 version for the VS2010 runtime, with one extra input, Encoding, and
     /// the same help topic.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.VS2010, "WriteLinesToFile", "Microsoft.Build.Tasks.WriteLinesToFile")]
+    [AssociateAttribute(RuntimeVersion.Framework40, "WriteLinesToFile", "Microsoft.Build.Tasks.WriteLinesToFile")]
     [HelpAttribute("9c8862ac-8da5-4437-9430-ecc30421f1c9")]
     public class WriteLinesToFileElement : TaskElement
     {

@@ -12,7 +12,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// Maps the VS2010 XmlPeek task; XmlInputPath and XmlContent are both optional here, so the
     /// editor does not force either one.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.VS2010, "XmlPeek", "Microsoft.Build.Tasks.XmlPeek")]
+    [AssociateAttribute(RuntimeVersion.Framework40, "XmlPeek", "Microsoft.Build.Tasks.XmlPeek")]
     public class XmlPeekElement : TaskElement
     {
         const string cXmlInputPath = "XmlInputPath";

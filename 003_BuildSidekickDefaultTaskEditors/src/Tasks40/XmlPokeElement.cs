@@ -11,7 +11,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// <summary>
     /// Maps the VS2010 XmlPoke task; among its inputs only Value is marked required.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.VS2010, "XmlPoke", "Microsoft.Build.Tasks.XmlPoke")]
+    [AssociateAttribute(RuntimeVersion.Framework40, "XmlPoke", "Microsoft.Build.Tasks.XmlPoke")]
     public class XmlPokeElement : TaskElement
     {
         const string cXmlInputPath = "XmlInputPath";

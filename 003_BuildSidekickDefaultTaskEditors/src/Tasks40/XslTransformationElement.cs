@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
     /// Maps the VS2010 XslTransformation task; each input has a path form and an inline content
     /// form, and none is marked required.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.VS2010, "XslTransformation", "Microsoft.Build.Tasks.XslTransformation")]
+    [AssociateAttribute(RuntimeVersion.Framework40, "XslTransformation", "Microsoft.Build.Tasks.XslTransformation")]
     public class XslTransformationElement : TaskElement
     {
         const string cXmlInputPaths = "XmlInputPaths";

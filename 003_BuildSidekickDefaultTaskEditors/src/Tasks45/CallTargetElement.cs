@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using System.Xml;
-using BuildSidekick.Constants;
-using BuildSidekick.DefaultTaskEditors.Constants;
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.Editors;
 using BuildSidekick.ProjectDOM;
@@ -19,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     /// qualified task names, as attribute-backed properties for the property grid.
     /// </summary>
     [Help("bb1fe2c4-4383-436f-8326-c24cc4a46150")]
-    [Associate(RuntimeVersion.NET_4_5, new string[] { "CallTarget", "Microsoft.Build.Tasks.CallTarget" })]
+    [Associate(RuntimeVersion.Framework45, new string[] { "CallTarget", "Microsoft.Build.Tasks.CallTarget" })]
     public class CallTargetElement : TaskElement
     {
         private const string cRunEachTargetSeparatelyAttribute = "RunEachTargetSeparately";

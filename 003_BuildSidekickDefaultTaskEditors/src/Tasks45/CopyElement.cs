@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using System.Xml;
-using BuildSidekick.Constants;
-using BuildSidekick.DefaultTaskEditors.Constants;
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.Editors;
 using BuildSidekick.ProjectDOM;
@@ -18,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     /// attribute of the same name on the task element.
     /// </summary>
     [Help("a46ba9da-3e4e-4890-b4ea-09a099b6bc40")]
-    [Associate(RuntimeVersion.NET_4_5, new string[] { "Copy", "Microsoft.Build.Tasks.Copy" })]
+    [Associate(RuntimeVersion.Framework45, new string[] { "Copy", "Microsoft.Build.Tasks.Copy" })]
     public class CopyElement : TaskElement
     {
         private const string cCopiedFilesAttribute = "CopiedFiles";

@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     /// CreateItem for the .NET 4.5 runtime.
     /// </summary>
     [Help("c4311f38-979e-4324-b524-9e8c1cbdc41a")]
-    [Associate(RuntimeVersion.NET45, "CreateItem", "Microsoft.Build.Tasks.CreateItem")]
+    [Associate(RuntimeVersion.Framework45, "CreateItem", "Microsoft.Build.Tasks.CreateItem")]
     public class CreateItemElement : TaskElement
     {
         /// <summary>

@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     /// CreateProperty for the .NET 4.5 runtime.
     /// </summary>
     [Help("fbc31a88-62d4-43d2-b739-68ef3fac38f5")]
-    [Associate(RuntimeVersion.NET45, "CreateProperty", "Microsoft.Build.Tasks.CreateProperty")]
+    [Associate(RuntimeVersion.Framework45, "CreateProperty", "Microsoft.Build.Tasks.CreateProperty")]
     public class CreatePropertyElement : TaskElement
     {
         private const string cValueAttribute = "Value";

@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
   /// "$(Configuration)" or "true" pass through unparsed.
   /// </summary>
   [Help("d8c19b36-f5ca-484b-afa6-8ff3b90e103a")]
-  [Associate(RuntimeVersion.Version2, "Csc", "Microsoft.Build.Tasks.Csc")]
+  [Associate(RuntimeVersion.Framework45, "Csc", "Microsoft.Build.Tasks.Csc")]
   public class Csc35Element : TaskElement
   {
     /// <summary>

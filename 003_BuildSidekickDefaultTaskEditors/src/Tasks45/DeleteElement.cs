@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
   /// attribute of the same name.
   /// </summary>
   [Help("916bb2e3-3017-4828-ae27-c0b5c99bbb48")]
-  [Associate(RuntimeVersion.Version2, "Delete", "Microsoft.Build.Tasks.Delete")]
+  [Associate(RuntimeVersion.Framework45, "Delete", "Microsoft.Build.Tasks.Delete")]
   public class DeleteElement : TaskElement
   {
     private const string cDeletedFilesAttribute = "DeletedFiles";

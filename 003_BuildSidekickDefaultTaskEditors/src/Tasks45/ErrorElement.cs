@@ -12,7 +12,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     /// task.
     /// </summary>
     [Help("e96a90ee-a8ae-4e5b-8ef2-b5cf5fedd8b2")]
-    [Associate(RuntimeVersion.Version2, "Error", "Microsoft.Build.Tasks.Error")]
+    [Associate(RuntimeVersion.Framework45, "Error", "Microsoft.Build.Tasks.Error")]
       public class ErrorElement : TaskElement
       {
       private const string cTextAttribute = "Text";

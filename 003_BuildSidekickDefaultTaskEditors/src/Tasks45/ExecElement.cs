@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// <summary>
 	/// The object model wrapper for a 'Exec' task element
 	/// </summary>
-	[Associate(RuntimeVersion.Dev12, "Exec", "Microsoft.Build.Tasks.Exec")]
+	[Associate(RuntimeVersion.Framework45, "Exec", "Microsoft.Build.Tasks.Exec")]
     [Help("c9b7525a-b1c9-40fc-8bce-77a5b8f960d8")]
     public class ExecElement : TaskElement
 	{

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// The object model wrapper for a 'FindInList' task element
 	/// </summary>
 	[Help("d49b9f84-52a2-4242-9269-b741a7a7e9f7")]
-	[Associate(RuntimeVersion.Dev12, "FindInList", "Microsoft.Build.Tasks.FindInList")]
+	[Associate(RuntimeVersion.Framework45, "FindInList", "Microsoft.Build.Tasks.FindInList")]
 	public class FindInListElement : TaskElement
 	{
 		#region Local data members

@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// <summary>
 	/// The object model wrapper for a 'FindUnderPath' task element
 	/// </summary>
-	[Associate(RuntimeVersion.Dev12, "FindUnderPath", "Microsoft.Build.Tasks.FindUnderPath")]
+	[Associate(RuntimeVersion.Framework45, "FindUnderPath", "Microsoft.Build.Tasks.FindUnderPath")]
     [Help("3c6d58b0-36e8-47aa-bfca-b73dd2045d91")]
     public class FindUnderPathElement : TaskElement
 	{

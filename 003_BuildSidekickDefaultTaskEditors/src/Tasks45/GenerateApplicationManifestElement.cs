@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// <summary>
 	/// The object model wrapper for a 'GenerateApplicationManifest' task element
 	/// </summary>
-	[Associate(RuntimeVersion.Dev12, "GenerateApplicationManifest", "Microsoft.Build.Tasks.GenerateApplicationManifest")]
+	[Associate(RuntimeVersion.Framework45, "GenerateApplicationManifest", "Microsoft.Build.Tasks.GenerateApplicationManifest")]
     [Help("a494102b-0cb2-4755-8e2a-d2c0f39fac1d")]
     public class GenerateApplicationManifestElement : TaskElement
 	{

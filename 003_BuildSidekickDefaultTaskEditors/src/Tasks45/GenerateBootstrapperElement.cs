@@ -15,15 +15,15 @@ using BuildSidekick.DefaultTaskEditors.Editors;
 namespace BuildSidekick.DefaultTaskEditors.Tasks45
 {
 	/// <summary>
-	/// Property-grid editor for the GenerateBootstrapperElement task under the 4.5 runtime; every
+	/// Property-grid editor for the GenerateBootstrapper task under the 4.5 runtime; every
 	/// property reads and writes an attribute of the same name on the task's XML element, so
 	/// renaming an attribute string changes what is saved in the script.
 	/// </summary>
 	[Help("ca3ba2c6-d2ea-41f2-b7e3-0fc2b0730460")]
-	[Associate(RuntimeVersion.MSNetFramework45, new string[]
+	[Associate(RuntimeVersion.Framework45, new string[]
 	{
-		"GenerateBootstrapperElement",
-		"Microsoft.Build.Tasks.GenerateBootstrapperElement"
+		"GenerateBootstrapper",
+		"Microsoft.Build.Tasks.GenerateBootstrapper"
 	})]
 	public class GenerateBootstrapperElement : TaskElement
 	{

@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// GetOutputParameters, so it offers no outputs beyond whatever the TaskElement base returns.
 	/// </summary>
 	[Help("0734ebda-734d-49c4-9642-8d9d919d45fd")]
-	[Associate(RuntimeVersion.MSNetFramework45, new string[]
+	[Associate(RuntimeVersion.Framework45, new string[]
 	{
 		"GenerateDeploymentManifest",
 		"Microsoft.Build.Tasks.GenerateDeploymentManifest"

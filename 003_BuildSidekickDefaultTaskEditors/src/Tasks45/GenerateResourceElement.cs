@@ -18,7 +18,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// attribute of the same name, and several constants below exist only as names, never being
 	/// read.
 	/// </summary>
-	[Associate(RuntimeVersion.MSNetFramework45, new string[]
+	[Associate(RuntimeVersion.Framework45, new string[]
 	{
 		"GenerateResource",
 		"Microsoft.Build.Tasks.GenerateResource"

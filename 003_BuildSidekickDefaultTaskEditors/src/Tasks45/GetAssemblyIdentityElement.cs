@@ -12,7 +12,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
   /// Editor for the GetAssemblyIdentity task. Each property reads and writes the XML attribute of
   /// the same name on the task node.
   /// </summary>
-  [AssociateAttribute(RuntimeVersion.v4, "GetAssemblyIdentity", "Microsoft.Build.Tasks.GetAssemblyIdentity")]
+  [AssociateAttribute(RuntimeVersion.Framework45, "GetAssemblyIdentity", "Microsoft.Build.Tasks.GetAssemblyIdentity")]
   [Help("a977e072-37ad-4941-84a6-32a4483be55d")]
   public class GetAssemblyIdentityElement : TaskElement
   {

@@ -12,7 +12,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
   /// Editor for the GetFrameworkPath task. Every property here is tagged as an output and listed in
   /// GetOutputParameters.
   /// </summary>
-  [AssociateAttribute(RuntimeVersion.v4, "GetFrameworkPath", "Microsoft.Build.Tasks.GetFrameworkPath")]
+  [AssociateAttribute(RuntimeVersion.Framework45, "GetFrameworkPath", "Microsoft.Build.Tasks.GetFrameworkPath")]
   [Help("5b7bcdd7-d4a0-442d-af29-8aadb3b10598")]
   public class GetFrameworkPathElement : TaskElement
   {

@@ -11,7 +11,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
   /// Editor for GetFrameworkSdkPath. Its properties carry no Category, so the grid shows them under
   /// its default grouping and not under "Input Parameters".
   /// </summary>
-  [AssociateAttribute(RuntimeVersion.v4, "GetFrameworkSdkPath", "Microsoft.Build.Tasks.GetFrameworkSdkPath")]
+  [AssociateAttribute(RuntimeVersion.Framework45, "GetFrameworkSdkPath", "Microsoft.Build.Tasks.GetFrameworkSdkPath")]
   [Help("2ef82b98-02b6-40cf-a9b5-f0e882fb5064")]
   public class GetFrameworkSdkPath35Element : TaskElement
   {

@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
   /// Editor for GetReferenceAssemblyPaths. It has no Help attribute, unlike most of the other task
   /// editors.
   /// </summary>
-  [AssociateAttribute(RuntimeVersion.v4, "GetReferenceAssemblyPaths", "Microsoft.Build.Tasks.GetReferenceAssemblyPaths")]
+  [AssociateAttribute(RuntimeVersion.Framework45, "GetReferenceAssemblyPaths", "Microsoft.Build.Tasks.GetReferenceAssemblyPaths")]
   public class GetReferenceAssemblyPathsElement : TaskElement
   {
     #region Constructor

@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
   /// Editor for the LC task. Besides the LC-specific settings it exposes the general tool-task
   /// settings such as ToolPath, ToolExe, the importance values, Timeout and EnvironmentVariables.
   /// </summary>
-  [AssociateAttribute(RuntimeVersion.v4,
+  [AssociateAttribute(RuntimeVersion.Framework45,
     "LC",
     "Microsoft.Build.Tasks.LC")]
   [Help("d5a53472-6f2a-42b8-a6db-593ca99c9790")]

@@ -18,7 +18,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// attribute of the same name through the base class.
 	/// </summary>
 	[Help("76577f6c-7669-44ad-a840-363e37a04d34")]
-	[Associate( RuntimeVersion.v40, "MSBuild", "Microsoft.Build.Tasks.MSBuild" )]
+	[Associate( RuntimeVersion.Framework45, "MSBuild", "Microsoft.Build.Tasks.MSBuild" )]
 	public class MSBuild35Element : TaskElement
 	{
 		/// <summary>

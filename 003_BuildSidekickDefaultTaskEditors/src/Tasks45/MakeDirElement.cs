@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
   /// <summary>
   /// Editor for the MakeDir task.
   /// </summary>
-  [AssociateAttribute(RuntimeVersion.v4,
+  [AssociateAttribute(RuntimeVersion.Framework45,
     "MakeDir",
     "Microsoft.Build.Tasks.MakeDir")]
   [Help("bc951577-1bfb-4100-b1f1-bc8278c45bf7")]

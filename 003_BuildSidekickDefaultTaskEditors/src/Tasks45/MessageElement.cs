@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
   /// <summary>
   /// Editor for the Message task. It adds a check that the Importance value is valid.
   /// </summary>
-  [AssociateAttribute(RuntimeVersion.v4,
+  [AssociateAttribute(RuntimeVersion.Framework45,
     "Message",
     "Microsoft.Build.Tasks.Message")]
   [Help("2293309d-42b6-46dc-9684-8c146f66bc28")]

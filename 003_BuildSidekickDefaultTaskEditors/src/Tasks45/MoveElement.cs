@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
   /// <summary>
   /// Editor for the Move task. It has no Help attribute.
   /// </summary>
-  [AssociateAttribute(RuntimeVersion.v4,
+  [AssociateAttribute(RuntimeVersion.Framework45,
     "Move",
     "Microsoft.Build.Tasks.Move")]
   public class MoveElement : TaskElement

@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// Property-grid editor for the ReadLinesFromFile task element.
 	/// </summary>
 	[Help("a18af929-b53a-4d9e-b7bf-e3d3737ee85f")]
-	[Associate( RuntimeVersion.v40, "ReadLinesFromFile", "Microsoft.Build.Tasks.ReadLinesFromFile" )]
+	[Associate( RuntimeVersion.Framework45, "ReadLinesFromFile", "Microsoft.Build.Tasks.ReadLinesFromFile" )]
 	public class ReadLinesFromFileElement : TaskElement
 	{
 		private const string cFile		= "File";

@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// Property-grid editor for the RegisterAssembly task element.
 	/// </summary>
 	[Help("ba5f19ac-6764-4d28-9b79-a86de58f8987")]
-	[Associate( RuntimeVersion.v40, "RegisterAssembly", "Microsoft.Build.Tasks.RegisterAssembly" )]
+	[Associate( RuntimeVersion.Framework45, "RegisterAssembly", "Microsoft.Build.Tasks.RegisterAssembly" )]
 	public class RegisterAssemblyElement : TaskElement
 	{
 		private const string cAssemblies			= "Assemblies";

@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// Property-grid editor for the RemoveDir task element.
 	/// </summary>
 	[Help("7ab214be-26b2-4bcd-9de8-c1b2091c0b74")]
-	[Associate( RuntimeVersion.v40, "RemoveDir", "Microsoft.Build.Tasks.RemoveDir" )]
+	[Associate( RuntimeVersion.Framework45, "RemoveDir", "Microsoft.Build.Tasks.RemoveDir" )]
 	public class RemoveDirElement : TaskElement
 	{
 		private const string cDirectories			= "Directories";

@@ -12,7 +12,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// second argument is the element name matched in the script, and the third is the task's full
 	/// type name.
 	/// </summary>
-	[Associate(RuntimeVersion.MSBuild14, "ResolveAssemblyReference", "Microsoft.Build.Tasks.ResolveAssemblyReference")]
+	[Associate(RuntimeVersion.Framework45, "ResolveAssemblyReference", "Microsoft.Build.Tasks.ResolveAssemblyReference")]
 	[Help("4d56d848-b29b-4dff-86a2-0a96c9e4a170")]
 	public class ResolveAssemblyReferenceElement : TaskElement
 	{

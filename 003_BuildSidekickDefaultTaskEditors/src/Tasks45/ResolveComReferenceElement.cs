@@ -11,7 +11,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// Binds this editor to the ResolveComReference task under the MSBuild14 runtime. The element
 	/// name and the full type name must match the task exactly.
 	/// </summary>
-	[Associate(RuntimeVersion.MSBuild14, "ResolveComReference", "Microsoft.Build.Tasks.ResolveComReference")]
+	[Associate(RuntimeVersion.Framework45, "ResolveComReference", "Microsoft.Build.Tasks.ResolveComReference")]
 	[Help("c9bf5fcf-6453-40ea-b50f-a212adc3e9b5")]
 	public class ResolveComReferenceElement : TaskElement
 	{

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     /// opens this editor.
     /// </summary>
     [BuildSidekick.ProjectDOM.HelpAttribute("449f06c2-e9aa-4236-ab1e-c45c25452b2e")]
-    [BuildSidekick.ProjectDOM.Associate(BuildSidekick.ProjectDOM.RuntimeVersion.v4_5, new string[] { "ResolveKeySource", "Microsoft.Build.Tasks.ResolveKeySource" })]
+    [BuildSidekick.ProjectDOM.Associate(BuildSidekick.ProjectDOM.RuntimeVersion.Framework45, new string[] { "ResolveKeySource", "Microsoft.Build.Tasks.ResolveKeySource" })]
 	public class ResolveKeySourceElement: BuildSidekick.ProjectDOM.TaskElement
 	{
 		//Properties (Inputs)-------
@@ -135,7 +135,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// qualified task name.
 	/// </summary>
 	[BuildSidekick.ProjectDOM.HelpAttribute("56acd101-de77-4eec-92c6-f5c6d2187579")]
-    [BuildSidekick.ProjectDOM.Associate(BuildSidekick.ProjectDOM.RuntimeVersion.v4_5, new string[] { "ResolveNativeReference", "Microsoft.Build.Tasks.ResolveNativeReference" })]
+    [BuildSidekick.ProjectDOM.Associate(BuildSidekick.ProjectDOM.RuntimeVersion.Framework45, new string[] { "ResolveNativeReference", "Microsoft.Build.Tasks.ResolveNativeReference" })]
 	public class ResolveNativeReferenceElement: BuildSidekick.ProjectDOM.TaskElement
 	{
 		//Properties (Inputs)-------
@@ -263,7 +263,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// parameters.
 	/// </summary>
 	[BuildSidekick.ProjectDOM.HelpAttribute("22c5ade4-4159-4667-b891-0c1aa06f4df5")]
-    [BuildSidekick.ProjectDOM.Associate(BuildSidekick.ProjectDOM.RuntimeVersion.v4_5,
+    [BuildSidekick.ProjectDOM.Associate(BuildSidekick.ProjectDOM.RuntimeVersion.Framework45,
 		new string[] { "SGen", "Microsoft.Build.Tasks.SGen" })]
 	public class SGenElement: BuildSidekick.ProjectDOM.TaskElement
 	{
@@ -519,7 +519,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// GetOutputParameters, so whatever the base class reports for outputs applies.
 	/// </summary>
 	[BuildSidekick.ProjectDOM.HelpAttribute("edef1819-ddeb-4e09-95de-fc7063ba9388")]
-    [BuildSidekick.ProjectDOM.Associate(BuildSidekick.ProjectDOM.RuntimeVersion.v4_5, new string[] { "SignFile", "Microsoft.Build.Tasks.SignFile" })]
+    [BuildSidekick.ProjectDOM.Associate(BuildSidekick.ProjectDOM.RuntimeVersion.Framework45, new string[] { "SignFile", "Microsoft.Build.Tasks.SignFile" })]
 	public class SignFileElement: BuildSidekick.ProjectDOM.TaskElement
 	{
 		//Properties (Inputs)-------
@@ -563,7 +563,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// property grid.
 	/// </summary>
 	[BuildSidekick.ProjectDOM.HelpAttribute("8a978645-1393-4904-ae69-42afabd8c109")]
-    [BuildSidekick.ProjectDOM.Associate(BuildSidekick.ProjectDOM.RuntimeVersion.v4_5, new string[] { "Touch", "Microsoft.Build.Tasks.Touch" })]
+    [BuildSidekick.ProjectDOM.Associate(BuildSidekick.ProjectDOM.RuntimeVersion.Framework45, new string[] { "Touch", "Microsoft.Build.Tasks.Touch" })]
 	public class TouchElement: BuildSidekick.ProjectDOM.TaskElement
 	{
 		//Properties (Inputs)-------
@@ -639,7 +639,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// Editor for the UnregisterAssembly task; it reports TypeLibFiles as its only output.
 	/// </summary>
 	[BuildSidekick.ProjectDOM.HelpAttribute("04f549dd-3591-4dda-9c3a-cf6ede9df2c3")]
-    [BuildSidekick.ProjectDOM.Associate(BuildSidekick.ProjectDOM.RuntimeVersion.v4_5, new string[] { "UnregisterAssembly", "Microsoft.Build.Tasks.UnregisterAssembly" })]
+    [BuildSidekick.ProjectDOM.Associate(BuildSidekick.ProjectDOM.RuntimeVersion.Framework45, new string[] { "UnregisterAssembly", "Microsoft.Build.Tasks.UnregisterAssembly" })]
 	public class UnregisterAssemblyElement: BuildSidekick.ProjectDOM.TaskElement
 	{
 		//Properties (Inputs)-------

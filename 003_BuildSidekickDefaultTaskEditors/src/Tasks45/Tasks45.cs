@@ -10,13 +10,12 @@ using Microsoft.Build.Framework;
 
 namespace BuildSidekick.DefaultTaskEditors.Tasks45
 {
-    using BuildSidekick.ProjectDOM.Definitions;
 
     /// <summary>
     /// The Help key is passed through as it stands and must not be edited by hand.
     /// </summary>
     [BuildSidekick.ProjectDOM.Help("2ddefbf2-5662-4d55-99a6-ac383bf44560")]
-		[BuildSidekick.ProjectDOM.Associate( RuntimeVersion.V4, new string [] { "AL", "Microsoft.Build.Tasks.AL" } ) ]
+		[BuildSidekick.ProjectDOM.Associate( RuntimeVersion.Framework45, new string [] { "AL", "Microsoft.Build.Tasks.AL" } ) ]
 
     public class ALElement : TaskElement
     {
@@ -572,10 +571,10 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 
     /// <summary>
     /// Associates this editor with the web-site precompilation task under both its short and fully
-    /// qualified names, for RuntimeVersion.V4.
+    /// qualified names, for RuntimeVersion.Framework45.
     /// </summary>
     [BuildSidekick.ProjectDOM.Help("f811c019-a67b-4d54-82e6-e29549496f6e")]
-		[BuildSidekick.ProjectDOM.Associate( RuntimeVersion.V4, new string [] { "AspNetCompiler", "Microsoft.Build.Tasks.AspNetCompiler" } ) ]
+		[BuildSidekick.ProjectDOM.Associate( RuntimeVersion.Framework45, new string [] { "AspNetCompiler", "Microsoft.Build.Tasks.AspNetCompiler" } ) ]
 
     public class AspNetCompilerElement : TaskElement
     {
@@ -910,10 +909,10 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 
     /// <summary>
     /// Associates this editor with the culture-assignment task under both its short and fully
-    /// qualified names, for RuntimeVersion.V4.
+    /// qualified names, for RuntimeVersion.Framework45.
     /// </summary>
     [BuildSidekick.ProjectDOM.Help("8f8314cc-82a6-4f16-a62d-b9f0d1d5e274")]
-		[BuildSidekick.ProjectDOM.Associate( RuntimeVersion.V4, new string [] { "AssignCulture", "Microsoft.Build.Tasks.AssignCulture" } ) ]
+		[BuildSidekick.ProjectDOM.Associate( RuntimeVersion.Framework45, new string [] { "AssignCulture", "Microsoft.Build.Tasks.AssignCulture" } ) ]
 
     public class AssignCultureElement : TaskElement
     {

@@ -89,7 +89,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// Win32Resource="FileName.res" 	
 	/// /&gt;
 	/// </example>
-	[Associate( RuntimeVersion.V40, "Vbc", "Microsoft.Build.Tasks.Vbc" )]
+	[Associate( RuntimeVersion.Framework45, "Vbc", "Microsoft.Build.Tasks.Vbc" )]
     [Help( "595278b1-2782-4577-b1ba-b4b5ab5625a3" )]
 	public class Vbc35Element : TaskElement
 	{

@@ -22,7 +22,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 	/// />
 	/// </example>
 	[Help( "96ba5507-8b43-4f54-a1d7-9b15644dd56c" )]
-	[Associate( RuntimeVersion.V40, "Warning", "Microsoft.Build.Tasks.Warning" )]
+	[Associate( RuntimeVersion.Framework45, "Warning", "Microsoft.Build.Tasks.Warning" )]
 	public class WarningElement : TaskElement
 	{
 		// Constants

@@ -12,7 +12,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     /// Binds this editor to the WriteCodeFragment task under both its short name and its fully
     /// qualified name, so either spelling in a project file opens this editor.
     /// </summary>
-    [Associate(RuntimeVersion.T4, new string[] { "WriteCodeFragment", "Microsoft.Build.Tasks.WriteCodeFragment" })]
+    [Associate(RuntimeVersion.Framework45, new string[] { "WriteCodeFragment", "Microsoft.Build.Tasks.WriteCodeFragment" })]
     public class WriteCodeFragmentElement : TaskElement
     {
         #region Constants

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     /// <summary>
     /// Binds this editor to WriteLinesToFile under both its short and its qualified name.
     /// </summary>
-    [Associate(RuntimeVersion.T4, new string[] { "WriteLinesToFile", "Microsoft.Build.Tasks.WriteLinesToFile" })]
+    [Associate(RuntimeVersion.Framework45, new string[] { "WriteLinesToFile", "Microsoft.Build.Tasks.WriteLinesToFile" })]
     [Help("9c8862ac-8da5-4437-9430-ecc30421f1c9")]
     public class WriteLinesToFileElement : TaskElement
     {

@@ -11,7 +11,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     /// <summary>
     /// Binds this editor to XmlPeek under both its short and its qualified name.
     /// </summary>
-    [Associate(RuntimeVersion.T4, new string[] { "XmlPeek", "Microsoft.Build.Tasks.XmlPeek" })]
+    [Associate(RuntimeVersion.Framework45, new string[] { "XmlPeek", "Microsoft.Build.Tasks.XmlPeek" })]
     public class XmlPeekElement : TaskElement
     {
         #region Constants

@@ -11,7 +11,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     /// <summary>
     /// Binds this editor to XmlPoke under both its short and its qualified name.
     /// </summary>
-    [Associate(RuntimeVersion.T4, new string[] { "XmlPoke", "Microsoft.Build.Tasks.XmlPoke" })]
+    [Associate(RuntimeVersion.Framework45, new string[] { "XmlPoke", "Microsoft.Build.Tasks.XmlPoke" })]
     public class XmlPokeElement : TaskElement
     {
         #region Constants

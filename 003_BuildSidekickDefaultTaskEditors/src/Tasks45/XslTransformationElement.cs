@@ -12,7 +12,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     /// <summary>
     /// Binds this editor to XslTransformation under both its short and its qualified name.
     /// </summary>
-    [Associate(RuntimeVersion.T4, new string[] { "XslTransformation", "Microsoft.Build.Tasks.XslTransformation" })]
+    [Associate(RuntimeVersion.Framework45, new string[] { "XslTransformation", "Microsoft.Build.Tasks.XslTransformation" })]
     public class XslTransformationElement : TaskElement
     {
         #region Constants

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
-using BuildSidekick.Common;
 using BuildSidekick.Core.Properties;
 using BuildSidekick.Forms;
 using BuildSidekick.ProjectDOM;

@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
     /// <summary>
     /// Represents a BSCMake element in the project file
     /// </summary>
-    [Associate(RuntimeVersion.v4_0, new String[] { "BSCMake", "Microsoft.Build.CPPTasks.BSCMake" })]
+    [Associate(RuntimeVersion.Framework40, new String[] { "BSCMake", "Microsoft.Build.CPPTasks.BSCMake" })]
     public class BSCMakeElement : TaskElement
     {
         #region Properties

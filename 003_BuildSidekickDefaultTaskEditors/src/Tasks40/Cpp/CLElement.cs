@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
 	/// </summary>
 	/// <seealso cref="BuildSidekick.ProjectDOM.BaseElement"/>
 	/// </type>
-	[Associate(RuntimeVersion.V12, "CL", "Microsoft.Build.CPPTasks.CL")]
+	[Associate(RuntimeVersion.Framework40, "CL", "Microsoft.Build.CPPTasks.CL")]
 	public class CLElement : TaskElement
 	{
 

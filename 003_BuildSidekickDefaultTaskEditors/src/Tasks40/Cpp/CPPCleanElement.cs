@@ -9,7 +9,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
 	/// Binds this editor to the CPPClean task under the 4.0 runtime, so the task's XML element is
 	/// loaded as this type instead of a generic task element.
 	/// </summary>
-	[Associate(RuntimeVersion.v400, "CPPClean", "Microsoft.Build.CPPTasks.CPPClean")]
+	[Associate(RuntimeVersion.Framework40, "CPPClean", "Microsoft.Build.CPPTasks.CPPClean")]
 	public class CPPCleanElement : TaskElement
 	{
 		/// <summary>

@@ -9,7 +9,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
 	/// Binds this editor to the CustomBuild task under the 4.0 runtime. Every property below reads
 	/// and writes the attribute named by one of the constants at the end of the class.
 	/// </summary>
-	[Associate(RuntimeVersion.v400, "CustomBuild", "Microsoft.Build.CPPTasks.CustomBuild")]
+	[Associate(RuntimeVersion.Framework40, "CustomBuild", "Microsoft.Build.CPPTasks.CustomBuild")]
 	public class CustomBuildElement : TaskElement
 	{
 		#region Public properties

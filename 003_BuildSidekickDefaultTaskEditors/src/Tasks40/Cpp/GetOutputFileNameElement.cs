@@ -8,7 +8,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
 	/// <summary>
 	/// Binds this editor to the GetOutputFileName task under the 4.0 runtime.
 	/// </summary>
-	[Associate(RuntimeVersion.v400, "GetOutputFileName", "Microsoft.Build.CPPTasks.GetOutputFileName")]
+	[Associate(RuntimeVersion.Framework40, "GetOutputFileName", "Microsoft.Build.CPPTasks.GetOutputFileName")]
 	public class GetOutputFileNameElement : TaskElement
 	{
 		// Public Properties

@@ -9,7 +9,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
 	/// Binds this editor to the IsAssembly task under the 4.0 runtime. It takes a list of files and
 	/// outputs Assemblies.
 	/// </summary>
-	[Associate(RuntimeVersion.v400, "IsAssembly", "Microsoft.Build.CPPTasks.IsAssembly")]
+	[Associate(RuntimeVersion.Framework40, "IsAssembly", "Microsoft.Build.CPPTasks.IsAssembly")]
 	public class IsAssemblyElement : TaskElement
 	{
 		// Public Properties

@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
 	/// Editing any of these three values changes which project entries are loaded through this
 	/// class.
 	/// </summary>
-	[ BuildSidekick.ProjectDOM.AssociateAttribute( BuildSidekick.ProjectDOM.RuntimeVersion.v4_0, "LIB", "Microsoft.Build.CPPTasks.LIB" ) ]
+	[ BuildSidekick.ProjectDOM.AssociateAttribute( BuildSidekick.ProjectDOM.RuntimeVersion.Framework40, "LIB", "Microsoft.Build.CPPTasks.LIB" ) ]
 	public class LIBElement : BuildSidekick.ProjectDOM.TaskElement
 	{
 		#region Declarations

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using BuildSidekick.Editors;
 using BuildSidekick.ProjectDOM;
-using BuildSidekick.Utilities;
 using BuildSidekick.DefaultTaskEditors.Editors;
 using Microsoft.Build.Framework;
 

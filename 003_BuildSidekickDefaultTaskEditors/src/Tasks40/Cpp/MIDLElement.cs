@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
 	/// the named task type. If the element name changes, this class no longer picks up those
 	/// elements.
 	/// </summary>
-	[Associate(RuntimeVersion.v4_0, "MIDL", "Microsoft.Build.CPPTasks.MIDL")]
+	[Associate(RuntimeVersion.Framework40, "MIDL", "Microsoft.Build.CPPTasks.MIDL")]
 	public class MIDLElement : TaskElement
 	{
 		#region Constants

@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
     ///  Represents the Mt MSBuild task.
     ///  For more information see MSBuild documentation for this task.
     /// </summary>
-    [Associate(RuntimeVersion.Current, "Mt", "Microsoft.Build.CPPTasks.Mt")]
+    [Associate(RuntimeVersion.Framework40, "Mt", "Microsoft.Build.CPPTasks.Mt")]
     public class MtElement : TaskElement
     {
         #region Constants

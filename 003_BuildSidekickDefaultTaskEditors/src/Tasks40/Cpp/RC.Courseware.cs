@@ -18,7 +18,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
 	/// Binds this editor to the RC task under the .NET 4.0 runtime, by its element name and its
 	/// full task type name, so the designer picks this class when it meets an RC element.
 	/// </summary>
-	[AssociateAttribute(RuntimeVersion.NET_V4_0, "RC", "Microsoft.Build.CPPTasks.RC")]
+	[AssociateAttribute(RuntimeVersion.Framework40, "RC", "Microsoft.Build.CPPTasks.RC")]
 	public class RCElement : TaskElement
 	{
 		/// <summary>

@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
 	/// <summary>
 	/// Binds this editor to the SetEnv task under the .NET 4.0 runtime.
 	/// </summary>
-	[AssociateAttribute(RuntimeVersion.NET_V4_0, "SetEnv", "Microsoft.Build.CPPTasks.SetEnv")]
+	[AssociateAttribute(RuntimeVersion.Framework40, "SetEnv", "Microsoft.Build.CPPTasks.SetEnv")]
 	public class SetEnvElement : TaskElement
 	{
 

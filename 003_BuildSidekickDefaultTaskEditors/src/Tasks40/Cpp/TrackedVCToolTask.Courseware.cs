@@ -18,7 +18,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
 	/// Binds this editor to the TrackedVCToolTask type under the .NET 4.0 runtime. Its properties
 	/// repeat the tracked-tool settings that RCElement also carries.
 	/// </summary>
-	[AssociateAttribute(RuntimeVersion.NET_V4_0, "TrackedVCToolTask", "Microsoft.Build.CPPTasks.TrackedVCToolTask")]
+	[AssociateAttribute(RuntimeVersion.Framework40, "TrackedVCToolTask", "Microsoft.Build.CPPTasks.TrackedVCToolTask")]
 	public class TrackedVCToolTaskElement : TaskElement
 	{
 		/// <summary>

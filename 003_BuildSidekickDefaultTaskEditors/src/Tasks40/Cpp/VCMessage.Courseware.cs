@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
 	/// <summary>
 	/// Binds this editor to the VCMessage task under the .NET 4.0 runtime.
 	/// </summary>
-	[AssociateAttribute(RuntimeVersion.NET_V4_0, "VCMessage", "Microsoft.Build.CPPTasks.VCMessage")]
+	[AssociateAttribute(RuntimeVersion.Framework40, "VCMessage", "Microsoft.Build.CPPTasks.VCMessage")]
 	public class VCMessageElement : TaskElement
 	{
 		private const string cCode = "Code";

@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40.Cpp
     /// Binds this element to task elements named "XSD" when the project targets runtime v40; the
     /// third string is the task class the element stands for.
     /// </summary>
-    [Associate(RuntimeVersion.v40, "XSD", "Microsoft.Build.CPPTasks.XSD")]
+    [Associate(RuntimeVersion.Framework40, "XSD", "Microsoft.Build.CPPTasks.XSD")]
     public class XSDElement : TaskElement
     {
         /// <summary>

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using System.Xml;
-using BuildSidekick.Constants;
-using BuildSidekick.DefaultTaskEditors.Constants;
 using BuildSidekick.DefaultTaskEditors.Editors;
 using BuildSidekick.Editors;
 using BuildSidekick.ProjectDOM;
@@ -18,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45.Cpp
     /// Exposes the C++ BSCMake task on a .NET 4.5 build script under its short and fully qualified
     /// names; every setting is a string attribute on the task element.
     /// </summary>
-    [Associate(RuntimeVersion.NET_4_5, new string[] { "BSCMake", "Microsoft.Build.CPPTasks.BSCMake" })]
+    [Associate(RuntimeVersion.Framework45, new string[] { "BSCMake", "Microsoft.Build.CPPTasks.BSCMake" })]
     public class BSCMakeElement : TaskElement
     {
         private const string cSuppressStartupBanner = "SuppressStartupBanner";

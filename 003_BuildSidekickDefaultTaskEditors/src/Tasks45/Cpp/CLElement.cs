@@ -13,7 +13,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45.Cpp
     /// Associates this class with the CL task for the .NET 4.5 runtime, by its short name and by
     /// its full type name.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.DotNet45, "CL", "Microsoft.Build.CPPTasks.CL")]
+    [AssociateAttribute(RuntimeVersion.Framework45, "CL", "Microsoft.Build.CPPTasks.CL")]
     public class CLElement : TaskElement
     {
 		/// <summary>

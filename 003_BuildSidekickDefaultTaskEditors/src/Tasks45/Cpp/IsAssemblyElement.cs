@@ -7,7 +7,6 @@ using System.Collections.Generic;
 
 using BuildSidekick;
 using BuildSidekick.ProjectDOM;
-using BuildSidekick.ProjectDOM.AttributeEditors;
 
 using Microsoft.Build;
 using Microsoft.Build.Framework;
@@ -21,7 +20,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45.Cpp
   /// This class was auto-generated.
   /// <para>Associated with Tasks version 4.5.1.0</para>
   /// </summary>
-  [Associate(RuntimeVersion.Version4_5_1, associatedElementNames:new string[] {"IsAssembly", "Microsoft.Build.CPPTasks.IsAssembly"})]
+  [Associate(RuntimeVersion.Framework45, associatedElementNames:new string[] {"IsAssembly", "Microsoft.Build.CPPTasks.IsAssembly"})]
   public class IsAssemblyElement : TaskElement
   {
     #region Constants

@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45.Cpp
     /// Binds this editor to the LIB task for the 4.5 runtime. The quoted names must match the task
     /// element name and its type name, or the editor will not be chosen for the task.
     /// </summary>
-    [Associate(RuntimeVersion.Version45, "LIB", "Microsoft.Build.CPPTasks.LIB")]
+    [Associate(RuntimeVersion.Framework45, "LIB", "Microsoft.Build.CPPTasks.LIB")]
     public class LIBElement : BuildSidekick.ProjectDOM.TaskElement
     {
         /// <summary>

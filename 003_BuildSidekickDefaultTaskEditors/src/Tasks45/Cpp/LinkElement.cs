@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45.Cpp
     /// <summary>
     /// Represents the Cpp LinkElement task in version 4.5 of the .NET Framework.
     /// </summary>
-    [Associate(RuntimeVersion.Runtime4, "Link", "Microsoft.Build.CPPTasks.Link")]
+    [Associate(RuntimeVersion.Framework45, "Link", "Microsoft.Build.CPPTasks.Link")]
     public class LinkElement : TaskElement
     {
 

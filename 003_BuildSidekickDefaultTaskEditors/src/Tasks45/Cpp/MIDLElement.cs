@@ -18,7 +18,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45.Cpp
     /// second and third arguments must match the task name used in project files and its full type
     /// name, or the element will not be paired with this editor.
     /// </summary>
-    [AssociateAttribute(RuntimeVersion.vs2013, "MIDL", "Microsoft.Build.CPPTasks.MIDL")]
+    [AssociateAttribute(RuntimeVersion.Framework45, "MIDL", "Microsoft.Build.CPPTasks.MIDL")]
     public class MIDLElement : TaskElement
     {
         #region Property Name Constants

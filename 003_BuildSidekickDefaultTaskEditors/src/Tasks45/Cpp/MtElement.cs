@@ -17,7 +17,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45.Cpp
 	/// type name given. Both strings must match the task element in the build file, or this editor
 	/// is not chosen for it.
 	/// </summary>
-	[Associate(RuntimeVersion.MSBuildToolset_4_5, "Mt", "Microsoft.Build.CPPTasks.Mt")]
+	[Associate(RuntimeVersion.Framework45, "Mt", "Microsoft.Build.CPPTasks.Mt")]
 	public class MtElement : TaskElement
 	{
 		#region Attribute Names

@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45.Cpp
 	/// <summary>
 	/// RCElement
 	/// </summary>
-	[Associate(RuntimeVersion.MSBuild45, new[] { "RC", "Microsoft.Build.CPPTasks.RC" })]
+	[Associate(RuntimeVersion.Framework45, new[] { "RC", "Microsoft.Build.CPPTasks.RC" })]
 	public class RCElement : TaskElement
 	{
 		// Each constant is the exact attribute name read from and written to the task's XML node,

@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45.Cpp
 	/// <summary>
 	/// SetEnvElement
 	/// </summary>
-	[Associate(RuntimeVersion.MSBuild45, new[] { "SetEnv", "Microsoft.Build.CPPTasks.SetEnv" })]
+	[Associate(RuntimeVersion.Framework45, new[] { "SetEnv", "Microsoft.Build.CPPTasks.SetEnv" })]
 	public class SetEnvElement : TaskElement
 	{
 		// These strings are the attribute names on the SetEnv node and must match the task's

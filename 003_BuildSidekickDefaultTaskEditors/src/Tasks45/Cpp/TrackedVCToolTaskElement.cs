@@ -16,7 +16,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45.Cpp
 	/// <summary>
 	/// TrackedVCToolTaskElement
 	/// </summary>
-	[Associate(RuntimeVersion.MSBuild45, new[] { "TrackedVCToolTask", "Microsoft.Build.CPPTasks.TrackedVCToolTask" })]
+	[Associate(RuntimeVersion.Framework45, new[] { "TrackedVCToolTask", "Microsoft.Build.CPPTasks.TrackedVCToolTask" })]
 	public class TrackedVCToolTaskElement : TaskElement
 	{
 		// This list mirrors the tool-tracking constants in RCElement; the names must stay

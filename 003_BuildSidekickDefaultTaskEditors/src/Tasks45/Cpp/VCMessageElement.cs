@@ -15,7 +15,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45.Cpp
 	/// <summary>
 	/// VCMessageElement
 	/// </summary>
-	[Associate(RuntimeVersion.MSBuild45, new[] { "VCMessage", "Microsoft.Build.CPPTasks.VCMessage" })]
+	[Associate(RuntimeVersion.Framework45, new[] { "VCMessage", "Microsoft.Build.CPPTasks.VCMessage" })]
 	public class VCMessageElement : TaskElement
 	{
 		// Attribute names on the VCMessage node; they must match the task's parameter names

@@ -19,7 +19,7 @@ using BuildSidekick.DefaultTaskEditors.Editors;
 	/// "Microsoft.Build.CPPTasks.VCToolTask", so both strings must match what appears in the build
 	/// script.
 	/// </summary>
-	[AssociateAttribute(RuntimeVersion.Net35, "VCToolTask", "Microsoft.Build.CPPTasks.VCToolTask")]
+	[AssociateAttribute(RuntimeVersion.Framework45, "VCToolTask", "Microsoft.Build.CPPTasks.VCToolTask")]
 	public class VCToolTaskElement : TaskElement
 	{
 		/// <summary>

@@ -18,7 +18,7 @@ using BuildSidekick.DefaultTaskEditors.Editors;
 	/// Binds this editor to the "XDCMake" step. This class derives from TaskElement, not
 	/// VCToolTaskElement, so the shared tool settings below are declared again here.
 	/// </summary>
-	[AssociateAttribute(RuntimeVersion.Net35, "XDCMake", "Microsoft.Build.CPPTasks.XDCMake")]
+	[AssociateAttribute(RuntimeVersion.Framework45, "XDCMake", "Microsoft.Build.CPPTasks.XDCMake")]
 	public class XDCMakeElement : TaskElement
 	{
 		const string cSlashOld = "SlashOld";

@@ -14,7 +14,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45.Cpp
 	/// Binds this model to the XSD task for the .NET 4.5 runtime. The second argument is the
 	/// element name and the third is the task's full type name.
 	/// </summary>
-	[Associate(RuntimeVersion.NET45, "XSD", "Microsoft.Build.CPPTasks.XSD")]
+	[Associate(RuntimeVersion.Framework45, "XSD", "Microsoft.Build.CPPTasks.XSD")]
 	public class XSDElement : TaskElement
 	{
 		/// <summary>

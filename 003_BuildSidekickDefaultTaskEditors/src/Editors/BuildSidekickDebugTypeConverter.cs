@@ -1,0 +1,28 @@
+using System;
+using System.ComponentModel;
+
+namespace BuildSidekick.DefaultTaskEditors.Editors
+{
+    /// <summary>
+    /// Offers the DebugType names (the debug information types) as suggestions in a drop-down. The list is not
+    /// exclusive, so free text such as a property reference is still accepted.
+    /// </summary>
+    public class BuildSidekickDebugTypeConverter : StringConverter
+    {
+        public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
+        {
+            return false;
+        }
+
+        public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+        {
+            return true;
+        }
+
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        {
+            StandardValuesCollection values = new StandardValuesCollection(Enum.GetNames(typeof(DebugType)));
+            return values;
+        }
+    }
+}
