@@ -6,13 +6,14 @@ namespace BuildSidekick.Controls
 {
 	public class DebugLogger : ILogger
 	{
-		private const string cTargetSkipped = "Target \"{0}\" skipped";
-		private const string cTaskSkipped = "Task \"{0}\" skipped";
+		// Microsoft's MSBuild writes Target "X" skipped, Mono's Target 'X' was skipped because ...
+		private const string cTargetSkipped = "Target [\"']{0}[\"'] (?:was )?skipped";
+		private const string cTaskSkipped = "Task [\"']{0}[\"'] (?:was )?skipped";
 		/// <summary>
-		/// Captures everything up to the next double quote, so a name containing a quote is cut
-		/// short at that quote.
+		/// Captures everything up to the next double or single quote, so a name containing a
+		/// quote is cut short at that quote.
 		/// </summary>
-		private const string cPattern = "(?<name>[^\\\"]+)";
+		private const string cPattern = "(?<name>[^\\\"']+)";
 
 		public delegate void DebugWriteHandler(BuildEvent buildEvent);
 
@@ -82,8 +83,8 @@ namespace BuildSidekick.Controls
 
 		static DebugLogger()
 		{
-			// Built once for all instances; the format turns "Target \"{0}\" skipped" into a
-			// pattern capturing the quoted name. The pattern is unanchored, so it also matches
+			// Built once for all instances; the format puts the name pattern between the quotes of
+			// either wording, capturing the quoted name. The pattern is unanchored, so it also matches
 			// inside a longer message.
 			_targetSkipped = new Regex(String.Format(cTargetSkipped, cPattern), RegexOptions.Compiled);
 			_taskSkipped = new Regex(String.Format(cTaskSkipped, cPattern), RegexOptions.Compiled);

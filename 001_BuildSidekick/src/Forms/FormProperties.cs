@@ -40,6 +40,10 @@ namespace BuildSidekick.Forms
             // Remove the property pages drop down button
             HidePropertyGridPropertyPagesButton();
 
+            // Mono's grid rebuilds its toolbar each time the selected object changes, which drops
+            // the buttons added above; they are put back.
+            propertyGridElement.SelectedObjectsChanged += PropertyGridElement_SelectedObjectsChanged;
+
 		    // The lighter background is applied only when visual styles are enabled.
 		    if (VisualStyleInformation.IsEnabledByUser) 
 		    {
@@ -95,13 +99,26 @@ namespace BuildSidekick.Forms
                 ToolStrip ts = control as ToolStrip;
                 if (ts != null)
                 {
-                    // Index 4 counts only the grid's own built-in toolstrip items. The items added
-                    // in SetupPropertyGridToolStrip are appended after them, so they do not shift
-                    // this index.
-                    ts.Items[4].Visible = false;
+                    // The property-pages button is the last of the grid's own items, just before
+                    // the Jump-To button that SetupPropertyGridToolStrip appends (a fixed index
+                    // hit Jump-To under Mono, whose grid has fewer built-in items).
+                    ts.Items[ts.Items.IndexOf(jumpToButton) - 1].Visible = false;
                     break;
                 }
             }            
+        }
+
+        void PropertyGridElement_SelectedObjectsChanged(object sender, EventArgs e)
+        {
+            foreach (Control control in propertyGridElement.Controls)
+            {
+                ToolStrip ts = control as ToolStrip;
+                if (ts != null && !ts.Items.Contains(jumpToButton))
+                {
+                    ts.Items.AddRange(new ToolStripItem[] { jumpToButton, toolStripSeparator, checkValueEmptyButton, checkFileExistButton });
+                    HidePropertyGridPropertyPagesButton();
+                }
+            }
         }
 
         void CheckFileExistsToolStripButton_Click(object sender, EventArgs e)

@@ -346,7 +346,7 @@ namespace BuildSidekick.Forms
                 return;
             }
 
-            // prettify the xml and insert the formatted xml into the editor.
+            // prettify the xml and replace the editor's text with it (one undoable step).
             MemoryStream memoryStream = new MemoryStream();
             XmlWriterSettings xmlWriterSettings = new XmlWriterSettings();
 
@@ -364,7 +364,8 @@ namespace BuildSidekick.Forms
 
             StreamReader streamReader = new StreamReader(memoryStream);
 
-            editorRawXml.Document.InsertText(DocumentModificationType.Undo, 0, streamReader.ReadToEnd());
+            SelectTextInEditor(0, editorRawXml.Text.Length);
+            editorRawXml.SelectedView.ReplaceSelectedText(DocumentModificationType.Undo, streamReader.ReadToEnd());
         }
 
         private void ButtonWordWrap_Click(object sender, EventArgs e)

@@ -214,7 +214,9 @@ namespace BuildSidekick.Tools
             }
 
             // Create the build request
-            var buildRequest = new BuildRequestData(_projectInstance, BuildTargets);
+            // No targets means the project's default targets: Mono's MSBuild builds nothing for an
+            // empty list (and throws for null), so they are named here.
+            var buildRequest = new BuildRequestData(_projectInstance, BuildTargets != null && BuildTargets.Length > 0 ? BuildTargets : _projectInstance.DefaultTargets.ToArray());
 
             // Prepare for the build
             var buildParameters = new BuildParameters

@@ -67,6 +67,16 @@ namespace BuildSidekick.ProjectDOM
 		}
 
 		/// <summary>
+		/// Forgets the editors found so far, so the next lookup scans the CustomTaskEditors setting
+		/// again (after the Options dialog changed it).
+		/// </summary>
+		public static void Reset()
+		{
+			lock (_syncRoot)
+				_associations = null;
+		}
+
+		/// <summary>
 		/// The runtime version of the project's schema; the members of both enumerations line up.
 		/// </summary>
 		private static RuntimeVersion GetRuntimeVersion()

@@ -60,6 +60,10 @@ namespace BuildSidekick.ProjectDOM
                             readOnly = !aplConfiguration.AutoDependenciesSearch;
                             break;
 
+                        case DependsOn.AutoCheckForUpdates:
+                            readOnly = !aplConfiguration.AutoCheckForUpdates;
+                            break;
+
                         case DependsOn.UseProxy:
 
                             readOnly = !aplConfiguration.UseProxy;
