@@ -69,6 +69,7 @@ namespace DockPanelTheme
         {
             public Caption(DockPane pane) : base(pane) { }
             protected override int MeasureHeight() => 20;
+            protected override void OnRefreshChanges() => Invalidate();
             protected override void OnPaint(PaintEventArgs e)
             {
                 base.OnPaint(e);
@@ -81,6 +82,7 @@ namespace DockPanelTheme
         {
             public Strip(DockPane pane) : base(pane) { }
             protected override int MeasureHeight() => 24;
+            protected override void OnRefreshChanges() => Invalidate();
             protected override void EnsureTabVisible(IDockContent content) { }
             private Rectangle TabRect(int index)
             {

@@ -395,6 +395,47 @@ namespace BuildSidekick.Tests
         }
 
         [Fact]
+        public void ClosingTheWindow_DuringABuild_EndsTheBuild()
+        {
+            string body = @"
+  <Target Name=""Main"">
+    <Exec Command=""sleep 30"" />
+  </Target>";
+            string path = WriteProject(body);
+            using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.No))
+            {
+                FormMain form = ShowMain(path);
+                try
+                {
+                    form.BuildProjectMenuItem.PerformClick();
+                    Assert.True(PumpUntil(() => ChildProcessesRunning("sleep 30").Count > 0, 20000), "the Exec did not start");
+
+                    Stopwatch watch = Stopwatch.StartNew();
+                    form.Close();
+                    Pump(100);
+                    Assert.True(form.IsDisposed || !form.Visible);
+                    Assert.False(form.IsBuilding);
+                    Assert.True(form.LastBuildResult.Stopped);
+                    Assert.True(watch.ElapsedMilliseconds < 15000, "closing took " + watch.ElapsedMilliseconds + " ms");
+                    Assert.True(PumpUntil(() => ChildProcessesRunning("sleep 30").Count == 0, 5000), "sleep 30 is still running");
+                    Assert.Empty(answerer.Messages);
+                }
+                finally
+                {
+                    foreach (int pid in ChildProcessesRunning("sleep 30"))
+                    {
+                        try { Process.GetProcessById(pid).Kill(); } catch (Exception) { }
+                    }
+                    form.Dispose();
+                    if (Project.Loaded)
+                    {
+                        Project.CloseProject();
+                    }
+                }
+            }
+        }
+
+        [Fact]
         public void Build_WithAnError_FailsAndListsTheError()
         {
             string body = @"

@@ -20,12 +20,17 @@ namespace BuildSidekick.Tests
     /// Answers the message boxes that open while it is alive: a WinForms timer on the test thread
     /// ticks inside the modal loop of the box, records its text and closes it with the answer the
     /// test gives. Mono shows MessageBox.Show as a form of its own (MessageBox+MessageBoxForm,
-    /// text in the field msgbox_text). Any other modal dialog (a file dialog) is cancelled.
+    /// text in the field msgbox_text). Any other modal dialog (a file dialog) is cancelled, or
+    /// given to answerForm when the test passes one: it returns the dialog's result (after
+    /// clicking a button of the dialog itself, if it likes), or None to leave the dialog open (a
+    /// progress box) and be asked again at the next tick.
     /// </summary>
     internal sealed class ModalAnswerer : IDisposable
     {
         private readonly Timer _timer;
         private readonly Func<string, DialogResult> _answer;
+        private readonly Func<Form, DialogResult> _answerForm;
+        private readonly HashSet<Form> _answeredForms = new HashSet<Form>();
 
         public readonly List<string> Messages = new List<string>();
 
@@ -43,6 +48,12 @@ namespace BuildSidekick.Tests
         {
         }
 
+        public ModalAnswerer(Func<string, DialogResult> answer, Func<Form, DialogResult> answerForm)
+            : this(answer)
+        {
+            _answerForm = answerForm;
+        }
+
         private void Timer_Tick(object sender, EventArgs e)
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
@@ -58,9 +69,18 @@ namespace BuildSidekick.Tests
                     Messages.Add(text);
                     form.DialogResult = _answer(text);
                 }
-                else
+                else if (_answerForm == null)
                 {
                     form.DialogResult = DialogResult.Cancel;
+                }
+                else if (!_answeredForms.Contains(form))
+                {
+                    DialogResult result = _answerForm(form);
+                    if (result != DialogResult.None)
+                    {
+                        _answeredForms.Add(form);
+                        form.DialogResult = result;
+                    }
                 }
             }
         }

@@ -23,8 +23,25 @@ namespace BuildSidekick.Controls
             _intelliSence.OnLeave();
             base.OnLeave(e);
         }
+        /// <summary>
+        /// Raised for a key before the grid acts on it while no cell is being edited (Mono's
+        /// DataGridView handles Delete, Insert and the arrow keys itself and raises no KeyDown for
+        /// them); a handler that sets Handled keeps the key from the grid.
+        /// </summary>
+        public event KeyEventHandler CommandKeyDown;
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
+            if (CommandKeyDown != null && !IsCurrentCellInEditMode)
+            {
+                KeyEventArgs e = new KeyEventArgs(keyData);
+                CommandKeyDown(this, e);
+                if (e.Handled)
+                {
+                    return true;
+                }
+            }
+
             _intelliSence.ParentControl = Parent;
 
             TextBox txt = EditingControl as TextBox;

@@ -31,6 +31,13 @@ namespace BuildSidekick.Controls
         /// </summary>
         public event EventHandler ViewModeChanged;
 
+        /// <summary>
+        /// Raised for a key before the tree acts on it (Mono's TreeView moves the selection on
+        /// the arrow keys before it raises KeyDown); a handler that sets Handled keeps the key
+        /// from the tree.
+        /// </summary>
+        public event KeyEventHandler CommandKeyDown;
+
         public ProjectTreeView()
         {
             HideSelection = false;
@@ -256,6 +263,19 @@ namespace BuildSidekick.Controls
                     yield return child;
                 }
             }
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (CommandKeyDown != null)
+            {
+                CommandKeyDown(this, e);
+                if (e.Handled)
+                {
+                    return;
+                }
+            }
+            base.OnKeyDown(e);
         }
 
         internal void OnNodeElementModified(ElementTreeNode node)

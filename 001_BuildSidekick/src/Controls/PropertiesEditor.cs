@@ -179,6 +179,35 @@ namespace BuildSidekick.Controls
             UpdateButtons();
         }
 
+        /// <summary>
+        /// Focuses the grid when nothing in the window has the focus.
+        /// </summary>
+        private void RestoreFocus()
+        {
+            if (IsDisposed || !gridProperties.Visible || gridProperties.ContainsFocus)
+            {
+                return;
+            }
+            Form form = FindForm();
+            if (form != null && HasFocusedControl(form))
+            {
+                return;
+            }
+            gridProperties.Focus();
+        }
+
+        private static bool HasFocusedControl(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child.Focused || HasFocusedControl(child))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         private void InitializeComponent()
         {
             labelDescription = new Label();
@@ -222,6 +251,10 @@ namespace BuildSidekick.Controls
             gridProperties.SelectionChanged += (sender, e) => UpdateButtons();
             // A value typed into a cell counts even when OK is clicked straight away.
             gridProperties.Leave += (sender, e) => gridProperties.EndEdit();
+            // Mono's grid drops the keyboard focus when an edit ends with Esc (the edit box goes
+            // away with the focus) and a click on a cell does not take it back: take it back.
+            gridProperties.CellEndEdit += (sender, e) => BeginInvoke(new MethodInvoker(RestoreFocus));
+            gridProperties.MouseDown += (sender, e) => RestoreFocus();
 
             buttonRemove.Name = "buttonRemove";
             buttonRemove.Text = "&Remove";

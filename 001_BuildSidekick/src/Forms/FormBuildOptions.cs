@@ -278,7 +278,7 @@ namespace BuildSidekick.Forms
                 row.IsDependent = !item.Checked && reason.TryGetValue(row, out because);
                 if (row.IsDependent)
                 {
-                    item.SubItems[2].Text = "Built as a dependency of " + reason[row];
+                    item.SubItems[2].Text = "Pulled in by " + reason[row] + " (DependsOnTargets)";
                     item.ForeColor = SystemColors.GrayText;
                 }
                 else

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using BuildSidekick.ProjectDOM;
 using Northwoods.Go;
@@ -26,9 +27,11 @@ namespace BuildSidekick.Forms
     /// <para>
     /// Build order: the project's InitialTargets, then the targets chosen in the build options
     /// (else DefaultTargets, else the first target), each after the targets it depends on. The
-    /// targets no entry reaches follow in document order. Names in DependsOnTargets that hold a
-    /// property or item reference cannot be followed without evaluating the project and are left
-    /// out, so are the targets that BeforeTargets/AfterTargets hook in.
+    /// targets no entry reaches follow in document order. Target lists often name their targets
+    /// through properties ($(BuildDependsOn)); these are expanded with the values the property
+    /// definitions outside targets give in document order, without evaluating conditions (a
+    /// static reading: every definition counts). What that cannot expand (property functions,
+    /// items) is left out, and so are the targets that BeforeTargets/AfterTargets hook in.
     /// </para>
     /// <para>
     /// Layout: targets in a column at the left, indented by how deep their dependencies go (so
@@ -57,6 +60,7 @@ namespace BuildSidekick.Forms
 
         private static readonly Pen DependencyPen = new Pen(Color.Firebrick, 1.5f);
         private static readonly Pen TaskLinkPen = new Pen(Color.Gray, 1f);
+        private static readonly Regex PropertyReference = new Regex(@"\$\(\s*(?<name>[A-Za-z_][A-Za-z0-9_\-]*)\s*\)", RegexOptions.Compiled);
 
         private readonly GoView _view;
         private readonly Label _statusLabel;
@@ -244,7 +248,8 @@ namespace BuildSidekick.Forms
                 return;
             }
 
-            List<TargetElement> targets = GetTargetsInBuildOrder(_project);
+            Dictionary<string, string> properties = GetStaticProperties(_project);
+            List<TargetElement> targets = GetTargetsInBuildOrder(_project, properties);
             Dictionary<string, TargetElement> byName = new Dictionary<string, TargetElement>(StringComparer.OrdinalIgnoreCase);
             foreach (TargetElement target in targets)
             {
@@ -279,7 +284,7 @@ namespace BuildSidekick.Forms
             foreach (KeyValuePair<ElementNode, List<ElementNode>> row in rows)
             {
                 TargetElement target = (TargetElement)row.Key.UserObject;
-                int level = Math.Min(GetLevel(target, byName, levels, new HashSet<TargetElement>()), cMaxIndentLevels);
+                int level = Math.Min(GetLevel(target, byName, properties, levels, new HashSet<TargetElement>()), cMaxIndentLevels);
                 taskColumn = Math.Max(taskColumn, cMargin + level * cLevelIndent + row.Key.Bounds.Width);
             }
             taskColumn += cTaskColumnGap;
@@ -306,7 +311,7 @@ namespace BuildSidekick.Forms
             foreach (KeyValuePair<ElementNode, List<ElementNode>> row in rows)
             {
                 TargetElement target = (TargetElement)row.Key.UserObject;
-                foreach (string name in SplitTargetList(target.DependsOnTargets))
+                foreach (string name in GetDependsOn(target, properties))
                 {
                     TargetElement dependency;
                     ElementNode dependencyNode;
@@ -526,6 +531,11 @@ namespace BuildSidekick.Forms
         /// </summary>
         public static List<TargetElement> GetTargetsInBuildOrder(ProjectElement project)
         {
+            return GetTargetsInBuildOrder(project, GetStaticProperties(project));
+        }
+
+        private static List<TargetElement> GetTargetsInBuildOrder(ProjectElement project, Dictionary<string, string> properties)
+        {
             List<TargetElement> targets = GetEffectiveTargets(project);
             Dictionary<string, TargetElement> byName = new Dictionary<string, TargetElement>(StringComparer.OrdinalIgnoreCase);
             foreach (TargetElement target in targets)
@@ -536,11 +546,11 @@ namespace BuildSidekick.Forms
             List<string> entries = new List<string>();
             if (project != null)
             {
-                entries.AddRange(SplitTargetList(project.InitialTargets));
+                entries.AddRange(SplitTargetList(Expand(project.InitialTargets, properties)));
                 List<string> chosen = GetChosenTargets();
                 if (chosen.Count == 0)
                 {
-                    chosen = SplitTargetList(project.DefaultTargets);
+                    chosen = SplitTargetList(Expand(project.DefaultTargets, properties));
                 }
                 if (chosen.Count == 0 && targets.Count > 0)
                 {
@@ -556,7 +566,7 @@ namespace BuildSidekick.Forms
                 TargetElement target;
                 if (byName.TryGetValue(entry, out target))
                 {
-                    Visit(target, byName, visited, ordered);
+                    Visit(target, byName, properties, visited, ordered);
                 }
             }
             foreach (TargetElement target in targets)
@@ -589,21 +599,83 @@ namespace BuildSidekick.Forms
             return new List<string>();
         }
 
-        private static void Visit(TargetElement target, Dictionary<string, TargetElement> byName, HashSet<TargetElement> visited, List<TargetElement> ordered)
+        private static void Visit(TargetElement target, Dictionary<string, TargetElement> byName, Dictionary<string, string> properties,
+            HashSet<TargetElement> visited, List<TargetElement> ordered)
         {
             if (!visited.Add(target))
             {
                 return;
             }
-            foreach (string name in SplitTargetList(target.DependsOnTargets))
+            foreach (string name in GetDependsOn(target, properties))
             {
                 TargetElement dependency;
                 if (byName.TryGetValue(name, out dependency))
                 {
-                    Visit(dependency, byName, visited, ordered);
+                    Visit(dependency, byName, properties, visited, ordered);
                 }
             }
             ordered.Add(target);
+        }
+
+        /// <summary>
+        /// The names in a target's DependsOnTargets, its property references expanded.
+        /// </summary>
+        private static List<string> GetDependsOn(TargetElement target, Dictionary<string, string> properties)
+        {
+            return SplitTargetList(Expand(target.DependsOnTargets, properties));
+        }
+
+        /// <summary>
+        /// The values of the project's properties as a static reading gives them: the property
+        /// definitions outside targets (imports included) in document order, each expanded with
+        /// the values before it; conditions are not evaluated.
+        /// </summary>
+        public static Dictionary<string, string> GetStaticProperties(ProjectElement project)
+        {
+            Dictionary<string, string> values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            if (project != null)
+            {
+                CollectProperties(project, values);
+            }
+            return values;
+        }
+
+        private static void CollectProperties(BaseElement element, Dictionary<string, string> values)
+        {
+            foreach (BaseElement child in element.Children)
+            {
+                if (child == null || child is TargetElement)
+                {
+                    continue;
+                }
+                PropertyElement property = child as PropertyElement;
+                if (property != null)
+                {
+                    if (!String.IsNullOrEmpty(property.Name))
+                    {
+                        values[property.Name] = Expand(property.Value, values);
+                    }
+                    continue;
+                }
+                CollectProperties(child, values);
+            }
+        }
+
+        /// <summary>
+        /// Replaces each $(Name) by its value (empty for a property not defined, as MSBuild does);
+        /// other references (property functions, items) stay.
+        /// </summary>
+        public static string Expand(string text, IDictionary<string, string> properties)
+        {
+            if (String.IsNullOrEmpty(text))
+            {
+                return String.Empty;
+            }
+            return PropertyReference.Replace(text, delegate(Match match)
+            {
+                string value;
+                return properties.TryGetValue(match.Groups["name"].Value, out value) ? value : String.Empty;
+            });
         }
 
         /// <summary>
@@ -695,7 +767,7 @@ namespace BuildSidekick.Forms
         /// How deep the dependencies of a target go: 0 without dependencies in the diagram. A
         /// cycle counts as no further dependency.
         /// </summary>
-        private static int GetLevel(TargetElement target, Dictionary<string, TargetElement> byName,
+        private static int GetLevel(TargetElement target, Dictionary<string, TargetElement> byName, Dictionary<string, string> properties,
             Dictionary<TargetElement, int> levels, HashSet<TargetElement> path)
         {
             int level;
@@ -708,12 +780,12 @@ namespace BuildSidekick.Forms
                 return 0;
             }
             level = 0;
-            foreach (string name in SplitTargetList(target.DependsOnTargets))
+            foreach (string name in GetDependsOn(target, properties))
             {
                 TargetElement dependency;
                 if (byName.TryGetValue(name, out dependency) && !path.Contains(dependency))
                 {
-                    level = Math.Max(level, GetLevel(dependency, byName, levels, path) + 1);
+                    level = Math.Max(level, GetLevel(dependency, byName, properties, levels, path) + 1);
                 }
             }
             path.Remove(target);

@@ -49,6 +49,11 @@ namespace BuildSidekick.Forms
         /// </summary>
         private const int cStopTimeoutMs = 5000;
 
+        /// <summary>
+        /// How long the window waits for the AppDomain of a finished build to be unloaded.
+        /// </summary>
+        private const int cUnloadTimeoutMs = 10000;
+
         #endregion
 
         #region Fields
@@ -200,6 +205,7 @@ namespace BuildSidekick.Forms
             // The project a build is building is going away (or the window closes): the build
             // is stopped and its domain unloaded now.
             AbortBuild();
+            WaitForBuildDomainUnload(cUnloadTimeoutMs);
         }
 
         /// <summary>
@@ -316,6 +322,9 @@ namespace BuildSidekick.Forms
             _formBuildOrder.Clear();
             _formBuildOrder.SetRunning();
             ShowPane(_formConsole);
+
+            // The domain of the last build goes before the next one comes.
+            WaitForBuildDomainUnload(cUnloadTimeoutMs);
 
             BuildSession session;
             try
@@ -606,8 +615,17 @@ namespace BuildSidekick.Forms
         }
 
         /// <summary>
-        /// Unloads a build's AppDomain on a pool thread: unloading aborts the build thread, which
-        /// Mono leaves waiting in EndBuild, and that must not hold up the window.
+        /// The thread unloading the last build's AppDomain; null when none was started.
+        /// </summary>
+        private static Thread _unloadThread;
+        private static readonly object _unloadLock = new object();
+
+        /// <summary>
+        /// Unloads a build's AppDomain on a thread of its own: unloading aborts the build thread,
+        /// which Mono leaves waiting in EndBuild, and that must not hold up the window. The
+        /// unloads run one after the other, and <see cref="WaitForBuildDomainUnload"/> waits for
+        /// them: Mono (with debug information loaded) can crash when a domain is unloaded while
+        /// another is created or unloaded.
         /// </summary>
         private static void UnloadBuildDomain(BuildSession session)
         {
@@ -621,17 +639,42 @@ namespace BuildSidekick.Forms
             {
                 return;
             }
-            ThreadPool.QueueUserWorkItem(delegate
+            lock (_unloadLock)
             {
-                try
+                Thread previous = _unloadThread;
+                Thread thread = new Thread(delegate ()
                 {
-                    AppDomain.Unload(domain);
-                }
-                catch (Exception e)
-                {
-                    Logger.TraceEvent(TraceEventType.Warning, e.ToString());
-                }
-            });
+                    if (previous != null)
+                    {
+                        previous.Join();
+                    }
+                    try
+                    {
+                        AppDomain.Unload(domain);
+                    }
+                    catch (Exception e)
+                    {
+                        Logger.TraceEvent(TraceEventType.Warning, e.ToString());
+                    }
+                });
+                thread.Name = "BuildSidekick build domain unload";
+                thread.IsBackground = true;
+                _unloadThread = thread;
+                thread.Start();
+            }
+        }
+
+        /// <summary>
+        /// Waits until the AppDomains of the finished builds are unloaded. False on time-out.
+        /// </summary>
+        internal static bool WaitForBuildDomainUnload(int millisecondsTimeout)
+        {
+            Thread thread;
+            lock (_unloadLock)
+            {
+                thread = _unloadThread;
+            }
+            return thread == null || thread.Join(millisecondsTimeout);
         }
 
         #endregion

@@ -500,9 +500,9 @@ namespace BuildSidekick.Forms
             _formDiagram.StatusText = cStatusRunning;
             _formWatch.ClearWatches();
             _formAutos.ClearWatches();
-            ShowPane(_formAutos);
-            ShowPane(_formWatch);
-            ShowPane(_formDiagram);
+            ShowDebugPane(_formAutos);
+            ShowDebugPane(_formWatch);
+            ShowDebugPane(_formDiagram);
             UpdateDebugCommands();
         }
 
@@ -523,7 +523,21 @@ namespace BuildSidekick.Forms
             _formWatch.ClearWatches();
             _formAutos.ClearWatches();
             _formDiagram.StatusText = session.Stopped ? cStatusStopped : success ? cStatusSucceeded : cStatusFailed;
+            ShowDebugPane(_formDiagram);
             UpdateDebugCommands();
+        }
+
+        /// <summary>
+        /// Shows a pane in front, and repaints its tab strip and caption, which putting a pane in
+        /// front through DockPane.ActiveContent leaves showing the tab in front before.
+        /// </summary>
+        private void ShowDebugPane(DockContent pane)
+        {
+            ShowPane(pane);
+            if (pane.Pane != null)
+            {
+                pane.Pane.Invalidate(true);
+            }
         }
 
         /// <summary>
@@ -619,16 +633,17 @@ namespace BuildSidekick.Forms
             _formDiagram.StatusText = String.Format(cStatusPausedFormat,
                 element is TaskElement ? "task" : "target", element.Name, inTarget,
                 reason == DebugStopType.OnBreakpoint ? cStatusBreakpoint : cStatusStep);
-            ShowPane(_formDiagram);
 
             UpdateWatches(session, element);
 
             // Selecting shows the element in the Properties and Raw XML panes; unsaved raw XML is
-            // not put to the user in the middle of a pause.
+            // not put to the user in the middle of a pause. The diagram comes in front after it,
+            // since the selection puts back the document tab that was in front.
             if (!_formRawXml.XmlChanged)
             {
                 SelectElement(element);
             }
+            ShowDebugPane(_formDiagram);
             UpdateDebugCommands();
 
             EventHandler handler = DebuggerPaused;
@@ -651,10 +666,28 @@ namespace BuildSidekick.Forms
                 _formAutos.SetProperties(session.Builder.GetEvaluatedProperties(new List<string>(finder.Properties)), true);
                 _formAutos.SetItems(session.Builder.GetEvaluatedItems(new List<string>(finder.Items)), true);
                 _formAutos.UpdateContent();
+                ClearGridSelection(_formWatch);
+                ClearGridSelection(_formAutos);
             }
             catch (Exception e)
             {
                 Logger.TraceEvent(TraceEventType.Warning, e.ToString());
+            }
+        }
+
+        /// <summary>
+        /// A grid selects its first row when it gets its data, and the selection colours hide the
+        /// red of a new row, which comes first; so nothing is left selected.
+        /// </summary>
+        private static void ClearGridSelection(FormWatch pane)
+        {
+            foreach (Control control in pane.Controls)
+            {
+                DataGridView grid = control as DataGridView;
+                if (grid != null)
+                {
+                    grid.ClearSelection();
+                }
             }
         }
 
@@ -974,17 +1007,23 @@ namespace BuildSidekick.Forms
             }
 
             /// <summary>
-            /// A target with its tasks and how far the build has got through them.
+            /// A target with its tasks and how far the build has got through them. The task names
+            /// are read when the run starts, so that the build thread does not read the project.
             /// </summary>
             private sealed class TargetRun
             {
                 private readonly List<TaskElement> _tasks;
+                private readonly List<string> _names = new List<string>();
                 private int _next;
 
                 public TargetRun(TargetElement target, List<TaskElement> tasks)
                 {
                     Target = target;
                     _tasks = tasks;
+                    foreach (TaskElement task in tasks)
+                    {
+                        _names.Add(task.Name);
+                    }
                 }
 
                 public TargetElement Target { get; private set; }
@@ -999,7 +1038,7 @@ namespace BuildSidekick.Forms
                 {
                     for (int i = _next; i < _tasks.Count; i++)
                     {
-                        if (String.Equals(_tasks[i].Name, name, StringComparison.OrdinalIgnoreCase))
+                        if (String.Equals(_names[i], name, StringComparison.OrdinalIgnoreCase))
                         {
                             _next = i + 1;
                             return _tasks[i];

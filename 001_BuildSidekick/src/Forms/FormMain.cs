@@ -634,10 +634,8 @@ namespace BuildSidekick.Forms
 
         private IDockContent GetActiveDocument()
         {
-            if (dockPanel.ActiveDocument != null)
-            {
-                return dockPanel.ActiveDocument;
-            }
+            // The document pane's front tab comes first: bringing a tab to the front does not
+            // activate it, so the panel's ActiveDocument may still name an earlier tab.
             foreach (DockContent document in new DockContent[] { _formProperties, _formItemList, _formRawXml })
             {
                 if (document.Pane != null && document.Pane.ActiveContent != null)
@@ -645,7 +643,7 @@ namespace BuildSidekick.Forms
                     return document.Pane.ActiveContent;
                 }
             }
-            return null;
+            return dockPanel.ActiveDocument;
         }
 
         private void SetDocumentVisible(DockContent document, bool visible)
@@ -676,6 +674,8 @@ namespace BuildSidekick.Forms
             if (content.Pane != null && content.Pane.ActiveContent != content)
             {
                 content.Pane.ActiveContent = content;
+                // The theme's tab strip and caption do not repaint by themselves.
+                content.Pane.Invalidate(true);
             }
         }
 

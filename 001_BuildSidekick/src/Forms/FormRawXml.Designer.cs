@@ -45,7 +45,7 @@ namespace BuildSidekick.Forms
             // 
             // toolStripRawXml
             // 
-            this.toolStripRawXml.BackColor = System.Drawing.Color.Transparent;
+            this.toolStripRawXml.BackColor = System.Drawing.SystemColors.Control;
             this.toolStripRawXml.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.toolStripRawXml.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.toolStripRawXml.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {

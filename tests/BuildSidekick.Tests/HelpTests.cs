@@ -1,0 +1,585 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BuildSidekick.Configuration;
+using BuildSidekick.Forms;
+using BuildSidekick.ProjectDOM;
+using Xunit;
+
+namespace MSBuild.ExtensionPack
+{
+    /// <summary>
+    /// The attribute AssemblyBrowser.GetTaskHelpUrl reads (by its full name) from a task class.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class HelpUrlAttribute : Attribute
+    {
+        private readonly string _url;
+
+        public HelpUrlAttribute(string url)
+        {
+            _url = url;
+        }
+
+        public string Url
+        {
+            get { return _url; }
+        }
+    }
+}
+
+namespace BuildSidekick.Tests
+{
+    /// <summary>
+    /// A task no task editor claims, carrying a help address.
+    /// </summary>
+    [MSBuild.ExtensionPack.HelpUrl(HelpTests.HelpedTaskUrl)]
+    public class HelpedTask : Microsoft.Build.Utilities.Task
+    {
+        public string Text { get; set; }
+
+        public override bool Execute()
+        {
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// stubs/MtpsServer, started with mono from the test's output folder (the test project copies
+    /// it there) on a folder of &lt;content id&gt;.xml documents, at the address of the program's
+    /// client endpoint (the test assembly's own app.config). Its log (standard error) is kept.
+    /// </summary>
+    internal sealed class MtpsServerProcess : IDisposable
+    {
+        private readonly Process _process;
+        private readonly List<string> _log = new List<string>();
+
+        public readonly string Folder;
+        public readonly Uri Address;
+
+        /// <summary>
+        /// The address the program's client calls: the client endpoint of the configuration.
+        /// </summary>
+        public static Uri ConfiguredAddress
+        {
+            get
+            {
+                BuildSidekick.MtpsService.ContentServicePortTypeClient client = new BuildSidekick.MtpsService.ContentServicePortTypeClient();
+                try
+                {
+                    return client.Endpoint.Address.Uri;
+                }
+                finally
+                {
+                    client.Abort();
+                }
+            }
+        }
+
+        public static string ExecutablePath
+        {
+            // The folder the tests were built into (the test host runs a shadow copy of them).
+            get { return Path.Combine(Path.GetDirectoryName(new Uri(typeof(MtpsServerProcess).Assembly.CodeBase).LocalPath), "MtpsServer.exe"); }
+        }
+
+        /// <summary>
+        /// Writes the documents (content id → root element) into a new folder and starts the
+        /// server on it; returns once it listens.
+        /// </summary>
+        public MtpsServerProcess(IDictionary<string, string> documents)
+        {
+            Folder = TestEnvironment.NewFolder();
+            foreach (KeyValuePair<string, string> document in documents)
+            {
+                File.WriteAllText(Path.Combine(Folder, document.Key + ".xml"), document.Value);
+            }
+            Address = ConfiguredAddress;
+            string executable = ExecutablePath;
+            Assert.True(File.Exists(executable), executable + " was not built beside the tests.");
+
+            ProcessStartInfo startInfo = new ProcessStartInfo("mono", "\"" + executable + "\" \"" + Folder + "\" " + Address);
+            startInfo.UseShellExecute = false;
+            startInfo.RedirectStandardOutput = true;
+            startInfo.RedirectStandardError = true;
+            startInfo.CreateNoWindow = true;
+
+            ManualResetEvent listening = new ManualResetEvent(false);
+            _process = new Process();
+            _process.StartInfo = startInfo;
+            _process.OutputDataReceived += delegate(object sender, DataReceivedEventArgs e)
+            {
+                if (e.Data != null && e.Data.StartsWith("MtpsServer listening at", StringComparison.Ordinal))
+                {
+                    listening.Set();
+                }
+            };
+            _process.ErrorDataReceived += delegate(object sender, DataReceivedEventArgs e)
+            {
+                if (e.Data != null)
+                {
+                    lock (_log)
+                    {
+                        _log.Add(e.Data);
+                    }
+                }
+            };
+            _process.Start();
+            _process.BeginOutputReadLine();
+            _process.BeginErrorReadLine();
+
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!listening.WaitOne(100))
+            {
+                if (_process.HasExited || watch.Elapsed > TimeSpan.FromSeconds(60))
+                {
+                    string log = Log;
+                    Dispose();
+                    throw new InvalidOperationException("MtpsServer did not start at " + Address + ": " + log);
+                }
+            }
+        }
+
+        /// <summary>
+        /// What the server wrote to standard error (one line per request and per fault).
+        /// </summary>
+        public string Log
+        {
+            get
+            {
+                lock (_log)
+                {
+                    return String.Join("\n", _log);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (!_process.HasExited)
+                {
+                    _process.Kill();
+                }
+                _process.WaitForExit(10000);
+            }
+            catch (InvalidOperationException)
+            {
+                // Not started, or gone already.
+            }
+            _process.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The Help tab and Tools.MtpsService against stubs/MtpsServer.
+    /// </summary>
+    [Collection(ProjectDomCollection.Name)]
+    public class HelpTests
+    {
+        internal const string HelpedTaskUrl = "http://help.example/tasks/HelpedTask.html";
+
+        /// <summary>
+        /// The content id of the Copy task's [Help] (Tasks20/40/45 CopyElement).
+        /// </summary>
+        private const string cCopyId = "a46ba9da-3e4e-4890-b4ea-09a099b6bc40";
+
+        private const string cBody = @"
+  <Target Name=""Build"">
+    <Copy SourceFiles=""a.cs"" DestinationFolder=""out"" />
+    <Exec Command=""echo"" />
+  </Target>";
+
+        public HelpTests()
+        {
+            TestEnvironment.Ensure();
+        }
+
+        #region Helpers
+
+        private static bool PumpUntil(Func<bool> condition, int milliseconds = 60000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds)
+                {
+                    return false;
+                }
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return true;
+        }
+
+        private static void Pump(int milliseconds)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            while (watch.ElapsedMilliseconds < milliseconds);
+        }
+
+        private static FormMain ShowMain(string project)
+        {
+            FormMain form = new FormMain();
+            form.ProjectForOpening = project;
+            Assert.NotEqual(IntPtr.Zero, form.Handle);
+            form.Show();
+            Pump(200);
+            Assert.True(Project.Loaded);
+            return form;
+        }
+
+        private static void CloseMain(FormMain form)
+        {
+            using (new ModalAnswerer(DialogResult.No))
+            {
+                form.Close();
+                Pump(100);
+            }
+            form.Dispose();
+            if (Project.Loaded)
+            {
+                Project.CloseProject();
+            }
+        }
+
+        private static TaskElement Task(string name)
+        {
+            TargetElement build = Project.ProjectElement.Children.OfType<TargetElement>().Single();
+            return build.Children.OfType<TaskElement>().Single(t => t.Name == name);
+        }
+
+        private static string HelpId(BaseElement element)
+        {
+            return element.GetType().GetCustomAttributes(typeof(HelpAttribute), false).Cast<HelpAttribute>().Single().ID;
+        }
+
+        /// <summary>
+        /// Where Tools.MtpsService caches the page of an id.
+        /// </summary>
+        private static string CacheFile(string id)
+        {
+            return Path.GetFullPath(Path.Combine(Tools.MtpsService.GetCacheFolder(), id + ".htm"));
+        }
+
+        /// <summary>
+        /// Removes a cached page, so that the next GetContent asks the service again.
+        /// </summary>
+        private static void DropCachedPage(string id)
+        {
+            string file = CacheFile(id);
+            if (File.Exists(file))
+            {
+                File.Delete(file);
+            }
+        }
+
+        private static string Document(string heading, string marker)
+        {
+            return "<div xmlns=\"http://www.w3.org/1999/xhtml\" class=\"topic\"><h1>" + heading + "</h1>" +
+                "<p>Copies files on the file system to a new location. " + marker + "</p>" +
+                "<table><tr><th>Parameter</th><th>Description</th></tr><tr><td><code>SourceFiles</code></td><td>The files to copy.</td></tr></table>" +
+                "<script>alert('x');</script></div>";
+        }
+
+        private static void AssertNoHelp(FormHelp pane, BaseElement element, string description)
+        {
+            Assert.Same(element, pane.Element);
+            Assert.Equal(HelpTabState.NoHelp, pane.State);
+            Assert.Equal("No help is available for " + description + ".", pane.MessageText);
+            Assert.Contains("No help is available for " + description + ".", pane.DocumentText);
+            Assert.Null(pane.PagePath);
+            Assert.Null(pane.Url);
+        }
+
+        #endregion
+
+        [Fact]
+        public void TestConfiguration_HasTheClientEndpoint_AndTheServerIsBuiltBesideTheTests()
+        {
+            Uri address = MtpsServerProcess.ConfiguredAddress;
+            Assert.Equal("127.0.0.1", address.Host);
+            Assert.Equal(8741, address.Port);
+            Assert.True(File.Exists(MtpsServerProcess.ExecutablePath));
+        }
+
+        [Fact]
+        public void GetContent_CachesThePageBuiltFromTheDocument_AndFailuresGiveTheEmptyResult()
+        {
+            string marker = Guid.NewGuid().ToString("N");
+            string unknownId = Guid.NewGuid().ToString();
+            DropCachedPage(cCopyId);
+            using (MtpsServerProcess server = new MtpsServerProcess(new Dictionary<string, string> { { cCopyId, Document("Copy Task", marker) } }))
+            {
+                string path = new Tools.MtpsService().GetContent(cCopyId, FormMain.cHelpLocale, "VS.100");
+                Assert.Equal(CacheFile(cCopyId), path);
+                string page = File.ReadAllText(path);
+                Assert.Contains(marker, page);
+                Assert.Contains("<title>Copy Task</title>", page);
+                Assert.Contains("<h1>Copy Task</h1>", page);
+                Assert.Contains("<td><code>SourceFiles</code></td>", page);
+                Assert.DoesNotContain("xmlns", page);
+                Assert.DoesNotContain("alert", page);
+                Assert.Contains("GetContent " + cCopyId + " locale=en-us version=VS.100", server.Log);
+
+                // An id the server does not have: a fault, and the empty result.
+                Assert.Equal(String.Empty, new Tools.MtpsService().GetContent(unknownId, FormMain.cHelpLocale, "VS.100"));
+                Assert.Contains("No content with the identifier '" + unknownId + "'", server.Log);
+            }
+
+            // The server stopped: the empty result (the cached page is still served from the cache).
+            Assert.Equal(String.Empty, new Tools.MtpsService().GetContent(Guid.NewGuid().ToString(), FormMain.cHelpLocale, "VS.100"));
+            Assert.Equal(CacheFile(cCopyId), new Tools.MtpsService().GetContent(cCopyId, FormMain.cHelpLocale, "VS.100"));
+        }
+
+        [Fact]
+        public void SelectCopyTask_HelpTabNavigatesToTheCachedPage_OtherElementsSayNoHelp()
+        {
+            string marker = Guid.NewGuid().ToString("N");
+            DropCachedPage(cCopyId);
+            using (MtpsServerProcess server = new MtpsServerProcess(new Dictionary<string, string> { { cCopyId, Document("Copy Task", marker) } }))
+            using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.No))
+            {
+                FormMain form = ShowMain(TestEnvironment.WriteProject(TestEnvironment.NewFolder(), "p.proj", cBody));
+                try
+                {
+                    FormHelp pane = form.HelpPane;
+                    // The project node shows the tab; nothing of it is asserted here.
+                    TaskElement copy = Task("Copy");
+                    Assert.Equal("CopyElement", copy.GetType().Name);
+                    Assert.Equal(cCopyId, HelpId(copy));
+
+                    Assert.True(form.SelectElement(copy));
+                    Assert.Same(pane, pane.DockPanel.Contents.OfType<FormHelp>().Single());
+                    Assert.False(pane.IsHidden);
+                    Assert.True(PumpUntil(() => pane.State != HelpTabState.Loading));
+                    Assert.Same(copy, pane.Element);
+                    Assert.Equal(HelpTabState.Page, pane.State);
+                    Assert.Equal(CacheFile(cCopyId), pane.PagePath);
+                    Assert.Equal(new Uri(CacheFile(cCopyId)).AbsoluteUri, pane.Url);
+                    Assert.Equal("Help for Copy (Task)", pane.StatusText);
+                    string page = File.ReadAllText(pane.PagePath);
+                    Assert.Contains(marker, page);
+                    Assert.Contains("<h1>Copy Task</h1>", page);
+                    Assert.Contains("GetContent " + cCopyId + " locale=en-us version=", server.Log);
+
+                    // Exec has an id the server does not have.
+                    TaskElement exec = Task("Exec");
+                    string execId = HelpId(exec);
+                    DropCachedPage(execId);
+                    Assert.True(form.SelectElement(exec));
+                    Assert.True(PumpUntil(() => pane.State != HelpTabState.Loading));
+                    AssertNoHelp(pane, exec, "Exec (Task)");
+                    Assert.Contains("No content with the identifier '" + execId + "'", server.Log);
+
+                    // A target carries no [Help]: no request at all.
+                    int requests = server.Log.Split('\n').Count(l => l.Contains("GetContent"));
+                    TargetElement build = Project.ProjectElement.Children.OfType<TargetElement>().Single();
+                    Assert.True(form.SelectElement(build));
+                    AssertNoHelp(pane, build, "Build (Target)");
+                    Pump(300);
+                    Assert.Equal(requests, server.Log.Split('\n').Count(l => l.Contains("GetContent")));
+
+                    // Back on Copy: the cached page again; the Help command brings the tab forward.
+                    Assert.True(form.SelectElement(copy));
+                    Assert.True(PumpUntil(() => pane.State == HelpTabState.Page));
+                    Assert.Equal(CacheFile(cCopyId), pane.PagePath);
+                    ToolStripMenuItem command = form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Name == "helpToolStripMenuItem")
+                        .DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Name == "helpTabToolStripMenuItem");
+                    Assert.Equal(Keys.F1, command.ShortcutKeys);
+                    Assert.True(command.Enabled);
+                    command.PerformClick();
+                    Assert.Same(pane, pane.Pane.ActiveContent);
+
+                    // A category-less node (no selection) hides the tab and clears it.
+                    form.CloseCurrentProject();
+                    Assert.True(pane.IsHidden);
+                    Assert.Equal(HelpTabState.Empty, pane.State);
+                    Assert.False(command.Enabled);
+                }
+                finally
+                {
+                    CloseMain(form);
+                }
+                Assert.Empty(answerer.Messages);
+            }
+        }
+
+        [Fact]
+        public void ServerStopped_TheTabSaysNoHelpIsAvailable()
+        {
+            DropCachedPage(cCopyId);
+            FormMain form = ShowMain(TestEnvironment.WriteProject(TestEnvironment.NewFolder(), "p.proj", cBody));
+            try
+            {
+                FormHelp pane = form.HelpPane;
+                TaskElement copy = Task("Copy");
+                Assert.True(form.SelectElement(copy));
+                Assert.Equal(HelpTabState.Loading, pane.State);
+                Assert.Equal("Loading the help for Copy (Task) from the MSDN content service...", pane.MessageText);
+                Assert.True(PumpUntil(() => pane.State != HelpTabState.Loading));
+                AssertNoHelp(pane, copy, "Copy (Task)");
+                Assert.False(File.Exists(CacheFile(cCopyId)));
+            }
+            finally
+            {
+                CloseMain(form);
+            }
+        }
+
+        [Fact]
+        public void LocalHelpSource_TheTabSaysHelp2IsNotAvailable()
+        {
+            FormMain form = ShowMain(TestEnvironment.WriteProject(TestEnvironment.NewFolder(), "p.proj", cBody));
+            // The window loads the settings anew.
+            ApplicationConfiguration settings = BuildSidekickConfiguration.Instance.ApplicationConfiguration;
+            try
+            {
+                int fetches = 0;
+                form.FetchHelpContent = (id, locale, version) => { Interlocked.Increment(ref fetches); return String.Empty; };
+                settings.MsdnHelpSource = MsdnHelpSource.Local;
+
+                TaskElement copy = Task("Copy");
+                Assert.True(form.SelectElement(copy));
+                FormHelp pane = form.HelpPane;
+                Assert.Same(copy, pane.Element);
+                Assert.Equal(HelpTabState.SourceUnavailable, pane.State);
+                Assert.Contains("local MSDN library (Help 2), which is not available on this machine", pane.MessageText);
+                Assert.Contains("Copy (Task)", pane.MessageText);
+                Assert.Contains("Help 2", pane.DocumentText);
+                Pump(200);
+                Assert.Equal(0, fetches);
+
+                // Back to Internet: the next selection asks the service.
+                settings.MsdnHelpSource = MsdnHelpSource.Internet;
+                Assert.True(form.SelectElement(Task("Exec")));
+                Assert.True(PumpUntil(() => pane.State != HelpTabState.Loading));
+                Assert.Equal(1, fetches);
+                AssertNoHelp(pane, Task("Exec"), "Exec (Task)");
+            }
+            finally
+            {
+                settings.MsdnHelpSource = MsdnHelpSource.Internet;
+                CloseMain(form);
+            }
+        }
+
+        [Fact]
+        public void ResultOfAnElementLeftBehind_IsDropped()
+        {
+            FormMain form = ShowMain(TestEnvironment.WriteProject(TestEnvironment.NewFolder(), "p.proj", cBody));
+            ManualResetEvent release = new ManualResetEvent(false);
+            try
+            {
+                string copyPage = Path.Combine(TestEnvironment.NewFolder(), "copy.htm");
+                File.WriteAllText(copyPage, "<html><body>Copy</body></html>");
+                List<string> asked = new List<string>();
+                ManualResetEvent copyAsked = new ManualResetEvent(false);
+                ManualResetEvent copyAnswered = new ManualResetEvent(false);
+                form.FetchHelpContent = (id, locale, version) =>
+                {
+                    lock (asked)
+                    {
+                        asked.Add(id);
+                    }
+                    if (id == cCopyId)
+                    {
+                        copyAsked.Set();
+                        release.WaitOne(30000);
+                        copyAnswered.Set();
+                        return copyPage;
+                    }
+                    return String.Empty;
+                };
+
+                FormHelp pane = form.HelpPane;
+                TaskElement copy = Task("Copy");
+                TaskElement exec = Task("Exec");
+                Assert.True(form.SelectElement(copy));
+                Assert.True(copyAsked.WaitOne(30000));
+                Assert.True(form.SelectElement(exec));
+                Assert.Same(exec, pane.Element);
+                Assert.Equal(HelpTabState.Loading, pane.State);
+
+                release.Set();
+                Assert.True(copyAnswered.WaitOne(30000));
+                Assert.True(PumpUntil(() => pane.State != HelpTabState.Loading));
+                Pump(300);
+                AssertNoHelp(pane, exec, "Exec (Task)");
+                lock (asked)
+                {
+                    Assert.Equal(new[] { cCopyId, HelpId(exec) }, asked.ToArray());
+                }
+
+                // Requests overtaken before their turn are not sent at all.
+                release.Reset();
+                copyAsked.Reset();
+                copyAnswered.Reset();
+                TargetElement build = Project.ProjectElement.Children.OfType<TargetElement>().Single();
+                Assert.True(form.SelectElement(copy));
+                Assert.True(copyAsked.WaitOne(30000));
+                Assert.True(form.SelectElement(exec));
+                Assert.True(form.SelectElement(build));
+                Assert.True(form.SelectElement(copy));
+                release.Set();
+                Assert.True(PumpUntil(() => pane.State != HelpTabState.Loading));
+                Assert.Equal(HelpTabState.Page, pane.State);
+                Assert.Equal(copyPage, pane.PagePath);
+                Pump(300);
+                lock (asked)
+                {
+                    Assert.Equal(new[] { cCopyId, HelpId(exec), cCopyId, cCopyId }, asked.ToArray());
+                }
+            }
+            finally
+            {
+                release.Set();
+                CloseMain(form);
+            }
+        }
+
+        [Fact]
+        public void TaskNoClassClaims_ShowsTheHelpUrlOfItsTaskClass()
+        {
+            string assembly = typeof(HelpedTask).Assembly.Location;
+            string body = "<UsingTask TaskName=\"" + typeof(HelpedTask).FullName + "\" AssemblyFile=\"" + assembly + "\" />\r\n" +
+                "<Target Name=\"Build\">\r\n<HelpedTask Text=\"x\" />\r\n<Unknown />\r\n</Target>";
+            FormMain form = ShowMain(TestEnvironment.WriteProject(TestEnvironment.NewFolder(), "p.proj", body));
+            try
+            {
+                int fetches = 0;
+                form.FetchHelpContent = (id, locale, version) => { Interlocked.Increment(ref fetches); return String.Empty; };
+                FormHelp pane = form.HelpPane;
+
+                TaskElement helped = Task("HelpedTask");
+                Assert.IsType<ParametrizedTaskElement>(helped);
+                Assert.True(form.SelectElement(helped));
+                Assert.Equal(HelpTabState.Page, pane.State);
+                Assert.Equal(HelpedTaskUrl, pane.Url);
+                Assert.Null(pane.PagePath);
+                Assert.Equal("Help for HelpedTask (Task): " + HelpedTaskUrl, pane.StatusText);
+
+                // A task found nowhere has no help.
+                TaskElement unknown = Task("Unknown");
+                Assert.IsType<ParametrizedTaskElement>(unknown);
+                Assert.True(form.SelectElement(unknown));
+                AssertNoHelp(pane, unknown, "Unknown (Task)");
+                Pump(200);
+                Assert.Equal(0, fetches);
+            }
+            finally
+            {
+                CloseMain(form);
+            }
+        }
+    }
+}
