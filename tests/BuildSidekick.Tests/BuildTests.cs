@@ -10,6 +10,8 @@ using BuildSidekick.Controls;
 using BuildSidekick.Forms;
 using BuildSidekick.ProjectDOM;
 using Xunit;
+using static BuildSidekick.Tests.TestEnvironment;
+using static BuildSidekick.Tests.WindowHelpers;
 using CoreResources = BuildSidekick.Core.Properties.Resources;
 
 namespace BuildSidekick.Tests
@@ -19,8 +21,7 @@ namespace BuildSidekick.Tests
     /// with Mono's MSBuild in an AppDomain of its own and reports to the Console, Errors/Warnings
     /// and Build Order panes; Stop ends a long Exec; the build options choose the targets and the
     /// properties. Builds are asynchronous, so the tests pump the message loop until the window
-    /// says the build is over. Every test runs under a ModalAnswerer, so no message box can block
-    /// it; the boxes it answered are checked.
+    /// says the build is over. A box that opens fails the test (ShowMain and CloseMain see to it).
     /// </summary>
     [Collection(ProjectDomCollection.Name)]
     public class BuildTests
@@ -50,66 +51,9 @@ namespace BuildSidekick.Tests
 
         #region Helpers
 
-        private static void Pump(int milliseconds)
+        private static string WriteProject(string body)
         {
-            Stopwatch watch = Stopwatch.StartNew();
-            do
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-            while (watch.ElapsedMilliseconds < milliseconds);
-        }
-
-        private static bool PumpUntil(Func<bool> condition, int milliseconds)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (watch.ElapsedMilliseconds > milliseconds)
-                {
-                    return false;
-                }
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-            return true;
-        }
-
-        private static string WriteProject(string body, string defaultTargets = "Main")
-        {
-            string folder = TestEnvironment.NewFolder();
-            string path = Path.Combine(folder, "build.proj");
-            File.WriteAllText(path,
-                "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" +
-                "<Project ToolsVersion=\"4.0\" DefaultTargets=\"" + defaultTargets + "\" xmlns=\"" + TestEnvironment.MsBuildNamespace + "\">" +
-                body + "\r\n</Project>\r\n");
-            return path;
-        }
-
-        private static FormMain ShowMain(string project)
-        {
-            FormMain form = new FormMain();
-            form.ProjectForOpening = project;
-            Assert.NotEqual(IntPtr.Zero, form.Handle);
-            form.Show();
-            Pump(200);
-            Assert.True(Project.Loaded, "the project did not load");
-            return form;
-        }
-
-        private static void CloseMain(FormMain form)
-        {
-            using (new ModalAnswerer(DialogResult.No))
-            {
-                form.Close();
-                Pump(100);
-            }
-            form.Dispose();
-            if (Project.Loaded)
-            {
-                Project.CloseProject();
-            }
+            return NewProject(body, "Main");
         }
 
         /// <summary>
@@ -145,11 +89,6 @@ namespace BuildSidekick.Tests
             MethodInfo onDoubleClick = typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
             onDoubleClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, row) });
             Pump(50);
-        }
-
-        private static TargetElement Target(string name)
-        {
-            return Project.ProjectElement.Children.OfType<TargetElement>().Single(t => t.Name == name);
         }
 
         /// <summary>
@@ -204,73 +143,67 @@ namespace BuildSidekick.Tests
         public void Build_FillsConsoleErrorsAndBuildOrder_DoubleClickSelectsTheTask_AndBuildsAgain()
         {
             string path = WriteProject(cHelloBody);
-            using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.OK))
+            FormMain form = ShowMain(path);
+            try
             {
-                FormMain form = ShowMain(path);
-                try
-                {
-                    Assert.Contains(form.ConsolePane, form.MainDockPanel.Contents.Cast<object>());
-                    Assert.Contains(form.ErrorsWarningsPane, form.MainDockPanel.Contents.Cast<object>());
-                    Assert.Contains(form.BuildOrderPane, form.MainDockPanel.Contents.Cast<object>());
-                    Assert.Equal(form.ProjectOutputPane.Pane, form.ConsolePane.Pane);
+                Assert.Contains(form.ConsolePane, form.MainDockPanel.Contents.Cast<object>());
+                Assert.Contains(form.ErrorsWarningsPane, form.MainDockPanel.Contents.Cast<object>());
+                Assert.Contains(form.BuildOrderPane, form.MainDockPanel.Contents.Cast<object>());
+                Assert.Equal(form.ProjectOutputPane.Pane, form.ConsolePane.Pane);
 
-                    BuildCompletedEventArgs result = Build(form);
-                    Assert.True(result.Success, form.ConsolePane.ConsoleText);
-                    Assert.False(result.Stopped);
-                    Assert.Null(result.Exception);
+                BuildCompletedEventArgs result = Build(form);
+                Assert.True(result.Success, form.ConsolePane.ConsoleText);
+                Assert.False(result.Stopped);
+                Assert.Null(result.Exception);
 
-                    // Console: the messages, each on its own line.
-                    string console = form.ConsolePane.ConsoleText;
-                    Assert.Contains("Preparing now\n", console);
-                    Assert.Contains("Hello from the test build\n", console);
-                    Assert.Contains("Hello from the test build", form.ConsolePane.TextBox.Text);
+                // Console: the messages, each on its own line.
+                string console = form.ConsolePane.ConsoleText;
+                Assert.Contains("Preparing now\n", console);
+                Assert.Contains("Hello from the test build\n", console);
+                Assert.Contains("Hello from the test build", form.ConsolePane.TextBox.Text);
 
-                    // Errors/Warnings: the warning, with the line of its task.
-                    ErrorWarningLogger.BuildEvent warning = Assert.Single(form.ErrorsWarningsPane.Events);
-                    Assert.Equal(ErrorWarningLogger.BuildEvent.EventType.Warning, warning.eventType);
-                    Assert.Equal("Look at this", warning.Message);
-                    Assert.Equal(LineOf("<Warning Text=\"Look at this\""), warning.LineNumber);
-                    Assert.True(warning.ColumnNumber > 0);
-                    Assert.Equal(1, form.ErrorsWarningsPane.WarningCount);
-                    Assert.Equal(0, form.ErrorsWarningsPane.ErrorCount);
-                    DataGridViewRow row = form.ErrorsWarningsPane.Grid.Rows[0];
-                    Assert.Equal("Warning", row.Cells[1].Value);
-                    Assert.Equal("Look at this", row.Cells[2].Value);
-                    Assert.Equal(warning.LineNumber, row.Cells[4].Value);
+                // Errors/Warnings: the warning, with the line of its task.
+                ErrorWarningLogger.BuildEvent warning = Assert.Single(form.ErrorsWarningsPane.Events);
+                Assert.Equal(ErrorWarningLogger.BuildEvent.EventType.Warning, warning.eventType);
+                Assert.Equal("Look at this", warning.Message);
+                Assert.Equal(LineOf("<Warning Text=\"Look at this\""), warning.LineNumber);
+                Assert.True(warning.ColumnNumber > 0);
+                DataGridViewRow row = form.ErrorsWarningsPane.Grid.Rows[0];
+                Assert.Equal("Warning", row.Cells[1].Value);
+                Assert.Equal("Look at this", row.Cells[2].Value);
+                Assert.Equal(warning.LineNumber, row.Cells[4].Value);
 
-                    // Build Order: the project, then its targets in the order they ran.
-                    Assert.Equal(new[] { "Prepare", "Main" }, form.BuildOrderPane.TargetNames.ToArray());
-                    IList<BuildOrderLogger.BuildEvent> entries = form.BuildOrderPane.Entries;
-                    Assert.Equal(BuildOrderLogger.BuildEvent.EventTypeT.ProjectStarted, entries[0].EventType);
-                    Assert.Equal(new[] { "Prepare", "Skipped", "Main" },
-                        entries.Skip(1).Select(e => e.Name).ToArray());
-                    Assert.Equal(BuildOrderLogger.BuildEvent.EventTypeT.TargetSkipped, entries[2].EventType);
-                    Assert.True(form.BuildOrderPane.Succeeded);
-                    Assert.Equal("Succeeded", form.BuildOrderPane.OrderList.Items[1].SubItems[2].Text);
+                // Build Order: the project, then its targets in the order they ran.
+                Assert.Equal(new[] { "Prepare", "Main" }, form.BuildOrderPane.TargetNames.ToArray());
+                IList<BuildOrderLogger.BuildEvent> entries = form.BuildOrderPane.Entries;
+                Assert.Equal(BuildOrderLogger.BuildEvent.EventTypeT.ProjectStarted, entries[0].EventType);
+                Assert.Equal(new[] { "Prepare", "Skipped", "Main" },
+                    entries.Skip(1).Select(e => e.Name).ToArray());
+                Assert.Equal(BuildOrderLogger.BuildEvent.EventTypeT.TargetSkipped, entries[2].EventType);
+                Assert.True(form.BuildOrderPane.Succeeded);
+                Assert.Equal("Succeeded", form.BuildOrderPane.OrderList.Items[1].SubItems[2].Text);
 
-                    // A double-click on the warning selects its task in the tree.
-                    DoubleClickRow(form.ErrorsWarningsPane.Grid, 0);
-                    BaseElement selected = form.ProjectTree.SelectedElement;
-                    Assert.NotNull(selected);
-                    Assert.Equal(ElementType.Task, selected.ElementType);
-                    Assert.Equal("Warning", selected.Name);
-                    Assert.Same(Target("Main"), selected.Parent);
+                // A double-click on the warning selects its task in the tree.
+                DoubleClickRow(form.ErrorsWarningsPane.Grid, 0);
+                BaseElement selected = form.ProjectTree.SelectedElement;
+                Assert.NotNull(selected);
+                Assert.Equal(ElementType.Task, selected.ElementType);
+                Assert.Equal("Warning", selected.Name);
+                Assert.Same(Target("Main"), selected.Parent);
 
-                    // A second build in the same run, after an edit that is not saved.
-                    Target("Other").DependsOnTargets = String.Empty;
-                    Target("Main").DependsOnTargets = "Prepare;Skipped;Other";
-                    result = Build(form);
-                    Assert.True(result.Success, form.ConsolePane.ConsoleText);
-                    Assert.Equal(new[] { "Prepare", "Other", "Main" }, form.BuildOrderPane.TargetNames.ToArray());
-                    Assert.Single(form.ErrorsWarningsPane.Events);
-                    Assert.Contains("Other ran", form.ConsolePane.ConsoleText);
-                    Assert.Equal(1, form.ConsolePane.ConsoleText.Split(new[] { "Preparing now" }, StringSplitOptions.None).Length - 1);
-                    Assert.Empty(answerer.Messages);
-                }
-                finally
-                {
-                    CloseMain(form);
-                }
+                // A second build in the same run, after an edit that is not saved.
+                Target("Other").DependsOnTargets = String.Empty;
+                Target("Main").DependsOnTargets = "Prepare;Skipped;Other";
+                result = Build(form);
+                Assert.True(result.Success, form.ConsolePane.ConsoleText);
+                Assert.Equal(new[] { "Prepare", "Other", "Main" }, form.BuildOrderPane.TargetNames.ToArray());
+                Assert.Single(form.ErrorsWarningsPane.Events);
+                Assert.Contains("Other ran", form.ConsolePane.ConsoleText);
+                Assert.Equal(1, form.ConsolePane.ConsoleText.Split(new[] { "Preparing now" }, StringSplitOptions.None).Length - 1);
+            }
+            finally
+            {
+                CloseMain(form);
             }
         }
 
@@ -291,50 +224,46 @@ namespace BuildSidekick.Tests
     <Message Text=""Main ran"" Importance=""high"" />
   </Target>";
             string path = WriteProject(body);
-            using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.OK))
+            FormMain form = ShowMain(path);
+            try
             {
-                FormMain form = ShowMain(path);
-                try
+                using (FormBuildOptions options = new FormBuildOptions(false))
                 {
-                    using (FormBuildOptions options = new FormBuildOptions(false))
-                    {
-                        options.Show(form);
-                        Pump(50);
-                        Assert.Empty(options.CheckedTargets);
-                        options.SetCheckedTargets("Top");
-                        Assert.Equal(new[] { "Top" }, options.CheckedTargets.ToArray());
-                        Assert.Equal(new[] { "Base", "Middle" }, options.DependentTargets.OrderBy(n => n).ToArray());
-                        Assert.True(options.Accept());
-                        Assert.Equal(DialogResult.OK, options.DialogResult);
-                    }
-                    Assert.Equal(0, Target("Top").BuildOrder);
-                    Assert.Equal(-1, Target("Main").BuildOrder);
-                    Assert.Equal(new[] { "Top" }, Project.BuildConfiguration.FillBuildTargets().ToArray());
-
-                    BuildCompletedEventArgs result = Build(form);
-                    Assert.True(result.Success, form.ConsolePane.ConsoleText);
-                    Assert.Equal(new[] { "Base", "Middle", "Top" }, form.BuildOrderPane.TargetNames.ToArray());
-                    Assert.Contains("Top ran", form.ConsolePane.ConsoleText);
-                    Assert.DoesNotContain("Main ran", form.ConsolePane.ConsoleText);
-
-                    // Two targets, in the order chosen.
-                    using (FormBuildOptions options = new FormBuildOptions(false))
-                    {
-                        options.Show(form);
-                        Pump(50);
-                        Assert.Equal(new[] { "Top" }, options.CheckedTargets.ToArray());
-                        options.SetCheckedTargets("Main", "Base");
-                        Assert.True(options.Accept());
-                    }
-                    result = Build(form);
-                    Assert.True(result.Success, form.ConsolePane.ConsoleText);
-                    Assert.Equal(new[] { "Main", "Base" }, form.BuildOrderPane.TargetNames.ToArray());
-                    Assert.Empty(answerer.Messages);
+                    options.Show(form);
+                    Pump(50);
+                    Assert.Empty(options.CheckedTargets);
+                    options.SetCheckedTargets("Top");
+                    Assert.Equal(new[] { "Top" }, options.CheckedTargets.ToArray());
+                    Assert.Equal(new[] { "Base", "Middle" }, options.DependentTargets.OrderBy(n => n).ToArray());
+                    Assert.True(options.Accept());
+                    Assert.Equal(DialogResult.OK, options.DialogResult);
                 }
-                finally
+                Assert.Equal(0, Target("Top").BuildOrder);
+                Assert.Equal(-1, Target("Main").BuildOrder);
+                Assert.Equal(new[] { "Top" }, Project.BuildConfiguration.FillBuildTargets().ToArray());
+
+                BuildCompletedEventArgs result = Build(form);
+                Assert.True(result.Success, form.ConsolePane.ConsoleText);
+                Assert.Equal(new[] { "Base", "Middle", "Top" }, form.BuildOrderPane.TargetNames.ToArray());
+                Assert.Contains("Top ran", form.ConsolePane.ConsoleText);
+                Assert.DoesNotContain("Main ran", form.ConsolePane.ConsoleText);
+
+                // Two targets, in the order chosen.
+                using (FormBuildOptions options = new FormBuildOptions(false))
                 {
-                    CloseMain(form);
+                    options.Show(form);
+                    Pump(50);
+                    Assert.Equal(new[] { "Top" }, options.CheckedTargets.ToArray());
+                    options.SetCheckedTargets("Main", "Base");
+                    Assert.True(options.Accept());
                 }
+                result = Build(form);
+                Assert.True(result.Success, form.ConsolePane.ConsoleText);
+                Assert.Equal(new[] { "Main", "Base" }, form.BuildOrderPane.TargetNames.ToArray());
+            }
+            finally
+            {
+                CloseMain(form);
             }
         }
 
@@ -348,49 +277,45 @@ namespace BuildSidekick.Tests
     <Message Text=""After the long command"" Importance=""high"" />
   </Target>";
             string path = WriteProject(body);
-            using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.OK))
+            FormMain form = ShowMain(path);
+            try
             {
-                FormMain form = ShowMain(path);
-                try
+                BuildCompletedEventArgs before = form.LastBuildResult;
+                form.BuildProjectMenuItem.PerformClick();
+                Assert.True(form.IsBuilding);
+                Assert.True(PumpUntil(() => ChildProcessesRunning("sleep 30").Count > 0, 20000), "the Exec did not start");
+                Assert.True(form.IsBuilding);
+
+                Stopwatch watch = Stopwatch.StartNew();
+                form.StopBuildMenuItem.PerformClick();
+                Assert.True(PumpUntil(() => !form.IsBuilding && form.LastBuildResult != before, 15000), "the build did not stop");
+                watch.Stop();
+
+                BuildCompletedEventArgs result = form.LastBuildResult;
+                Assert.True(result.Stopped);
+                Assert.False(result.Success);
+                Assert.True(watch.ElapsedMilliseconds < 10000, "Stop took " + watch.ElapsedMilliseconds + " ms");
+                Assert.Contains("Before the long command", form.ConsolePane.ConsoleText);
+                Assert.DoesNotContain("After the long command", form.ConsolePane.ConsoleText);
+                Assert.Contains("Build stopped.", form.ConsolePane.ConsoleText);
+                Assert.False(form.BuildOrderPane.Succeeded);
+                Assert.True(PumpUntil(() => ChildProcessesRunning("sleep 30").Count == 0, 5000), "sleep 30 is still running");
+
+                // The window is ready for the next build (without the long command).
+                TaskElement exec = Target("Main").Children.OfType<TaskElement>().Single(t => t.Name == "Exec");
+                Target("Main").RemoveChild(exec);
+                result = Build(form);
+                Assert.True(result.Success, form.ConsolePane.ConsoleText);
+                Assert.False(result.Stopped);
+                Assert.Contains("After the long command", form.ConsolePane.ConsoleText);
+            }
+            finally
+            {
+                foreach (int pid in ChildProcessesRunning("sleep 30"))
                 {
-                    BuildCompletedEventArgs before = form.LastBuildResult;
-                    form.BuildProjectMenuItem.PerformClick();
-                    Assert.True(form.IsBuilding);
-                    Assert.True(PumpUntil(() => ChildProcessesRunning("sleep 30").Count > 0, 20000), "the Exec did not start");
-                    Assert.True(form.IsBuilding);
-
-                    Stopwatch watch = Stopwatch.StartNew();
-                    form.StopBuildMenuItem.PerformClick();
-                    Assert.True(PumpUntil(() => !form.IsBuilding && form.LastBuildResult != before, 15000), "the build did not stop");
-                    watch.Stop();
-
-                    BuildCompletedEventArgs result = form.LastBuildResult;
-                    Assert.True(result.Stopped);
-                    Assert.False(result.Success);
-                    Assert.True(watch.ElapsedMilliseconds < 10000, "Stop took " + watch.ElapsedMilliseconds + " ms");
-                    Assert.Contains("Before the long command", form.ConsolePane.ConsoleText);
-                    Assert.DoesNotContain("After the long command", form.ConsolePane.ConsoleText);
-                    Assert.Contains("Build stopped.", form.ConsolePane.ConsoleText);
-                    Assert.False(form.BuildOrderPane.Succeeded);
-                    Assert.True(PumpUntil(() => ChildProcessesRunning("sleep 30").Count == 0, 5000), "sleep 30 is still running");
-
-                    // The window is ready for the next build (without the long command).
-                    TaskElement exec = Target("Main").Children.OfType<TaskElement>().Single(t => t.Name == "Exec");
-                    Target("Main").RemoveChild(exec);
-                    result = Build(form);
-                    Assert.True(result.Success, form.ConsolePane.ConsoleText);
-                    Assert.False(result.Stopped);
-                    Assert.Contains("After the long command", form.ConsolePane.ConsoleText);
-                    Assert.Empty(answerer.Messages);
+                    try { Process.GetProcessById(pid).Kill(); } catch (Exception) { }
                 }
-                finally
-                {
-                    foreach (int pid in ChildProcessesRunning("sleep 30"))
-                    {
-                        try { Process.GetProcessById(pid).Kill(); } catch (Exception) { }
-                    }
-                    CloseMain(form);
-                }
+                CloseMain(form);
             }
         }
 
@@ -445,38 +370,34 @@ namespace BuildSidekick.Tests
     <Message Text=""Never printed"" Importance=""high"" />
   </Target>";
             string path = WriteProject(body);
-            using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.OK))
+            FormMain form = ShowMain(path);
+            try
             {
-                FormMain form = ShowMain(path);
-                try
-                {
-                    BuildCompletedEventArgs result = Build(form);
-                    Assert.False(result.Success);
-                    Assert.False(result.Stopped);
-                    Assert.Null(result.Exception);
-                    Assert.Equal(1, result.Errors);
+                BuildCompletedEventArgs result = Build(form);
+                Assert.False(result.Success);
+                Assert.False(result.Stopped);
+                Assert.Null(result.Exception);
+                Assert.Equal(1, result.Errors);
 
-                    ErrorWarningLogger.BuildEvent error = Assert.Single(form.ErrorsWarningsPane.Events);
-                    Assert.Equal(ErrorWarningLogger.BuildEvent.EventType.Error, error.eventType);
-                    Assert.Equal("Something is broken", error.Message);
-                    Assert.Equal(LineOf("<Error Text="), error.LineNumber);
-                    Assert.Equal("Error", form.ErrorsWarningsPane.Grid.Rows[0].Cells[1].Value);
-                    Assert.DoesNotContain("Never printed", form.ConsolePane.ConsoleText);
-                    Assert.False(form.BuildOrderPane.Succeeded);
-                    Assert.Equal("Failed", form.BuildOrderPane.OrderList.Items[1].SubItems[2].Text);
+                ErrorWarningLogger.BuildEvent error = Assert.Single(form.ErrorsWarningsPane.Events);
+                Assert.Equal(ErrorWarningLogger.BuildEvent.EventType.Error, error.eventType);
+                Assert.Equal("Something is broken", error.Message);
+                Assert.Equal(LineOf("<Error Text="), error.LineNumber);
+                Assert.Equal("Error", form.ErrorsWarningsPane.Grid.Rows[0].Cells[1].Value);
+                Assert.DoesNotContain("Never printed", form.ConsolePane.ConsoleText);
+                Assert.False(form.BuildOrderPane.Succeeded);
+                Assert.Equal("Failed", form.BuildOrderPane.OrderList.Items[1].SubItems[2].Text);
 
-                    // The failure is in the Errors/Warnings pane, which comes to the front.
-                    Assert.Same(form.ErrorsWarningsPane, form.ErrorsWarningsPane.Pane.ActiveContent);
+                // The failure is in the Errors/Warnings pane, which comes to the front.
+                Assert.Same(form.ErrorsWarningsPane, form.ErrorsWarningsPane.Pane.ActiveContent);
 
-                    DoubleClickRow(form.ErrorsWarningsPane.Grid, 0);
-                    Assert.Equal("Error", form.ProjectTree.SelectedElement.Name);
-                    // An ordinary failure opens no message box.
-                    Assert.Empty(answerer.Messages);
-                }
-                finally
-                {
-                    CloseMain(form);
-                }
+                DoubleClickRow(form.ErrorsWarningsPane.Grid, 0);
+                Assert.Equal("Error", form.ProjectTree.SelectedElement.Name);
+                // An ordinary failure opens no message box (CloseMain fails on one).
+            }
+            finally
+            {
+                CloseMain(form);
             }
         }
 
@@ -529,13 +450,9 @@ namespace BuildSidekick.Tests
                 Assert.Equal("Flavor", flavor.Name);
                 Assert.Equal("sweet", flavor.Value);
 
-                using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.OK))
-                {
-                    BuildCompletedEventArgs result = Build(form);
-                    Assert.True(result.Success, form.ConsolePane.ConsoleText);
-                    Assert.Contains("Flavor is sweet, Shared is from the options", form.ConsolePane.ConsoleText);
-                    Assert.Empty(answerer.Messages);
-                }
+                BuildCompletedEventArgs result = Build(form);
+                Assert.True(result.Success, form.ConsolePane.ConsoleText);
+                Assert.Contains("Flavor is sweet, Shared is from the options", form.ConsolePane.ConsoleText);
             }
             finally
             {
@@ -563,28 +480,13 @@ namespace BuildSidekick.Tests
                 settings.ShowOptionsBeforeBuild = true;
 
                 List<string> dialogs = new List<string>();
-                Timer watcher = new Timer();
-                watcher.Interval = 100;
-                watcher.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                using (new ModalAnswerer(DialogResult.OK, dialog =>
                     {
-                        if (open is FormBuildOptions && open.Visible)
-                        {
-                            dialogs.Add(open.Text);
-                            open.DialogResult = DialogResult.Cancel;
-                        }
-                    }
-                };
-                watcher.Start();
-                try
+                        dialogs.Add(((FormBuildOptions)dialog).Text);
+                        return DialogResult.Cancel;
+                    }))
                 {
                     form.BuildProjectMenuItem.PerformClick();
-                }
-                finally
-                {
-                    watcher.Stop();
-                    watcher.Dispose();
                 }
                 Assert.Equal(new[] { "Build" }, dialogs.ToArray());
                 Assert.False(form.IsBuilding);

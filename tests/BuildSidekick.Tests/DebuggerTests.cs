@@ -15,6 +15,8 @@ using Microsoft.Build.Execution;
 using Microsoft.Build.Framework;
 using Northwoods.Go;
 using Xunit;
+using static BuildSidekick.Tests.TestEnvironment;
+using static BuildSidekick.Tests.WindowHelpers;
 
 namespace BuildSidekick.Tests
 {
@@ -24,13 +26,11 @@ namespace BuildSidekick.Tests
     /// and executed marks; the diagram's nodes, links, clicks and rebuilds; and the DebugLogger's
     /// reading of Mono's "skipped" messages. Debug runs are builds in an AppDomain of their own
     /// and asynchronous, so the tests pump the message loop until the window reaches the state
-    /// they wait for. Every test runs under a ModalAnswerer, and checks that no box opened.
+    /// they wait for. A box that opens fails the test (ShowMain and CloseMain see to it).
     /// </summary>
     [Collection(ProjectDomCollection.Name)]
     public class DebuggerTests
     {
-        private const int cTimeoutMs = 60000;
-
         private const string cBody = @"
   <PropertyGroup>
     <Greeting>Hello</Greeting>
@@ -62,71 +62,9 @@ namespace BuildSidekick.Tests
 
         #region Helpers
 
-        private static void Pump(int milliseconds)
+        private static string WriteProject()
         {
-            Stopwatch watch = Stopwatch.StartNew();
-            do
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-            while (watch.ElapsedMilliseconds < milliseconds);
-        }
-
-        private static bool PumpUntil(Func<bool> condition, int milliseconds = cTimeoutMs)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (watch.ElapsedMilliseconds > milliseconds)
-                {
-                    return false;
-                }
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-            return true;
-        }
-
-        private static string WriteProject(string body = cBody)
-        {
-            string folder = TestEnvironment.NewFolder();
-            string path = Path.Combine(folder, "debug.proj");
-            File.WriteAllText(path,
-                "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" +
-                "<Project ToolsVersion=\"4.0\" DefaultTargets=\"Main\" xmlns=\"" + TestEnvironment.MsBuildNamespace + "\">" +
-                body + "\r\n</Project>\r\n");
-            return path;
-        }
-
-        private static FormMain ShowMain(string project)
-        {
-            FormMain form = new FormMain();
-            form.ProjectForOpening = project;
-            Assert.NotEqual(IntPtr.Zero, form.Handle);
-            form.Show();
-            Pump(200);
-            Assert.True(Project.Loaded, "the project did not load");
-            return form;
-        }
-
-        private static void CloseMain(FormMain form)
-        {
-            using (new ModalAnswerer(DialogResult.No))
-            {
-                form.Close();
-                Pump(100);
-            }
-            form.Dispose();
-            if (Project.Loaded)
-            {
-                Project.CloseProject();
-            }
-        }
-
-        private static TargetElement Target(string name)
-        {
-            return Project.ProjectElement.Children.OfType<TargetElement>().Single(t => t.Name == name);
+            return NewProject(cBody, "Main");
         }
 
         private static TaskElement Task(string target, int index)
@@ -192,147 +130,139 @@ namespace BuildSidekick.Tests
         [Fact]
         public void BreakpointOnTask_PausesThere_WithGlobalsAndAutos_ThenStepAndContinue()
         {
-            using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.Cancel))
+            FormMain form = ShowMain(WriteProject());
+            try
             {
-                FormMain form = ShowMain(WriteProject());
-                try
+                FormDiagram diagram = form.DiagramPane;
+                TaskElement first = Task("Main", 0);
+                TaskElement second = Task("Main", 1);
+
+                // F9 on the tree sets the breakpoint, drawn by the node.
+                Assert.True(form.SelectElement(first));
+                Assert.True(PressKeyInTree(form, Keys.F9), "F9 was not taken");
+                Assert.True(((IDebugable)first).Breakpoint);
+
+                form.StartDebuggingMenuItem.PerformClick();
+                Assert.True(form.IsDebugging, "debugging did not start");
+                Assert.True(PumpUntil(() => form.IsDebuggerPaused), "the debugger did not pause");
+
+                // Paused at the task with the breakpoint, drawn current and selected.
+                Assert.Same(first, form.PausedElement);
+                Assert.Equal(DebugStopType.OnBreakpoint, form.PauseReason);
+                Assert.Same(first, diagram.Current);
+                Assert.True(IsCurrent(diagram.FindNode(first)));
+                Assert.False(IsCurrent(diagram.FindNode(Target("Main"))));
+                Assert.Same(first, form.ProjectTree.SelectedElement);
+                Assert.Contains("Paused", diagram.StatusText);
+
+                // What ran before is Executed, the target whose condition is false Skipped.
+                Assert.Equal(ElementNode.DebugStatusT.Executed, diagram.FindNode(Target("Prepare")).DebugStatus);
+                Assert.Equal(ElementNode.DebugStatusT.Executed, diagram.FindNode(Task("Prepare", 0)).DebugStatus);
+                Assert.Equal(ElementNode.DebugStatusT.Skipped, diagram.FindNode(Target("Never")).DebugStatus);
+                Assert.Equal(ElementNode.DebugStatusT.Unknown, diagram.FindNode(Task("Never", 0)).DebugStatus);
+                Assert.Equal(ElementNode.DebugStatusT.Unknown, diagram.FindNode(Target("Main")).DebugStatus);
+                Assert.Equal(ElementNode.DebugStatusT.Unknown, diagram.FindNode(second).DebugStatus);
+                Assert.Equal(ElementNode.DebugStatusT.Unknown, diagram.FindNode(Target("Other")).DebugStatus);
+
+                // Globals: the property CreateProperty made is new since the start, so it
+                // comes first and is highlighted.
+                DataTable globals = Grid(form.GlobalsPane);
+                Assert.NotNull(globals);
+                Assert.Equal("Made", globals.Rows[0]["Name"]);
+                Assert.Equal("made by Prepare", globals.Rows[0]["Value"]);
+                List<DataRow> newProperties = Field<List<DataRow>>(form.GlobalsPane, "_newProperties");
+                Assert.Equal(new[] { "Made" }, newProperties.Select(r => (string)r["Name"]).ToArray());
+                Assert.Contains(globals.Rows.Cast<DataRow>(), r => (string)r["Name"] == "Greeting" && (string)r["Value"] == "Hello");
+
+                // Autos: what the task references, with the values of now.
+                DataTable autos = Grid(form.AutosPane);
+                Assert.Equal(new[] { "Greeting=Hello", "Made=made by Prepare" },
+                    autos.Rows.Cast<DataRow>().Select(r => r["Name"] + "=" + r["Value"]).OrderBy(s => s).ToArray());
+                DataTable autoItems = Field<DataTable>(form.AutosPane, "_items");
+                Assert.Equal(new[] { "Src=a.txt", "Src=b.txt" },
+                    autoItems.Rows.Cast<DataRow>().Select(r => r["Name"] + "=" + r["Value"]).OrderBy(s => s).ToArray());
+
+                // Step: the next task.
+                form.StepMenuItem.PerformClick();
+                Assert.True(PumpUntil(() => form.IsDebuggerPaused && form.PausedElement == second), "Step did not stop at the next task");
+                Assert.Equal(DebugStopType.OnNextElement, form.PauseReason);
+                Assert.True(IsCurrent(diagram.FindNode(second)));
+                Assert.False(IsCurrent(diagram.FindNode(first)));
+                Assert.Equal(ElementNode.DebugStatusT.Executed, diagram.FindNode(first).DebugStatus);
+                Assert.Same(second, form.ProjectTree.SelectedElement);
+                // That task references nothing.
+                Assert.Empty(Grid(form.AutosPane).Rows.Cast<DataRow>());
+
+                // Continue: no breakpoint is left, so the build runs to its end.
+                form.ContinueMenuItem.PerformClick();
+                Assert.True(PumpUntil(() => !form.IsBuilding), "the build did not end");
+                Assert.False(form.IsDebugging);
+                Assert.True(form.LastBuildResult.Success);
+                Assert.False(form.LastBuildResult.Stopped);
+                Assert.Contains("second task ran", form.ConsolePane.ConsoleText);
+                foreach (BaseElement element in new BaseElement[] { Target("Prepare"), Task("Prepare", 0), Target("Main"), first, second })
                 {
-                    FormDiagram diagram = form.DiagramPane;
-                    TaskElement first = Task("Main", 0);
-                    TaskElement second = Task("Main", 1);
-
-                    // F9 on the tree sets the breakpoint, drawn by the node.
-                    Assert.True(form.SelectElement(first));
-                    Assert.True(PressKeyInTree(form, Keys.F9), "F9 was not taken");
-                    Assert.True(((IDebugable)first).Breakpoint);
-
-                    form.StartDebuggingMenuItem.PerformClick();
-                    Assert.True(form.IsDebugging, "debugging did not start");
-                    Assert.True(PumpUntil(() => form.IsDebuggerPaused), "the debugger did not pause");
-
-                    // Paused at the task with the breakpoint, drawn current and selected.
-                    Assert.Same(first, form.PausedElement);
-                    Assert.Equal(DebugStopType.OnBreakpoint, form.PauseReason);
-                    Assert.Same(first, diagram.Current);
-                    Assert.True(IsCurrent(diagram.FindNode(first)));
-                    Assert.False(IsCurrent(diagram.FindNode(Target("Main"))));
-                    Assert.Same(first, form.ProjectTree.SelectedElement);
-                    Assert.Contains("Paused", diagram.StatusText);
-
-                    // What ran before is Executed, the target whose condition is false Skipped.
-                    Assert.Equal(ElementNode.DebugStatusT.Executed, diagram.FindNode(Target("Prepare")).DebugStatus);
-                    Assert.Equal(ElementNode.DebugStatusT.Executed, diagram.FindNode(Task("Prepare", 0)).DebugStatus);
-                    Assert.Equal(ElementNode.DebugStatusT.Skipped, diagram.FindNode(Target("Never")).DebugStatus);
-                    Assert.Equal(ElementNode.DebugStatusT.Unknown, diagram.FindNode(Task("Never", 0)).DebugStatus);
-                    Assert.Equal(ElementNode.DebugStatusT.Unknown, diagram.FindNode(Target("Main")).DebugStatus);
-                    Assert.Equal(ElementNode.DebugStatusT.Unknown, diagram.FindNode(second).DebugStatus);
-                    Assert.Equal(ElementNode.DebugStatusT.Unknown, diagram.FindNode(Target("Other")).DebugStatus);
-
-                    // Globals: the property CreateProperty made is new since the start, so it
-                    // comes first and is highlighted.
-                    DataTable globals = Grid(form.GlobalsPane);
-                    Assert.NotNull(globals);
-                    Assert.Equal("Made", globals.Rows[0]["Name"]);
-                    Assert.Equal("made by Prepare", globals.Rows[0]["Value"]);
-                    List<DataRow> newProperties = Field<List<DataRow>>(form.GlobalsPane, "_newProperties");
-                    Assert.Equal(new[] { "Made" }, newProperties.Select(r => (string)r["Name"]).ToArray());
-                    Assert.Contains(globals.Rows.Cast<DataRow>(), r => (string)r["Name"] == "Greeting" && (string)r["Value"] == "Hello");
-
-                    // Autos: what the task references, with the values of now.
-                    DataTable autos = Grid(form.AutosPane);
-                    Assert.Equal(new[] { "Greeting=Hello", "Made=made by Prepare" },
-                        autos.Rows.Cast<DataRow>().Select(r => r["Name"] + "=" + r["Value"]).OrderBy(s => s).ToArray());
-                    DataTable autoItems = Field<DataTable>(form.AutosPane, "_items");
-                    Assert.Equal(new[] { "Src=a.txt", "Src=b.txt" },
-                        autoItems.Rows.Cast<DataRow>().Select(r => r["Name"] + "=" + r["Value"]).OrderBy(s => s).ToArray());
-
-                    // Step: the next task.
-                    form.StepMenuItem.PerformClick();
-                    Assert.True(PumpUntil(() => form.IsDebuggerPaused && form.PausedElement == second), "Step did not stop at the next task");
-                    Assert.Equal(DebugStopType.OnNextElement, form.PauseReason);
-                    Assert.True(IsCurrent(diagram.FindNode(second)));
-                    Assert.False(IsCurrent(diagram.FindNode(first)));
-                    Assert.Equal(ElementNode.DebugStatusT.Executed, diagram.FindNode(first).DebugStatus);
-                    Assert.Same(second, form.ProjectTree.SelectedElement);
-                    // That task references nothing.
-                    Assert.Empty(Grid(form.AutosPane).Rows.Cast<DataRow>());
-
-                    // Continue: no breakpoint is left, so the build runs to its end.
-                    form.ContinueMenuItem.PerformClick();
-                    Assert.True(PumpUntil(() => !form.IsBuilding), "the build did not end");
-                    Assert.False(form.IsDebugging);
-                    Assert.True(form.LastBuildResult.Success);
-                    Assert.False(form.LastBuildResult.Stopped);
-                    Assert.Contains("second task ran", form.ConsolePane.ConsoleText);
-                    foreach (BaseElement element in new BaseElement[] { Target("Prepare"), Task("Prepare", 0), Target("Main"), first, second })
-                    {
-                        Assert.Equal(ElementNode.DebugStatusT.Executed, diagram.FindNode(element).DebugStatus);
-                        Assert.False(IsCurrent(diagram.FindNode(element)));
-                    }
-                    Assert.Equal(ElementNode.DebugStatusT.Skipped, diagram.FindNode(Target("Never")).DebugStatus);
-                    Assert.Equal(ElementNode.DebugStatusT.Unknown, diagram.FindNode(Target("Other")).DebugStatus);
-                    Assert.Null(diagram.Current);
-                    // The watches are cleared at the end.
-                    Assert.Null(Grid(form.GlobalsPane));
-                    Assert.Null(Grid(form.AutosPane));
-                    Assert.Contains("succeeded", diagram.StatusText);
+                    Assert.Equal(ElementNode.DebugStatusT.Executed, diagram.FindNode(element).DebugStatus);
+                    Assert.False(IsCurrent(diagram.FindNode(element)));
                 }
-                finally
-                {
-                    CloseMain(form);
-                }
-                Assert.Empty(answerer.Messages);
+                Assert.Equal(ElementNode.DebugStatusT.Skipped, diagram.FindNode(Target("Never")).DebugStatus);
+                Assert.Equal(ElementNode.DebugStatusT.Unknown, diagram.FindNode(Target("Other")).DebugStatus);
+                Assert.Null(diagram.Current);
+                // The watches are cleared at the end.
+                Assert.Null(Grid(form.GlobalsPane));
+                Assert.Null(Grid(form.AutosPane));
+                Assert.Contains("succeeded", diagram.StatusText);
+            }
+            finally
+            {
+                CloseMain(form);
             }
         }
 
         [Fact]
         public void StopDuringPause_EndsTheBuild()
         {
-            using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.Cancel))
+            FormMain form = ShowMain(WriteProject());
+            try
             {
-                FormMain form = ShowMain(WriteProject());
-                try
-                {
-                    TaskElement first = Task("Main", 0);
-                    Assert.True(form.ToggleBreakpoint(first));
+                TaskElement first = Task("Main", 0);
+                Assert.True(form.ToggleBreakpoint(first));
 
-                    form.StartDebuggingMenuItem.PerformClick();
-                    Assert.True(PumpUntil(() => form.IsDebuggerPaused), "the debugger did not pause");
-                    Assert.Same(first, form.PausedElement);
+                form.StartDebuggingMenuItem.PerformClick();
+                Assert.True(PumpUntil(() => form.IsDebuggerPaused), "the debugger did not pause");
+                Assert.Same(first, form.PausedElement);
 
-                    form.StopDebuggingMenuItem.PerformClick();
-                    Assert.True(PumpUntil(() => !form.IsBuilding), "the build did not end");
-                    Assert.False(form.IsDebugging);
-                    Assert.True(form.LastBuildResult.Stopped);
-                    Assert.False(form.LastBuildResult.Success);
-                    // The StopLogger ended the build at its next event: the held task and the
-                    // one after it never ran.
-                    Assert.DoesNotContain("second task ran", form.ConsolePane.ConsoleText);
-                    Assert.DoesNotContain("Hello made by Prepare", form.ConsolePane.ConsoleText);
-                    Assert.Null(form.DiagramPane.Current);
-                    Assert.Contains("stopped", form.DiagramPane.StatusText);
+                form.StopDebuggingMenuItem.PerformClick();
+                Assert.True(PumpUntil(() => !form.IsBuilding), "the build did not end");
+                Assert.False(form.IsDebugging);
+                Assert.True(form.LastBuildResult.Stopped);
+                Assert.False(form.LastBuildResult.Success);
+                // The StopLogger ended the build at its next event: the held task and the
+                // one after it never ran.
+                Assert.DoesNotContain("second task ran", form.ConsolePane.ConsoleText);
+                Assert.DoesNotContain("Hello made by Prepare", form.ConsolePane.ConsoleText);
+                Assert.Null(form.DiagramPane.Current);
+                Assert.Contains("stopped", form.DiagramPane.StatusText);
 
-                    // The window is ready for the next run: Step from the start stops at the
-                    // first target, Prepare (Mono runs a target's dependencies before it).
-                    Assert.True(form.ToggleBreakpoint(first));
-                    form.StepMenuItem.PerformClick();
-                    Assert.True(PumpUntil(() => form.IsDebuggerPaused), "Step did not start debugging");
-                    Assert.Same(Target("Prepare"), form.PausedElement);
-                    Assert.Equal(DebugStopType.OnNextElement, form.PauseReason);
-                    // A new run starts with clean marks.
-                    Assert.Equal(ElementNode.DebugStatusT.Unknown, form.DiagramPane.FindNode(Target("Never")).DebugStatus);
+                // The window is ready for the next run: Step from the start stops at the
+                // first target, Prepare (Mono runs a target's dependencies before it).
+                Assert.True(form.ToggleBreakpoint(first));
+                form.StepMenuItem.PerformClick();
+                Assert.True(PumpUntil(() => form.IsDebuggerPaused), "Step did not start debugging");
+                Assert.Same(Target("Prepare"), form.PausedElement);
+                Assert.Equal(DebugStopType.OnNextElement, form.PauseReason);
+                // A new run starts with clean marks.
+                Assert.Equal(ElementNode.DebugStatusT.Unknown, form.DiagramPane.FindNode(Target("Never")).DebugStatus);
 
-                    // The Build menu's Stop lets go of a held build too.
-                    form.StopBuildMenuItem.PerformClick();
-                    Assert.True(PumpUntil(() => !form.IsBuilding), "the build did not end");
-                    Assert.True(form.LastBuildResult.Stopped);
-                    Assert.DoesNotContain("second task ran", form.ConsolePane.ConsoleText);
-                }
-                finally
-                {
-                    CloseMain(form);
-                }
-                Assert.Empty(answerer.Messages);
+                // The Build menu's Stop lets go of a held build too.
+                form.StopBuildMenuItem.PerformClick();
+                Assert.True(PumpUntil(() => !form.IsBuilding), "the build did not end");
+                Assert.True(form.LastBuildResult.Stopped);
+                Assert.DoesNotContain("second task ran", form.ConsolePane.ConsoleText);
+            }
+            finally
+            {
+                CloseMain(form);
             }
         }
 

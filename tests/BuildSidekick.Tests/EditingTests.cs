@@ -11,6 +11,8 @@ using BuildSidekick.Controls;
 using BuildSidekick.Forms;
 using BuildSidekick.ProjectDOM;
 using Xunit;
+using static BuildSidekick.Tests.TestEnvironment;
+using static BuildSidekick.Tests.WindowHelpers;
 using CoreResources = BuildSidekick.Core.Properties.Resources;
 
 namespace BuildSidekick.Tests
@@ -52,47 +54,15 @@ namespace BuildSidekick.Tests
 
         #region Helpers
 
-        private static void Pump(int milliseconds = 200)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            do
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-            while (watch.ElapsedMilliseconds < milliseconds);
-        }
-
         private FormMain ShowMain()
         {
-            _folder = TestEnvironment.NewFolder();
-            TestEnvironment.WriteProject(_folder, "common.targets", cCommonBody);
-            TestEnvironment.WriteProject(_folder, "extra.targets", cExtraBody);
-            string path = TestEnvironment.WriteProject(_folder, "p.proj", cBody);
-
-            FormMain form = new FormMain();
-            form.ProjectForOpening = path;
-            Assert.NotEqual(IntPtr.Zero, form.Handle);
-            form.Show();
-            Pump();
-            Assert.True(Project.Loaded);
+            _folder = NewFolder();
+            WriteProject(_folder, "common.targets", cCommonBody);
+            WriteProject(_folder, "extra.targets", cExtraBody);
+            FormMain form = WindowHelpers.ShowMain(WriteProject(_folder, "p.proj", cBody));
             Assert.DoesNotContain("*", form.Text);
             BuildSidekickConfiguration.Instance.ApplicationConfiguration.AutoDependenciesSearch = true;
             return form;
-        }
-
-        private static void CloseMain(FormMain form)
-        {
-            using (new ModalAnswerer(DialogResult.No))
-            {
-                form.Close();
-                Pump(100);
-            }
-            form.Dispose();
-            if (Project.Loaded)
-            {
-                Project.CloseProject();
-            }
         }
 
         private static PropertyGroupElement Group()
@@ -103,11 +73,6 @@ namespace BuildSidekick.Tests
         private static PropertyElement Property(string name)
         {
             return Group().Children.OfType<PropertyElement>().SingleOrDefault(p => p.Name == name);
-        }
-
-        private static TargetElement Target(string name)
-        {
-            return Project.ProjectElement.Children.OfType<TargetElement>().Single(t => t.Name == name);
         }
 
         /// <summary>
@@ -147,24 +112,12 @@ namespace BuildSidekick.Tests
 
         private static ListView Dependencies(Form dialog)
         {
-            return FindControls(dialog).OfType<ListView>().Single();
+            return All(dialog).OfType<ListView>().Single();
         }
 
         private static Button Button(Form dialog, string name)
         {
-            return FindControls(dialog).OfType<Button>().Single(b => b.Name == name);
-        }
-
-        private static IEnumerable<Control> FindControls(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in FindControls(child))
-                {
-                    yield return grandChild;
-                }
-            }
+            return All(dialog).OfType<Button>().Single(b => b.Name == name);
         }
 
         #endregion
@@ -530,7 +483,7 @@ namespace BuildSidekick.Tests
             {
                 PropertyElement greeting = Property("Greeting");
                 Assert.True(form.SelectElement(greeting));
-                PropertyGrid grid = FindControls(form.PropertiesPane).OfType<PropertyGrid>().First();
+                PropertyGrid grid = All(form.PropertiesPane).OfType<PropertyGrid>().First();
                 Assert.Same(greeting, grid.SelectedObject);
                 GridItem root = grid.SelectedGridItem;
                 while (root.Parent != null)
@@ -572,7 +525,7 @@ namespace BuildSidekick.Tests
                 Assert.Equal("Salutation", form.ProjectTree.FindNode(greeting).Text);
                 Assert.Same(greeting, form.ProjectTree.SelectedElement);
                 Assert.Same(greeting, form.PropertiesPane.Element);
-                ActiproSoftware.SyntaxEditor.SyntaxEditor editor = FindControls(form.RawXmlPane).OfType<ActiproSoftware.SyntaxEditor.SyntaxEditor>().First();
+                ActiproSoftware.SyntaxEditor.SyntaxEditor editor = All(form.RawXmlPane).OfType<ActiproSoftware.SyntaxEditor.SyntaxEditor>().First();
                 Assert.Contains("<Salutation>Hello</Salutation>", editor.Text);
                 Assert.Contains("p.proj*", form.Text);
             }

@@ -67,35 +67,29 @@ namespace BuildSidekick.Tests
 				e.DependentElement.PropertyValue }) { Tag = e.DependentElement });
 			walker.Walk(element, newName);
 
+			using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.Cancel))
 			using (FormDependenciesCheck form = new FormDependenciesCheck(dependencies, true, new List<BaseElement> { element }))
 			{
 				form.Show();
 				form.AcceptButton.PerformClick();
 				Assert.Equal(DialogResult.OK, form.DialogResult);
+				Assert.Empty(answerer.Messages);
 			}
 			return dependencies.Count;
 		}
 
 		[Fact]
-		public void Rename_OfAProperty_RewritesItsReferencesInAValueAndInDependsOnTargets()
+		public void Rename_RewritesEveryUseOfAProperty_AndOnlyTheTargetsOwnDependsOnTargetsEntry()
 		{
 			LoadProject();
 
 			Assert.Equal(2, RenameThroughDialog(Find<PropertyElement>(ElementType.Property, "Old"), "New"));
-
 			Assert.Equal("$(New);x;$(New)", Find<PropertyElement>(ElementType.Property, "Other").Value);
 			Assert.Equal("$(New);Prepare", Find<TargetElement>(ElementType.Target, "Build").DependsOnTargets);
 			Assert.Contains("DependsOnTargets=\"$(New);Prepare\"", Project.GetXml());
-		}
-
-		[Fact]
-		public void Rename_OfATarget_RewritesOnlyThatEntryOfDependsOnTargets()
-		{
-			LoadProject();
 
 			Assert.Equal(1, RenameThroughDialog(Find<TargetElement>(ElementType.Target, "Prepare"), "Setup"));
-
-			Assert.Equal("$(Old);Setup", Find<TargetElement>(ElementType.Target, "Build").DependsOnTargets);
+			Assert.Equal("$(New);Setup", Find<TargetElement>(ElementType.Target, "Build").DependsOnTargets);
 		}
 
 		[Fact]

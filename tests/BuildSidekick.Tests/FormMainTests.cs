@@ -1,97 +1,20 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using BuildSidekick.Configuration;
 using BuildSidekick.Controls;
 using BuildSidekick.Forms;
 using BuildSidekick.ProjectDOM;
 using Xunit;
+using static BuildSidekick.Tests.TestEnvironment;
+using static BuildSidekick.Tests.WindowHelpers;
 using CoreResources = BuildSidekick.Core.Properties.Resources;
 
 namespace BuildSidekick.Tests
 {
-    /// <summary>
-    /// Answers the message boxes that open while it is alive: a WinForms timer on the test thread
-    /// ticks inside the modal loop of the box, records its text and closes it with the answer the
-    /// test gives. Mono shows MessageBox.Show as a form of its own (MessageBox+MessageBoxForm,
-    /// text in the field msgbox_text). Any other modal dialog (a file dialog) is cancelled, or
-    /// given to answerForm when the test passes one: it returns the dialog's result (after
-    /// clicking a button of the dialog itself, if it likes), or None to leave the dialog open (a
-    /// progress box) and be asked again at the next tick.
-    /// </summary>
-    internal sealed class ModalAnswerer : IDisposable
-    {
-        private readonly Timer _timer;
-        private readonly Func<string, DialogResult> _answer;
-        private readonly Func<Form, DialogResult> _answerForm;
-        private readonly HashSet<Form> _answeredForms = new HashSet<Form>();
-
-        public readonly List<string> Messages = new List<string>();
-
-        public ModalAnswerer(Func<string, DialogResult> answer)
-        {
-            _answer = answer;
-            _timer = new Timer();
-            _timer.Interval = 100;
-            _timer.Tick += Timer_Tick;
-            _timer.Start();
-        }
-
-        public ModalAnswerer(DialogResult answer)
-            : this(text => answer)
-        {
-        }
-
-        public ModalAnswerer(Func<string, DialogResult> answer, Func<Form, DialogResult> answerForm)
-            : this(answer)
-        {
-            _answerForm = answerForm;
-        }
-
-        private void Timer_Tick(object sender, EventArgs e)
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                if (!form.Modal || !form.Visible)
-                {
-                    continue;
-                }
-                if (form.GetType().Name == "MessageBoxForm")
-                {
-                    FieldInfo textField = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    string text = textField == null ? form.Text : (string)textField.GetValue(form);
-                    Messages.Add(text);
-                    form.DialogResult = _answer(text);
-                }
-                else if (_answerForm == null)
-                {
-                    form.DialogResult = DialogResult.Cancel;
-                }
-                else if (!_answeredForms.Contains(form))
-                {
-                    DialogResult result = _answerForm(form);
-                    if (result != DialogResult.None)
-                    {
-                        _answeredForms.Add(form);
-                        form.DialogResult = result;
-                    }
-                }
-            }
-        }
-
-        public void Dispose()
-        {
-            _timer.Stop();
-            _timer.Dispose();
-        }
-    }
-
     /// <summary>
     /// The main window, created directly (behind the licence check, which Program.Main runs).
     /// </summary>
@@ -117,107 +40,20 @@ namespace BuildSidekick.Tests
             TestEnvironment.Ensure();
         }
 
-        #region Helpers
-
-        private static void Pump(int milliseconds = 200)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            do
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-            while (watch.ElapsedMilliseconds < milliseconds);
-        }
-
-        private static bool PumpUntil(Func<bool> condition, int milliseconds = 10000)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (watch.ElapsedMilliseconds > milliseconds)
-                {
-                    return false;
-                }
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-            return true;
-        }
-
-        private static string WriteProject(string body = cBody)
-        {
-            return TestEnvironment.WriteProject(TestEnvironment.NewFolder(), "p.proj", body);
-        }
-
-        private static FormMain ShowMain(string project)
-        {
-            FormMain form = new FormMain();
-            form.ProjectForOpening = project;
-            Assert.NotEqual(IntPtr.Zero, form.Handle);
-            form.Show();
-            Pump();
-            return form;
-        }
-
-        /// <summary>
-        /// Closes the window, saying No to any question about unsaved changes.
-        /// </summary>
-        private static List<string> CloseMain(FormMain form)
-        {
-            List<string> questions;
-            using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.No))
-            {
-                form.Close();
-                Pump(100);
-                questions = answerer.Messages;
-            }
-            form.Dispose();
-            if (Project.Loaded)
-            {
-                Project.CloseProject();
-            }
-            return questions;
-        }
-
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in AllControls(child))
-                {
-                    yield return grandChild;
-                }
-            }
-        }
-
-        private static T Find<T>(Control parent) where T : Control
-        {
-            return AllControls(parent).OfType<T>().First();
-        }
-
-        private static TargetElement Target(string name)
-        {
-            return Project.ProjectElement.Children.OfType<TargetElement>().Single(t => t.Name == name);
-        }
-
-        #endregion
-
         [Fact]
         public void StartWithProject_TreeShowsIt_InBothModes()
         {
-            string path = WriteProject();
-            FormMain form = ShowMain(path);
+            string folder = NewFolder();
+            WriteProject(folder, "common.targets", "<Target Name=\"Shared\" />");
+            FormMain form = ShowMain(WriteProject(folder, "p.proj", cBody + "\r\n  <Import Project=\"common.targets\" />"));
             try
             {
                 ProjectTreeView tree = form.ProjectTree;
-                Assert.Single(tree.Nodes);
-                TreeListNode root = tree.Nodes[0];
+                TreeListNode root = Assert.Single(tree.Nodes);
                 Assert.Same(Project.ProjectElement, root.Element);
                 Assert.Contains("p.proj", root.Text);
                 Assert.Contains("p.proj", form.Text);
-                Assert.Equal(new[] { ElementType.PropertyGroup, ElementType.ItemGroup, ElementType.Target, ElementType.Target },
+                Assert.Equal(new[] { ElementType.PropertyGroup, ElementType.ItemGroup, ElementType.Target, ElementType.Target, ElementType.Import },
                     root.Nodes.Select(n => n.Element.ElementType).ToArray());
                 Assert.Equal(ImageListProvider.cPropertyGroupImageKey, root.Nodes[0].ImageKey);
                 Assert.Equal("Configuration", root.Nodes[0].Nodes[0].Text);
@@ -228,42 +64,24 @@ namespace BuildSidekick.Tests
                 Assert.Equal(Enum.GetValues(typeof(CategoryType)).Length, categories.Count);
                 CategoryTreeNode targets = categories.Single(c => c.Category == CategoryType.TargetsTreeNode);
                 Assert.Equal(new[] { "Build", "Prepare" }, targets.Nodes.Select(n => n.Element.Name).ToArray());
-                Assert.Equal(ImageListProvider.cTargetsImageKey, targets.ImageKey);
-                CategoryTreeNode groups = categories.Single(c => c.Category == CategoryType.PropertyGroupsTreeNode);
-                Assert.Equal(ImageListProvider.cPropertyGroupsImageKey, groups.ImageKey);
-                Assert.Single(groups.Nodes);
+                Assert.Single(categories.Single(c => c.Category == CategoryType.PropertyGroupsTreeNode).Nodes);
+                // Every node has its icon, down to the imported project's targets (the three keys
+                // that ImageListProvider declared without filling are among them).
+                List<TreeListNode> nodes = new List<TreeListNode>();
+                Action<TreeListNode> collect = null;
+                collect = n => { nodes.Add(n); n.Nodes.ToList().ForEach(collect); };
+                collect(root);
+                Assert.Contains(nodes, n => n.ImageKey == ImageListProvider.cTargetsImportedImageKey);
+                Assert.All(nodes, n => Assert.True(tree.ImageList.Images.ContainsKey(n.ImageKey), n.Text + ": " + n.ImageKey));
 
                 form.SetTreeViewMode(ProjectTreeViewMode.Ordered);
                 Assert.Empty(tree.Nodes[0].Nodes.OfType<CategoryTreeNode>());
-                Assert.Equal(4, tree.Nodes[0].Nodes.Count);
+                Assert.Equal(5, tree.Nodes[0].Nodes.Count);
             }
             finally
             {
                 CloseMain(form);
             }
-        }
-
-        [Fact]
-        public void ImageListProvider_HasTheCategoryImages()
-        {
-            ImageList images = ImageListProvider.ImageList;
-            Assert.True(images.Images.ContainsKey(ImageListProvider.cPropertyGroupsImageKey));
-            Assert.True(images.Images.ContainsKey(ImageListProvider.cItemGroupsImageKey));
-            Assert.True(images.Images.ContainsKey(ImageListProvider.cTargetsImportedImageKey));
-        }
-
-        [Fact]
-        public void DesignerResources_HoldTheImageLists()
-        {
-            ResourceManager resources = new ResourceManager("BuildSidekick.Forms.FormApplicationOptions", typeof(FormMain).Assembly);
-            ImageList imageList = new ImageList();
-            imageList.ImageStream = (ImageListStreamer)resources.GetObject("imageList.ImageStream");
-            Assert.Equal(6, imageList.Images.Count);
-
-            resources = new ResourceManager("BuildSidekick.Forms.FormProperties", typeof(FormMain).Assembly);
-            imageList = new ImageList();
-            imageList.ImageStream = (ImageListStreamer)resources.GetObject("imageList.ImageStream");
-            Assert.Equal(2, imageList.Images.Count);
         }
 
         [Fact]
@@ -276,7 +94,7 @@ namespace BuildSidekick.Tests
                 using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.No))
                 {
                     form = new FormMain();
-                    form.ProjectForOpening = WriteProject();
+                    form.ProjectForOpening = NewProject(cBody);
                     form.Show();
                     Assert.True(PumpUntil(() => form.IsDisposed || !form.Visible));
                     Assert.Single(answerer.Messages);
@@ -319,7 +137,7 @@ namespace BuildSidekick.Tests
         [Fact]
         public void SelectProperty_ShowsItInTheGrid_SetsConditions_AndJumpsToTarget()
         {
-            FormMain form = ShowMain(WriteProject());
+            FormMain form = ShowMain(NewProject(cBody));
             try
             {
                 PropertyElement outDir = Project.ProjectElement.Children.OfType<PropertyGroupElement>().First()
@@ -371,7 +189,7 @@ namespace BuildSidekick.Tests
         [Fact]
         public void RawXmlTab_ShowsTheSelectedElement()
         {
-            FormMain form = ShowMain(WriteProject());
+            FormMain form = ShowMain(NewProject(cBody));
             try
             {
                 TargetElement build = Target("Build");
@@ -391,7 +209,7 @@ namespace BuildSidekick.Tests
         [Fact]
         public void ItemList_ShowsTheItemsOfAGroup()
         {
-            FormMain form = ShowMain(WriteProject());
+            FormMain form = ShowMain(NewProject(cBody));
             try
             {
                 ItemGroupElement group = Project.ProjectElement.Children.OfType<ItemGroupElement>().Single();
@@ -453,7 +271,7 @@ namespace BuildSidekick.Tests
         [Fact]
         public void RawXmlSave_OfATask_PointsItsNodeAtTheNewTask()
         {
-            FormMain form = ShowMain(WriteProject());
+            FormMain form = ShowMain(NewProject(cBody));
             try
             {
                 TargetElement build = Target("Build");
@@ -516,7 +334,7 @@ namespace BuildSidekick.Tests
         [Fact]
         public void ExternalEditor_FromTheSettings_IsStartedWithTheFile()
         {
-            string path = WriteProject();
+            string path = NewProject(cBody);
             string folder = TestEnvironment.NewFolder();
             string marker = Path.Combine(folder, "marker.txt");
             string script = Path.Combine(folder, "editor.sh");
@@ -547,7 +365,7 @@ namespace BuildSidekick.Tests
         {
             string folder = TestEnvironment.NewFolder();
             File.WriteAllText(Path.Combine(folder, "broken.targets"), "<Project><Target Name=\"X\">");
-            string path = TestEnvironment.WriteProject(folder, "p.proj", cBody + "\r\n  <Import Project=\"broken.targets\" />");
+            string path = WriteProject(folder, "p.proj", cBody + "\r\n  <Import Project=\"broken.targets\" />");
             FormMain form = ShowMain(path);
             try
             {

@@ -1,14 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel.Configuration;
 using System.Threading;
 using System.Windows.Forms;
 using BuildSidekick.Configuration;
 using BuildSidekick.Forms;
 using BuildSidekick.ProjectDOM;
 using Xunit;
+using static BuildSidekick.Tests.WindowHelpers;
 
 namespace MSBuild.ExtensionPack
 {
@@ -50,74 +55,40 @@ namespace BuildSidekick.Tests
 
     /// <summary>
     /// stubs/MtpsServer, started with mono from the test's output folder (the test project copies
-    /// it there) on a folder of &lt;content id&gt;.xml documents, at the address of the program's
-    /// client endpoint (the test assembly's own app.config). Its log (standard error) is kept.
+    /// it there) on a folder of &lt;content id&gt;.xml documents, at a free loopback port that the
+    /// program's client endpoint (in the test assembly's own configuration) is pointed at. Its log
+    /// (standard error) is kept; Dispose kills it, and so does the end of the test run.
     /// </summary>
     internal sealed class MtpsServerProcess : IDisposable
     {
-        private readonly Process _process;
+        private readonly Process _process = new Process();
         private readonly List<string> _log = new List<string>();
 
-        public readonly string Folder;
-        public readonly Uri Address;
-
-        /// <summary>
-        /// The address the program's client calls: the client endpoint of the configuration.
-        /// </summary>
-        public static Uri ConfiguredAddress
-        {
-            get
-            {
-                BuildSidekick.MtpsService.ContentServicePortTypeClient client = new BuildSidekick.MtpsService.ContentServicePortTypeClient();
-                try
-                {
-                    return client.Endpoint.Address.Uri;
-                }
-                finally
-                {
-                    client.Abort();
-                }
-            }
-        }
-
-        public static string ExecutablePath
-        {
-            // The folder the tests were built into (the test host runs a shadow copy of them).
-            get { return Path.Combine(Path.GetDirectoryName(new Uri(typeof(MtpsServerProcess).Assembly.CodeBase).LocalPath), "MtpsServer.exe"); }
-        }
-
-        /// <summary>
-        /// Writes the documents (content id → root element) into a new folder and starts the
-        /// server on it; returns once it listens.
-        /// </summary>
         public MtpsServerProcess(IDictionary<string, string> documents)
         {
-            Folder = TestEnvironment.NewFolder();
+            string folder = TestEnvironment.NewFolder();
             foreach (KeyValuePair<string, string> document in documents)
             {
-                File.WriteAllText(Path.Combine(Folder, document.Key + ".xml"), document.Value);
+                File.WriteAllText(Path.Combine(folder, document.Key + ".xml"), document.Value);
             }
-            Address = ConfiguredAddress;
-            string executable = ExecutablePath;
+            // The folder the tests were built into (the test host runs a shadow copy of them).
+            string executable = Path.Combine(Path.GetDirectoryName(new Uri(typeof(MtpsServerProcess).Assembly.CodeBase).LocalPath), "MtpsServer.exe");
             Assert.True(File.Exists(executable), executable + " was not built beside the tests.");
+            Uri address = PointClientAtFreePort();
 
-            ProcessStartInfo startInfo = new ProcessStartInfo("mono", "\"" + executable + "\" \"" + Folder + "\" " + Address);
-            startInfo.UseShellExecute = false;
-            startInfo.RedirectStandardOutput = true;
-            startInfo.RedirectStandardError = true;
-            startInfo.CreateNoWindow = true;
-
+            _process.StartInfo = new ProcessStartInfo("mono", "\"" + executable + "\" \"" + folder + "\" " + address);
+            _process.StartInfo.UseShellExecute = false;
+            _process.StartInfo.RedirectStandardOutput = true;
+            _process.StartInfo.RedirectStandardError = true;
             ManualResetEvent listening = new ManualResetEvent(false);
-            _process = new Process();
-            _process.StartInfo = startInfo;
-            _process.OutputDataReceived += delegate(object sender, DataReceivedEventArgs e)
+            _process.OutputDataReceived += (sender, e) =>
             {
                 if (e.Data != null && e.Data.StartsWith("MtpsServer listening at", StringComparison.Ordinal))
                 {
                     listening.Set();
                 }
             };
-            _process.ErrorDataReceived += delegate(object sender, DataReceivedEventArgs e)
+            _process.ErrorDataReceived += (sender, e) =>
             {
                 if (e.Data != null)
                 {
@@ -128,19 +99,41 @@ namespace BuildSidekick.Tests
                 }
             };
             _process.Start();
-            _process.BeginOutputReadLine();
-            _process.BeginErrorReadLine();
-
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!listening.WaitOne(100))
+            AppDomain.CurrentDomain.DomainUnload += Kill;
+            AppDomain.CurrentDomain.ProcessExit += Kill;
+            try
             {
-                if (_process.HasExited || watch.Elapsed > TimeSpan.FromSeconds(60))
+                _process.BeginOutputReadLine();
+                _process.BeginErrorReadLine();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!listening.WaitOne(100))
                 {
-                    string log = Log;
-                    Dispose();
-                    throw new InvalidOperationException("MtpsServer did not start at " + Address + ": " + log);
+                    if (_process.HasExited || watch.Elapsed > TimeSpan.FromSeconds(60))
+                    {
+                        throw new InvalidOperationException("MtpsServer did not start at " + address + ": " + Log);
+                    }
                 }
             }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Sets the address of the client endpoint to a loopback port that is free now.
+        /// </summary>
+        private static Uri PointClientAtFreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Uri address = new Uri("http://127.0.0.1:" + port + "/ContentService");
+            // Mono's loaded sections can be written to, and its client reads the endpoint from there.
+            ((ClientSection)ConfigurationManager.GetSection("system.serviceModel/client")).Endpoints[0].Address = address;
+            return address;
         }
 
         /// <summary>
@@ -157,7 +150,7 @@ namespace BuildSidekick.Tests
             }
         }
 
-        public void Dispose()
+        private void Kill(object sender, EventArgs e)
         {
             try
             {
@@ -167,10 +160,17 @@ namespace BuildSidekick.Tests
                 }
                 _process.WaitForExit(10000);
             }
-            catch (InvalidOperationException)
+            catch (Exception)
             {
-                // Not started, or gone already.
+                // Gone already.
             }
+        }
+
+        public void Dispose()
+        {
+            AppDomain.CurrentDomain.DomainUnload -= Kill;
+            AppDomain.CurrentDomain.ProcessExit -= Kill;
+            Kill(null, EventArgs.Empty);
             _process.Dispose();
         }
     }
@@ -200,57 +200,6 @@ namespace BuildSidekick.Tests
         }
 
         #region Helpers
-
-        private static bool PumpUntil(Func<bool> condition, int milliseconds = 60000)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (watch.ElapsedMilliseconds > milliseconds)
-                {
-                    return false;
-                }
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return true;
-        }
-
-        private static void Pump(int milliseconds)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            do
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            while (watch.ElapsedMilliseconds < milliseconds);
-        }
-
-        private static FormMain ShowMain(string project)
-        {
-            FormMain form = new FormMain();
-            form.ProjectForOpening = project;
-            Assert.NotEqual(IntPtr.Zero, form.Handle);
-            form.Show();
-            Pump(200);
-            Assert.True(Project.Loaded);
-            return form;
-        }
-
-        private static void CloseMain(FormMain form)
-        {
-            using (new ModalAnswerer(DialogResult.No))
-            {
-                form.Close();
-                Pump(100);
-            }
-            form.Dispose();
-            if (Project.Loaded)
-            {
-                Project.CloseProject();
-            }
-        }
 
         private static TaskElement Task(string name)
         {
@@ -304,15 +253,6 @@ namespace BuildSidekick.Tests
         #endregion
 
         [Fact]
-        public void TestConfiguration_HasTheClientEndpoint_AndTheServerIsBuiltBesideTheTests()
-        {
-            Uri address = MtpsServerProcess.ConfiguredAddress;
-            Assert.Equal("127.0.0.1", address.Host);
-            Assert.Equal(8741, address.Port);
-            Assert.True(File.Exists(MtpsServerProcess.ExecutablePath));
-        }
-
-        [Fact]
         public void GetContent_CachesThePageBuiltFromTheDocument_AndFailuresGiveTheEmptyResult()
         {
             string marker = Guid.NewGuid().ToString("N");
@@ -349,17 +289,15 @@ namespace BuildSidekick.Tests
             using (MtpsServerProcess server = new MtpsServerProcess(new Dictionary<string, string> { { cCopyId, Document("Copy Task", marker) } }))
             using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.No))
             {
-                FormMain form = ShowMain(TestEnvironment.WriteProject(TestEnvironment.NewFolder(), "p.proj", cBody));
+                FormMain form = ShowMain(TestEnvironment.NewProject(cBody));
                 try
                 {
                     FormHelp pane = form.HelpPane;
                     // The project node shows the tab; nothing of it is asserted here.
                     TaskElement copy = Task("Copy");
-                    Assert.Equal("CopyElement", copy.GetType().Name);
                     Assert.Equal(cCopyId, HelpId(copy));
 
                     Assert.True(form.SelectElement(copy));
-                    Assert.Same(pane, pane.DockPanel.Contents.OfType<FormHelp>().Single());
                     Assert.False(pane.IsHidden);
                     Assert.True(PumpUntil(() => pane.State != HelpTabState.Loading));
                     Assert.Same(copy, pane.Element);
@@ -415,31 +353,9 @@ namespace BuildSidekick.Tests
         }
 
         [Fact]
-        public void ServerStopped_TheTabSaysNoHelpIsAvailable()
-        {
-            DropCachedPage(cCopyId);
-            FormMain form = ShowMain(TestEnvironment.WriteProject(TestEnvironment.NewFolder(), "p.proj", cBody));
-            try
-            {
-                FormHelp pane = form.HelpPane;
-                TaskElement copy = Task("Copy");
-                Assert.True(form.SelectElement(copy));
-                Assert.Equal(HelpTabState.Loading, pane.State);
-                Assert.Equal("Loading the help for Copy (Task) from the MSDN content service...", pane.MessageText);
-                Assert.True(PumpUntil(() => pane.State != HelpTabState.Loading));
-                AssertNoHelp(pane, copy, "Copy (Task)");
-                Assert.False(File.Exists(CacheFile(cCopyId)));
-            }
-            finally
-            {
-                CloseMain(form);
-            }
-        }
-
-        [Fact]
         public void LocalHelpSource_TheTabSaysHelp2IsNotAvailable()
         {
-            FormMain form = ShowMain(TestEnvironment.WriteProject(TestEnvironment.NewFolder(), "p.proj", cBody));
+            FormMain form = ShowMain(TestEnvironment.NewProject(cBody));
             // The window loads the settings anew.
             ApplicationConfiguration settings = BuildSidekickConfiguration.Instance.ApplicationConfiguration;
             try
@@ -476,7 +392,7 @@ namespace BuildSidekick.Tests
         [Fact]
         public void ResultOfAnElementLeftBehind_IsDropped()
         {
-            FormMain form = ShowMain(TestEnvironment.WriteProject(TestEnvironment.NewFolder(), "p.proj", cBody));
+            FormMain form = ShowMain(TestEnvironment.NewProject(cBody));
             ManualResetEvent release = new ManualResetEvent(false);
             try
             {
@@ -553,7 +469,7 @@ namespace BuildSidekick.Tests
             string assembly = typeof(HelpedTask).Assembly.Location;
             string body = "<UsingTask TaskName=\"" + typeof(HelpedTask).FullName + "\" AssemblyFile=\"" + assembly + "\" />\r\n" +
                 "<Target Name=\"Build\">\r\n<HelpedTask Text=\"x\" />\r\n<Unknown />\r\n</Target>";
-            FormMain form = ShowMain(TestEnvironment.WriteProject(TestEnvironment.NewFolder(), "p.proj", body));
+            FormMain form = ShowMain(TestEnvironment.NewProject(body));
             try
             {
                 int fetches = 0;

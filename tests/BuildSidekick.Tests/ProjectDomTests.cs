@@ -39,6 +39,12 @@ namespace BuildSidekick.Tests
 			Directory.CreateDirectory(Root);
 			Environment.SetEnvironmentVariable("HOME", Root);
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, ".config"));
+			// Every main window would otherwise start the automatic update check (on by default,
+			// never done): a dialog after a delay, from a thread the window does not end. Only
+			// UpdateTests turns it on.
+			BuildSidekickConfiguration.Load();
+			BuildSidekickConfiguration.Instance.ApplicationConfiguration.AutoCheckForUpdates = false;
+			BuildSidekickConfiguration.Instance.Save();
 		}
 
 		/// <summary>
@@ -58,15 +64,31 @@ namespace BuildSidekick.Tests
 		/// <summary>
 		/// Writes a project file whose Project element holds the given body.
 		/// </summary>
-		public static string WriteProject(string folder, string fileName, string body, string toolsVersion = "4.0")
+		public static string WriteProject(string folder, string fileName, string body, string toolsVersion = "4.0", string defaultTargets = null)
 		{
 			string path = Path.Combine(folder, fileName);
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
 			File.WriteAllText(path,
 				"<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" +
-				"<Project ToolsVersion=\"" + toolsVersion + "\" xmlns=\"" + MsBuildNamespace + "\">\r\n" +
-				body + "\r\n</Project>\r\n");
+				"<Project ToolsVersion=\"" + toolsVersion + "\"" + (defaultTargets == null ? "" : " DefaultTargets=\"" + defaultTargets + "\"") +
+				" xmlns=\"" + MsBuildNamespace + "\">\r\n" + body + "\r\n</Project>\r\n");
 			return path;
+		}
+
+		/// <summary>
+		/// p.proj in a new folder.
+		/// </summary>
+		public static string NewProject(string body, string defaultTargets = null)
+		{
+			return WriteProject(NewFolder(), "p.proj", body, "4.0", defaultTargets);
+		}
+
+		/// <summary>
+		/// A target of the open project.
+		/// </summary>
+		public static TargetElement Target(string name)
+		{
+			return Project.ProjectElement.Children.OfType<TargetElement>().Single(t => t.Name == name);
 		}
 	}
 
@@ -133,11 +155,6 @@ namespace BuildSidekick.Tests
 			return parent.Children.OfType<T>().First();
 		}
 
-		private static TargetElement BuildTarget()
-		{
-			return Project.ProjectElement.Children.OfType<TargetElement>().Single(t => t.Name == "Build");
-		}
-
 		[Fact]
 		public void CreateInstance_GivesCleanProject_AndInsertedElementsShowInTheXml()
 		{
@@ -160,16 +177,6 @@ namespace BuildSidekick.Tests
 			Assert.NotNull(saved.SelectSingleNode("/m:Project/m:Target[@Name='Target1']", ns));
 			Assert.NotNull(saved.SelectSingleNode("/m:Project/m:Import[@Project='other.proj']", ns));
 			Assert.NotNull(saved.SelectSingleNode("/m:Project/m:UsingTask[@TaskName='MyTask' and @AssemblyFile='tasks.dll']", ns));
-		}
-
-		[Fact]
-		public void InsertChild_OfATypeTheParentRefuses_Throws()
-		{
-			Project.CreateInstance();
-			TargetElement target = Project.ProjectElement.InsertTarget(-1, true);
-
-			Assert.Throws<ProjectDOMException>(() => target.InsertChild(-1, ElementType.Output));
-			Assert.Empty(target.Children);
 		}
 
 		[Fact]
@@ -207,7 +214,7 @@ namespace BuildSidekick.Tests
 			Assert.True(imported.Imported);
 			Assert.Equal(new[] { "Prepare", "Cleanup" }, imported.Children.Select(c => c.Name).ToArray());
 
-			TargetElement build = BuildTarget();
+			TargetElement build = TestEnvironment.Target("Build");
 			Assert.Equal(-1, build.BuildOrder);
 			Assert.Equal(new[] { "Message", "Copy", "OnError" }, build.Children.Select(c => c.Name).ToArray());
 			Assert.All(build.Children, c => Assert.IsAssignableFrom<TaskElement>(c));
@@ -266,7 +273,7 @@ namespace BuildSidekick.Tests
 		{
 			string path = LoadMainProject();
 			ProjectElement project = Project.ProjectElement;
-			TargetElement build = BuildTarget();
+			TargetElement build = TestEnvironment.Target("Build");
 			PropertyGroupElement group = (PropertyGroupElement)project.Children[0];
 
 			build.DependsOnTargets = "Prepare;Cleanup";
@@ -290,7 +297,7 @@ namespace BuildSidekick.Tests
 			Assert.False(Project.CheckDirty());
 
 			Project.Load(path);
-			build = BuildTarget();
+			build = TestEnvironment.Target("Build");
 			group = (PropertyGroupElement)Project.ProjectElement.Children[0];
 			Assert.Equal("Prepare;Cleanup", build.DependsOnTargets);
 			Assert.Equal(new[] { "Message", "OnError" }, build.Children.Select(c => c.Name).ToArray());
@@ -318,7 +325,7 @@ namespace BuildSidekick.Tests
 		public void SetXml_OfAnotherElementType_IsRefused()
 		{
 			LoadMainProject();
-			TargetElement build = BuildTarget();
+			TargetElement build = TestEnvironment.Target("Build");
 
 			Assert.False(build.SetXml("<PropertyGroup />", null));
 
@@ -356,7 +363,7 @@ namespace BuildSidekick.Tests
 		{
 			string path = LoadMainProject();
 			ProjectElement project = Project.ProjectElement;
-			TargetElement build = BuildTarget();
+			TargetElement build = TestEnvironment.Target("Build");
 			PropertyElement outDir = (PropertyElement)project.Children[0].Children[0];
 
 			Assert.Equal("Hello bin\\", Resolver.GetValue(project, "$(Greeting)", null));

@@ -15,8 +15,8 @@ namespace BuildSidekick.Tests
 	/// <summary>
 	/// The raw XML pane (FormRawXml over the SyntaxEditor stand-in), its find box and completion,
 	/// and completion in a DataGridViewIntelliSense cell, each on an element of a loaded project.
-	/// Keys go in through the controls' ProcessCmdKey, as the message loop would send them; no test
-	/// path opens a message box.
+	/// Keys go in through the controls' ProcessCmdKey, as the message loop would send them; a box
+	/// that opens fails the test.
 	/// </summary>
 	[Collection(ProjectDomCollection.Name)]
 	public class RawXmlTests : IDisposable
@@ -45,6 +45,7 @@ namespace BuildSidekick.Tests
 		private readonly FormRawXml _form;
 		private readonly List<LogMessage> _logged = new List<LogMessage>();
 		private readonly List<BaseElement> _updated = new List<BaseElement>();
+		private readonly ModalAnswerer _unexpected = ModalAnswerer.Fallback();
 
 		public RawXmlTests()
 		{
@@ -68,6 +69,8 @@ namespace BuildSidekick.Tests
 				owned.Dispose();
 			}
 			_form.Dispose();
+			_unexpected.Dispose();
+			Assert.Empty(_unexpected.Messages.Concat(_unexpected.Others));
 		}
 
 		#region helpers

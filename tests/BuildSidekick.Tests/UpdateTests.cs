@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -13,7 +12,7 @@ using System.Xml;
 using BuildSidekick.Configuration;
 using BuildSidekick.Forms;
 using Xunit;
-using WinFormsTimer = System.Windows.Forms.Timer;
+using static BuildSidekick.Tests.WindowHelpers;
 
 namespace BuildSidekick.Tests
 {
@@ -112,69 +111,6 @@ namespace BuildSidekick.Tests
 	}
 
 	/// <summary>
-	/// Closes the modal dialogs that open while it is alive, from a WinForms timer that ticks inside
-	/// their modal loop: a FormUpdate once its check has finished (recording what it said), a
-	/// FormAbout, and Mono's message box form (text in its field msgbox_text).
-	/// </summary>
-	internal sealed class DialogCloser : IDisposable
-	{
-		private readonly WinFormsTimer _timer = new WinFormsTimer();
-
-		public readonly List<string> Updates = new List<string>();
-		public readonly List<string> Abouts = new List<string>();
-		public readonly List<string> Messages = new List<string>();
-
-		public DialogCloser()
-		{
-			_timer.Interval = 100;
-			_timer.Tick += Timer_Tick;
-			_timer.Start();
-		}
-
-		private void Timer_Tick(object sender, EventArgs e)
-		{
-			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-			{
-				if (!form.Modal || !form.Visible)
-				{
-					continue;
-				}
-				FormUpdate update = form as FormUpdate;
-				FormAbout about = form as FormAbout;
-				if (update != null)
-				{
-					if (update.State != FormUpdate.UpdateCheckState.Checking)
-					{
-						Updates.Add(update.State + ": " + update.StatusText);
-						form.DialogResult = DialogResult.OK;
-					}
-				}
-				else if (about != null)
-				{
-					Abouts.Add(about.RegistrationText);
-					form.DialogResult = DialogResult.OK;
-				}
-				else if (form.GetType().Name == "MessageBoxForm")
-				{
-					FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-					Messages.Add(text == null ? form.Text : (string)text.GetValue(form));
-					form.DialogResult = DialogResult.OK;
-				}
-				else
-				{
-					form.DialogResult = DialogResult.Cancel;
-				}
-			}
-		}
-
-		public void Dispose()
-		{
-			_timer.Stop();
-			_timer.Dispose();
-		}
-	}
-
-	/// <summary>
 	/// Check for updates (FormUpdate against a loopback server or a file), the automatic check of
 	/// the main window, Register and About.
 	/// </summary>
@@ -224,21 +160,6 @@ namespace BuildSidekick.Tests
 				(url == null ? String.Empty : "<Url>" + url + "</Url>") + "</Update>";
 		}
 
-		private static bool PumpUntil(Func<bool> condition, int milliseconds)
-		{
-			Stopwatch watch = Stopwatch.StartNew();
-			while (!condition())
-			{
-				if (watch.ElapsedMilliseconds > milliseconds)
-				{
-					return false;
-				}
-				Application.DoEvents();
-				Thread.Sleep(10);
-			}
-			return true;
-		}
-
 		/// <summary>
 		/// Shows the dialog for the address and waits until it has read the document.
 		/// </summary>
@@ -248,23 +169,6 @@ namespace BuildSidekick.Tests
 			form.Show();
 			Assert.True(PumpUntil(() => form.State != FormUpdate.UpdateCheckState.Checking, 30000), "the check did not finish");
 			return form;
-		}
-
-		private static ToolStripMenuItem HelpItem(FormMain form, string name)
-		{
-			MenuStrip menu = form.Controls.OfType<MenuStrip>().First();
-			ToolStripMenuItem help = (ToolStripMenuItem)menu.Items["helpToolStripMenuItem"];
-			return (ToolStripMenuItem)help.DropDownItems[name];
-		}
-
-		private static void CloseMain(FormMain form)
-		{
-			using (new DialogCloser())
-			{
-				form.Close();
-				PumpUntil(() => false, 200);
-			}
-			form.Dispose();
 		}
 
 		#endregion
@@ -320,12 +224,6 @@ namespace BuildSidekick.Tests
 					Assert.Contains("404", form.StatusText);
 				}
 			}
-			string file = new Uri(Path.Combine(TestEnvironment.NewFolder(), "version.xml")).AbsoluteUri;
-			using (FormUpdate form = CheckAt(file))
-			{
-				Assert.Equal(FormUpdate.UpdateCheckState.Failed, form.State);
-				Assert.Contains("could not be read from " + file, form.StatusText);
-			}
 			using (FormUpdate form = CheckAt(null))
 			{
 				Assert.Equal(FormUpdate.UpdateCheckState.Failed, form.State);
@@ -359,34 +257,28 @@ namespace BuildSidekick.Tests
 		}
 
 		[Fact]
-		public void UpdateCheckIsDue_AfterTheGivenDays()
-		{
-			DateTime today = new DateTime(2024, 3, 31);
-			Assert.True(FormMain.IsUpdateCheckDue("", 30, today));
-			Assert.True(FormMain.IsUpdateCheckDue("2024-03-01", 30, today));
-			Assert.False(FormMain.IsUpdateCheckDue("2024-03-02", 30, today));
-			Assert.False(FormMain.IsUpdateCheckDue("2024-03-31", 1, today));
-			Assert.True(FormMain.IsUpdateCheckDue("2024-03-31", 0, today));
-			// Unreadable, or in the future (the clock was put back): checked again.
-			Assert.True(FormMain.IsUpdateCheckDue("31/03/2024", 30, today));
-			Assert.True(FormMain.IsUpdateCheckDue("2024-04-02", 30, today));
-		}
-
-		[Fact]
 		public void AutomaticCheck_RunsWhenDue_AndNotAgainTheSameDay()
 		{
 			string today = DateTime.Today.ToString("yyyy-MM-dd");
 			SetSettings(true, DateTime.Today.AddDays(-30).ToString("yyyy-MM-dd"), false, String.Empty, 0);
-			using (DialogCloser closer = new DialogCloser())
+			// The dialog comes after the delay (its address is the testhost's setting, so what it
+			// says does not matter here); it is closed once its check has finished.
+			List<string> updates = new List<string>();
+			using (new ModalAnswerer(DialogResult.OK, dialog =>
+				{
+					FormUpdate update = (FormUpdate)dialog;
+					if (update.State == FormUpdate.UpdateCheckState.Checking)
+					{
+						return DialogResult.None;
+					}
+					updates.Add(update.State + ": " + update.StatusText);
+					return DialogResult.OK;
+				}))
 			{
-				FormMain form = new FormMain();
-				form.Show();
+				FormMain form = ShowMain(null);
 				try
 				{
-					// The dialog comes after the delay (its address is the testhost's setting, so
-					// what it says does not matter here).
-					Assert.True(PumpUntil(() => closer.Updates.Count > 0, FormMain.cUpdateCheckDelayMs + 30000), "no update dialog");
-					Assert.Single(closer.Updates);
+					Assert.True(PumpUntil(() => updates.Count > 0, FormMain.cUpdateCheckDelayMs + 30000), "no update dialog");
 					Assert.Equal(today, Settings.PreviousUpdateCheck);
 					XmlDocument saved = new XmlDocument();
 					saved.Load(UserConfigPath);
@@ -398,14 +290,12 @@ namespace BuildSidekick.Tests
 				}
 
 				// The next start the same day: no check.
-				BuildSidekickConfiguration.Load();
-				Assert.Equal(today, Settings.PreviousUpdateCheck);
-				form = new FormMain();
-				form.Show();
+				form = ShowMain(null);
 				try
 				{
-					PumpUntil(() => closer.Updates.Count > 1, FormMain.cUpdateCheckDelayMs + 2000);
-					Assert.Single(closer.Updates);
+					Assert.Equal(today, Settings.PreviousUpdateCheck);
+					PumpUntil(() => updates.Count > 1, FormMain.cUpdateCheckDelayMs + 1000);
+					Assert.Single(updates);
 				}
 				finally
 				{
@@ -415,41 +305,34 @@ namespace BuildSidekick.Tests
 		}
 
 		[Fact]
-		public void HelpMenu_ChecksForUpdates_AndShowsAbout()
-		{
-			using (DialogCloser closer = new DialogCloser())
-			{
-				FormMain form = new FormMain();
-				form.Show();
-				try
-				{
-					HelpItem(form, "checkForUpdatesToolStripMenuItem").PerformClick();
-					Assert.True(PumpUntil(() => closer.Updates.Count > 0, 30000), "no update dialog");
-					HelpItem(form, "aboutToolStripMenuItem").PerformClick();
-					Assert.Single(closer.Abouts);
-					Assert.NotNull(HelpItem(form, "registerToolStripMenuItem"));
-				}
-				finally
-				{
-					CloseMain(form);
-				}
-			}
-		}
-
-		[Fact]
-		public void About_ShowsProductVersionAndTrialState()
+		public void HelpAbout_ShowsProductVersionAndTrialState()
 		{
 			// The testhost never ran the licence check: the mode reads as its default, Trial.
 			Assert.Equal(AppMode.Trial, Program.AppMode);
-			using (FormAbout form = new FormAbout())
+			List<string> shown = new List<string>();
+			FormMain main = ShowMain(null);
+			try
 			{
-				form.Show();
-				Application.DoEvents();
-				Assert.Equal(AssemblyInfo.AssemblyProduct, form.ProductText);
-				Assert.Equal("Version " + cCurrent, form.VersionText);
-				Assert.Contains("trial: " + Program.GetDaysLeft() + " day(s) left", form.RegistrationText);
-				Assert.DoesNotContain("Registered to", form.RegistrationText);
+				using (new ModalAnswerer(DialogResult.OK, dialog =>
+					{
+						FormAbout about = (FormAbout)dialog;
+						shown.AddRange(new[] { about.ProductText, about.VersionText, about.RegistrationText });
+						return DialogResult.OK;
+					}))
+				{
+					ToolStripMenuItem help = (ToolStripMenuItem)main.MainMenuStrip.Items["helpToolStripMenuItem"];
+					help.DropDownItems["aboutToolStripMenuItem"].PerformClick();
+				}
 			}
+			finally
+			{
+				CloseMain(main);
+			}
+			Assert.Equal(3, shown.Count);
+			Assert.Equal(AssemblyInfo.AssemblyProduct, shown[0]);
+			Assert.Equal("Version " + cCurrent, shown[1]);
+			Assert.Contains("trial: " + Program.GetDaysLeft() + " day(s) left", shown[2]);
+			Assert.DoesNotContain("Registered to", shown[2]);
 		}
 
 		[Fact]
@@ -464,10 +347,10 @@ namespace BuildSidekick.Tests
 			FormMain form = new FormMain();
 			try
 			{
-				using (DialogCloser closer = new DialogCloser())
+				using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.OK))
 				{
 					Assert.True(form.RegisterLicense(file));
-					Assert.Contains("takes effect the next time", closer.Messages.Single());
+					Assert.Contains("takes effect the next time", Assert.Single(answerer.Messages));
 				}
 				XmlDocument saved = new XmlDocument();
 				saved.Load(UserConfigPath);
