@@ -36,6 +36,7 @@ namespace BuildSidekick.Tools
         public void CheckForUpdates(int delay)
         {
             _thread = new Thread( new ParameterizedThreadStart( CheckForUpdatesThread));
+            _thread.IsBackground = true;
             _thread.Start(delay);
         }
 
