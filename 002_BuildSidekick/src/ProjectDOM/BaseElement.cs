@@ -420,7 +420,7 @@ namespace BuildSidekick.ProjectDOM
 
 		/// <summary>
 		/// Creates a child of the type at the position (-1 appends); throws ProjectDOMException
-		/// when CanAddChild refuses.
+		/// when CanAddChild refuses. The child comes from CreateChild.
 		/// </summary>
 		public virtual BaseElement InsertChild(int position, ElementType elementType)
 		{
@@ -429,6 +429,21 @@ namespace BuildSidekick.ProjectDOM
 			{
 				throw new ProjectDOMException(message);
 			}
+
+			BaseElement child = CreateChild(elementType);
+			if (child != null)
+			{
+				InsertChild(position, child);
+			}
+			return child;
+		}
+
+		/// <summary>
+		/// The new child of a type CanAddChild allows, not yet placed; null when the element makes
+		/// none.
+		/// </summary>
+		protected virtual BaseElement CreateChild(ElementType elementType)
+		{
 			return null;
 		}
 

@@ -84,25 +84,12 @@ namespace BuildSidekick.ProjectDOM
 			return true;
 		}
 
-		public override BaseElement AddChild(ElementType elementType)
-		{
-			return InsertChild(-1, elementType);
-		}
-
 		/// <summary>
-		/// Creates an item with an empty Include; -1 appends.
+		/// An item with an empty Include.
 		/// </summary>
-		public override BaseElement InsertChild(int position, ElementType elementType)
+		protected override BaseElement CreateChild(ElementType elementType)
 		{
-			string message = string.Empty;
-			if (!CanAddChild(elementType, ref message))
-			{
-				throw new ProjectDOMException(message);
-			}
-
-			ItemElement item = new ItemElement(this, GetNodeFromTemplate(cItemTemplate), new List<XmlComment>());
-			InsertChild(position, item);
-			return item;
+			return new ItemElement(this, GetNodeFromTemplate(cItemTemplate), new List<XmlComment>());
 		}
 
 		public override bool IsAcceptElement(BaseElement draggedElement)

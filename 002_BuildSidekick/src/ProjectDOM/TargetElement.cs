@@ -225,29 +225,15 @@ namespace BuildSidekick.ProjectDOM
 			return false;
 		}
 
-		public override BaseElement AddChild(ElementType elementType)
-		{
-			return InsertChild(-1, elementType);
-		}
-
 		/// <summary>
-		/// Creates the child from its template as a load would, so a task gets its typed editor;
-		/// -1 appends.
+		/// Creates the child from its template as a load would, so a task gets its typed editor.
 		/// </summary>
-		public override BaseElement InsertChild(int position, ElementType elementType)
+		protected override BaseElement CreateChild(ElementType elementType)
 		{
-			string message = String.Empty;
-			if (!CanAddChild(elementType, ref message))
-			{
-				throw new ProjectDOMException(message);
-			}
-
 			string template = elementType == ElementType.Task ? cTaskTemplate
 				: elementType == ElementType.PropertyGroup ? cPropertyGroupTemplate
 				: cItemGroupTemplate;
-			BaseElement child = ProjectDOM.Project.CreateElement(this, GetNodeFromTemplate(template), new List<XmlComment>());
-			InsertChild(position, child);
-			return child;
+			return ProjectDOM.Project.CreateElement(this, GetNodeFromTemplate(template), new List<XmlComment>());
 		}
 
 		public override bool IsAcceptElement(BaseElement draggedElement)

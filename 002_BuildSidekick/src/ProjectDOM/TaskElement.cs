@@ -150,25 +150,12 @@ namespace BuildSidekick.ProjectDOM
 			return true;
 		}
 
-		public override BaseElement AddChild(ElementType elementType)
-		{
-			return InsertChild(-1, elementType);
-		}
-
 		/// <summary>
-		/// Creates an Output child with an empty TaskParameter; -1 appends.
+		/// An Output child with an empty TaskParameter.
 		/// </summary>
-		public override BaseElement InsertChild(int position, ElementType elementType)
+		protected override BaseElement CreateChild(ElementType elementType)
 		{
-			string message = String.Empty;
-			if (!CanAddChild(elementType, ref message))
-			{
-				throw new ProjectDOMException(message);
-			}
-
-			OutputElement output = new OutputElement(this, GetNodeFromTemplate(cOutputTemplate), new List<XmlComment>());
-			InsertChild(position, output);
-			return output;
+			return new OutputElement(this, GetNodeFromTemplate(cOutputTemplate), new List<XmlComment>());
 		}
 
 		public override bool IsAcceptElement(BaseElement draggedElement)
