@@ -1042,7 +1042,7 @@ namespace BuildSidekick.ProjectDOM
 		protected void NotifyTypeValidationFailed(List<LogMessage> messages, string attributeName)
 		{
 			string description = String.Format(cInvalidValueFormat, attributeName);
-			messages.Add(new LogMessage(LogViewSeverity.Warning, Resources.MessageElementValidationFailed, description, ProjectFileName, this));
+			messages.Add(LogMessage.ElementValidationWarning(description, ProjectFileName, this));
 			Logger.TraceEvent(TraceEventType.Warning, description);
 			OnValidationFailed(messages);
 		}
