@@ -5,8 +5,6 @@ using System.Drawing.Design;
 using System.IO;
 using System.Windows.Forms;
 
-using BuildSidekick.ProjectDOM;
-
 namespace BuildSidekick.Editors
 {
     /// <summary>
@@ -26,7 +24,7 @@ namespace BuildSidekick.Editors
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            string projectDirectory = GetProjectDirectory();
+            string projectDirectory = ProjectPaths.GetProjectDirectory();
 
             using (OpenFileDialog openFileDialog = new OpenFileDialog())
             {
@@ -63,7 +61,7 @@ namespace BuildSidekick.Editors
             List<string> added = new List<string>();
             foreach (string fileName in fileNames)
             {
-                string path = MakeRelative(fileName, projectDirectory);
+                string path = ProjectPaths.MakeRelative(fileName, projectDirectory);
                 if (!entries.Exists(e => string.Equals(e, path, StringComparison.OrdinalIgnoreCase)) &&
                     !added.Exists(e => string.Equals(e, path, StringComparison.OrdinalIgnoreCase)))
                 {
@@ -84,36 +82,6 @@ namespace BuildSidekick.Editors
             }
             // The typed text is kept verbatim; only the separator is added when it is missing.
             return trimmed.EndsWith(cSeparator.ToString()) ? trimmed + addedText : trimmed + cSeparator + addedText;
-        }
-
-        private static string GetProjectDirectory()
-        {
-            try
-            {
-                if (Project.ProjectElement != null && !string.IsNullOrEmpty(Project.ProjectElement.MSBuildProjectFullPath))
-                {
-                    return Project.ProjectElement.MSBuildProjectDirectory;
-                }
-            }
-            catch (ArgumentException)
-            {
-            }
-            return null;
-        }
-
-        private static string MakeRelative(string path, string directory)
-        {
-            if (string.IsNullOrEmpty(directory))
-            {
-                return path;
-            }
-            string prefix = directory.EndsWith(Path.DirectorySeparatorChar.ToString()) ? directory : directory + Path.DirectorySeparatorChar;
-            StringComparison comparison = Path.DirectorySeparatorChar == '\\' ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
-            if (path.StartsWith(prefix, comparison))
-            {
-                return path.Substring(prefix.Length);
-            }
-            return path;
         }
     }
 }

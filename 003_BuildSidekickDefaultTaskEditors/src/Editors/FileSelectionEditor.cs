@@ -4,7 +4,7 @@ using System.Drawing.Design;
 using System.IO;
 using System.Windows.Forms;
 
-using BuildSidekick.ProjectDOM;
+using BuildSidekick.Editors;
 
 namespace BuildSidekick.DefaultTaskEditors.Editors
 {
@@ -23,7 +23,7 @@ namespace BuildSidekick.DefaultTaskEditors.Editors
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            string projectDirectory = GetProjectDirectory();
+            string projectDirectory = ProjectPaths.GetProjectDirectory();
             string current = value == null ? string.Empty : value.ToString().Trim();
 
             using (OpenFileDialog openFileDialog = new OpenFileDialog())
@@ -33,7 +33,7 @@ namespace BuildSidekick.DefaultTaskEditors.Editors
                 openFileDialog.Filter = cFilter;
 
                 // Start where the current file is, if it can be found; else in the project folder.
-                string currentPath = ResolvePath(current, projectDirectory);
+                string currentPath = ProjectPaths.ResolvePath(current, projectDirectory);
                 if (currentPath != null && Directory.Exists(Path.GetDirectoryName(currentPath)))
                 {
                     openFileDialog.InitialDirectory = Path.GetDirectoryName(currentPath);
@@ -49,70 +49,8 @@ namespace BuildSidekick.DefaultTaskEditors.Editors
                     return value;
                 }
 
-                return MakeRelative(openFileDialog.FileName, projectDirectory);
+                return ProjectPaths.MakeRelative(openFileDialog.FileName, projectDirectory);
             }
-        }
-
-        private static string GetProjectDirectory()
-        {
-            try
-            {
-                if (Project.ProjectElement != null && !string.IsNullOrEmpty(Project.ProjectElement.MSBuildProjectFullPath))
-                {
-                    return Project.ProjectElement.MSBuildProjectDirectory;
-                }
-            }
-            catch (ArgumentException)
-            {
-            }
-            return null;
-        }
-
-        /// <summary>
-        /// The full path of a typed value, or null when it is empty, holds a reference such as
-        /// $(Prop), or is not a valid path.
-        /// </summary>
-        private static string ResolvePath(string path, string directory)
-        {
-            if (string.IsNullOrEmpty(path) || path.IndexOfAny(new char[] { '$', '@', '%', ';' }) >= 0)
-            {
-                return null;
-            }
-            try
-            {
-                if (!Path.IsPathRooted(path))
-                {
-                    if (string.IsNullOrEmpty(directory))
-                    {
-                        return null;
-                    }
-                    path = Path.Combine(directory, path);
-                }
-                return Path.GetFullPath(path);
-            }
-            catch (ArgumentException)
-            {
-                return null;
-            }
-            catch (NotSupportedException)
-            {
-                return null;
-            }
-        }
-
-        private static string MakeRelative(string path, string directory)
-        {
-            if (string.IsNullOrEmpty(directory))
-            {
-                return path;
-            }
-            string prefix = directory.EndsWith(Path.DirectorySeparatorChar.ToString()) ? directory : directory + Path.DirectorySeparatorChar;
-            StringComparison comparison = Path.DirectorySeparatorChar == '\\' ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
-            if (path.StartsWith(prefix, comparison))
-            {
-                return path.Substring(prefix.Length);
-            }
-            return path;
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Drawing.Design;
 using System.IO;
 using System.Windows.Forms;
 
-using BuildSidekick.ProjectDOM;
+using BuildSidekick.Editors;
 
 namespace BuildSidekick.DefaultTaskEditors.Editors
 {
@@ -22,14 +22,14 @@ namespace BuildSidekick.DefaultTaskEditors.Editors
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            string projectDirectory = GetProjectDirectory();
+            string projectDirectory = ProjectPaths.GetProjectDirectory();
             string current = value == null ? string.Empty : value.ToString().Trim();
 
             using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
             {
                 folderBrowserDialog.ShowNewFolderButton = true;
 
-                string currentPath = ResolvePath(current, projectDirectory);
+                string currentPath = ProjectPaths.ResolvePath(current, projectDirectory);
                 if (currentPath != null && Directory.Exists(currentPath))
                 {
                     folderBrowserDialog.SelectedPath = currentPath;
@@ -45,53 +45,6 @@ namespace BuildSidekick.DefaultTaskEditors.Editors
                 }
 
                 return MakeRelative(folderBrowserDialog.SelectedPath, projectDirectory);
-            }
-        }
-
-        private static string GetProjectDirectory()
-        {
-            try
-            {
-                if (Project.ProjectElement != null && !string.IsNullOrEmpty(Project.ProjectElement.MSBuildProjectFullPath))
-                {
-                    return Project.ProjectElement.MSBuildProjectDirectory;
-                }
-            }
-            catch (ArgumentException)
-            {
-            }
-            return null;
-        }
-
-        /// <summary>
-        /// The full path of a typed value, or null when it is empty, holds a reference such as
-        /// $(Prop), or is not a valid path.
-        /// </summary>
-        private static string ResolvePath(string path, string directory)
-        {
-            if (string.IsNullOrEmpty(path) || path.IndexOfAny(new char[] { '$', '@', '%', ';' }) >= 0)
-            {
-                return null;
-            }
-            try
-            {
-                if (!Path.IsPathRooted(path))
-                {
-                    if (string.IsNullOrEmpty(directory))
-                    {
-                        return null;
-                    }
-                    path = Path.Combine(directory, path);
-                }
-                return Path.GetFullPath(path);
-            }
-            catch (ArgumentException)
-            {
-                return null;
-            }
-            catch (NotSupportedException)
-            {
-                return null;
             }
         }
 
