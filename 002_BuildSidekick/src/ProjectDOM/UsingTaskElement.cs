@@ -14,7 +14,7 @@ namespace BuildSidekick.ProjectDOM
 		private const string cTaskName = "TaskName";
 		private const string cAssemblyName = "AssemblyName";
 		private const string cAssemblyFile = "AssemblyFile";
-		private const string cTaskFactory = "TaskFactory";
+		protected const string cTaskFactory = "TaskFactory";
 		private const string cArchitecture = "Architecture";
 		private const string cRuntime = "Runtime";
 		#endregion

@@ -10,10 +10,6 @@ namespace BuildSidekick.ProjectDOM
 	/// </summary>
 	public class UsingTaskWithInlineTaskElement : UsingTaskElement
 	{
-		#region Constants
-		private const string cTaskFactory = "TaskFactory";
-		#endregion
-
 		#region Properties
 		[Category(Categories.cCategoryUsingTaskSpecific)]
 		public string TaskFactory
