@@ -88,17 +88,6 @@ namespace BuildSidekick.Tests
             return (T)typeof(FormWatch).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pane);
         }
 
-        /// <summary>
-        /// F9 as the tree gets it: the key goes up from the tree to the window's menu shortcuts.
-        /// </summary>
-        private static bool PressKeyInTree(FormMain form, Keys key)
-        {
-            Control tree = form.ProjectTree;
-            Message message = Message.Create(tree.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-            MethodInfo processCmdKey = typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
-            return (bool)processCmdKey.Invoke(tree, new object[] { message, key });
-        }
-
         private static void MouseOnNode(GoView view, GoObject node, bool doubleClick)
         {
             RectangleCentre(view, node, out System.Drawing.Point point);
@@ -137,9 +126,10 @@ namespace BuildSidekick.Tests
                 TaskElement first = Task("Main", 0);
                 TaskElement second = Task("Main", 1);
 
-                // F9 on the tree sets the breakpoint, drawn by the node.
+                // F9 on the tree (it goes up to the window's menu shortcuts) sets the breakpoint,
+                // drawn by the node.
                 Assert.True(form.SelectElement(first));
-                Assert.True(PressKeyInTree(form, Keys.F9), "F9 was not taken");
+                Assert.True(Press(form.ProjectTree, Keys.F9), "F9 was not taken");
                 Assert.True(((IDebugable)first).Breakpoint);
 
                 form.StartDebuggingMenuItem.PerformClick();
@@ -319,7 +309,7 @@ namespace BuildSidekick.Tests
                     MouseOnNode(view, diagram.FindNode(otherTask), true);
                     Assert.False(((IDebugable)otherTask).Breakpoint);
                     form.SelectElement(Target("Never"));
-                    Assert.True(PressKeyInTree(form, Keys.F9));
+                    Assert.True(Press(form.ProjectTree, Keys.F9));
                     Assert.True(((IDebugable)Target("Never")).Breakpoint);
                     form.DeleteAllBreakpointsMenuItem.PerformClick();
                     Assert.False(((IDebugable)Target("Never")).Breakpoint);

@@ -227,12 +227,12 @@ namespace BuildSidekick.Tests
                 grid.ClearSelection();
                 grid.CurrentCell = grid.Rows[1].Cells[1];
                 grid.Rows[1].Selected = true;
-                Assert.True(ProcessCmdKey(grid, Keys.Control | Keys.Up));
+                Assert.True(Press(grid, Keys.Control | Keys.Up));
                 Pump();
                 Assert.Equal(new BaseElement[] { added, first }, group.Children);
                 Assert.Same(added, grid.Rows[0].Tag);
                 Assert.Equal(0, grid.CurrentCell.RowIndex);
-                Assert.True(ProcessCmdKey(grid, Keys.Control | Keys.Down));
+                Assert.True(Press(grid, Keys.Control | Keys.Down));
                 Pump();
                 Assert.Equal(new BaseElement[] { first, added }, group.Children);
                 Assert.Same(added, grid.Rows[1].Tag);
@@ -460,13 +460,6 @@ namespace BuildSidekick.Tests
                 BuildSidekickConfiguration.Instance.ApplicationConfiguration.AutoDependenciesSearch = true;
                 CloseMain(form);
             }
-        }
-
-        private static bool ProcessCmdKey(Control control, Keys keys)
-        {
-            object[] arguments = new object[] { new Message(), keys };
-            return (bool)typeof(Control).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(control, arguments);
         }
 
         private static void MethodInvokeKeyDown(Control control, Keys key)

@@ -9,6 +9,7 @@ using BuildSidekick.Configuration;
 using BuildSidekick.Forms;
 using BuildSidekick.ProjectDOM;
 using Xunit;
+using static BuildSidekick.Tests.WindowHelpers;
 
 namespace BuildSidekick.Tests
 {
@@ -21,7 +22,6 @@ namespace BuildSidekick.Tests
 	[Collection(ProjectDomCollection.Name)]
 	public class RawXmlTests : IDisposable
 	{
-		private const int WM_KEYDOWN = 0x100;
 		private const BindingFlags cPrivate = BindingFlags.NonPublic | BindingFlags.Instance;
 
 		private const string cMainBody = @"
@@ -91,17 +91,6 @@ namespace BuildSidekick.Tests
 			Assert.True(button.Enabled, buttonField + " is disabled");
 			button.PerformClick();
 			Application.DoEvents();
-		}
-
-		/// <summary>A key as the message loop hands it to a control: through its ProcessCmdKey.</summary>
-		private static bool Press(Control control, Keys keys)
-		{
-			Message message = Message.Create(control.Handle, WM_KEYDOWN, (IntPtr)(int)(keys & Keys.KeyCode), IntPtr.Zero);
-			object[] arguments = { message, keys };
-			MethodInfo processCmdKey = control.GetType().GetMethod("ProcessCmdKey", cPrivate);
-			bool used = (bool)processCmdKey.Invoke(control, arguments);
-			Application.DoEvents();
-			return used;
 		}
 
 		/// <summary>Types text at the caret, as the user would.</summary>

@@ -269,6 +269,20 @@ namespace BuildSidekick.Tests
             return questions;
         }
 
+        /// <summary>
+        /// A key as the message loop hands it to a control: through its ProcessCmdKey, which passes
+        /// what the control does not use up to its parents and the window's menu shortcuts.
+        /// </summary>
+        public static bool Press(Control control, Keys keys)
+        {
+            Message message = Message.Create(control.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)(int)(keys & Keys.KeyCode), IntPtr.Zero);
+            object[] arguments = { message, keys };
+            MethodInfo processCmdKey = typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
+            bool used = (bool)processCmdKey.Invoke(control, arguments);
+            Application.DoEvents();
+            return used;
+        }
+
         public static IEnumerable<Control> All(Control parent)
         {
             foreach (Control child in parent.Controls)
