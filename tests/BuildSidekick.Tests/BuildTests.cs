@@ -86,8 +86,7 @@ namespace BuildSidekick.Tests
 
         private static void DoubleClickRow(DataGridView grid, int row)
         {
-            MethodInfo onDoubleClick = typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic);
-            onDoubleClick.Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, row) });
+            Raise(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(2, row));
             Pump(50);
         }
 

@@ -92,12 +92,12 @@ namespace BuildSidekick.Tests
         {
             RectangleCentre(view, node, out System.Drawing.Point point);
             MouseEventArgs args = new MouseEventArgs(MouseButtons.Left, doubleClick ? 2 : 1, point.X, point.Y, 0);
-            Invoke(view, "OnMouseDown", args);
-            Invoke(view, "OnMouseUp", args);
-            Invoke(view, "OnMouseClick", args);
+            Raise(view, "OnMouseDown", args);
+            Raise(view, "OnMouseUp", args);
+            Raise(view, "OnMouseClick", args);
             if (doubleClick)
             {
-                Invoke(view, "OnMouseDoubleClick", args);
+                Raise(view, "OnMouseDoubleClick", args);
             }
             Pump(50);
         }
@@ -106,12 +106,6 @@ namespace BuildSidekick.Tests
         {
             System.Drawing.RectangleF bounds = node.Bounds;
             point = view.ConvertDocToView(new System.Drawing.PointF(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2));
-        }
-
-        private static void Invoke(Control control, string method, MouseEventArgs args)
-        {
-            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null)
-                .Invoke(control, new object[] { args });
         }
 
         #endregion

@@ -423,7 +423,7 @@ namespace BuildSidekick.Tests
                 {
                     // The Del key of the tree runs the same command.
                     form.ProjectTree.Focus();
-                    MethodInvokeKeyDown(form.ProjectTree, Keys.Delete);
+                    Raise(form.ProjectTree, "OnKeyDown", new KeyEventArgs(Keys.Delete));
                     Pump();
                     Assert.Empty(answerer.Messages);
                 }
@@ -460,12 +460,6 @@ namespace BuildSidekick.Tests
                 BuildSidekickConfiguration.Instance.ApplicationConfiguration.AutoDependenciesSearch = true;
                 CloseMain(form);
             }
-        }
-
-        private static void MethodInvokeKeyDown(Control control, Keys key)
-        {
-            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .Invoke(control, new object[] { new KeyEventArgs(key) });
         }
 
         [Fact]
@@ -570,7 +564,7 @@ namespace BuildSidekick.Tests
 
                 // Ctrl+Down in the tree moves it back.
                 form.ProjectTree.Focus();
-                MethodInvokeKeyDown(form.ProjectTree, Keys.Control | Keys.Down);
+                Raise(form.ProjectTree, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Down));
                 Pump();
                 Assert.Equal(new[] { "Message", "Copy" }, build.Children.Select(c => c.Name).ToArray());
                 Assert.Same(form.ProjectTree.FindNode(copy), form.ProjectTree.SelectedNode);

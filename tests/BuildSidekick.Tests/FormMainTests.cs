@@ -379,8 +379,7 @@ namespace BuildSidekick.Tests
                 Assert.Equal("Warning", row.Text);
                 Assert.Equal(path, row.SubItems[3].Text);
                 row.Selected = true;
-                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(list, new object[] { EventArgs.Empty });
+                Raise(list, "OnDoubleClick", EventArgs.Empty);
                 Assert.Same(import, form.ProjectTree.SelectedElement);
                 Assert.Same(import, form.PropertiesPane.Element);
             }

@@ -138,8 +138,7 @@ namespace BuildSidekick.Tests
             item.Select();
             object old = item.Value;
             item.PropertyDescriptor.SetValue(page.Grid.SelectedObject, value);
-            MethodInfo raise = typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic);
-            raise.Invoke(page.Grid, new object[] { new PropertyValueChangedEventArgs(item, old) });
+            Raise(page.Grid, "OnPropertyValueChanged", new PropertyValueChangedEventArgs(item, old));
             Pump(50);
         }
 

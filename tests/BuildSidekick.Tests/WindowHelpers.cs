@@ -283,6 +283,16 @@ namespace BuildSidekick.Tests
             return used;
         }
 
+        /// <summary>
+        /// Calls a control's protected event method (OnKeyDown, OnMouseDown, ...) with the event's
+        /// arguments, as the control does when the event comes from the message loop.
+        /// </summary>
+        public static void Raise(Control control, string method, EventArgs args)
+        {
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null)
+                .Invoke(control, new object[] { args });
+        }
+
         public static IEnumerable<Control> All(Control parent)
         {
             foreach (Control child in parent.Controls)
