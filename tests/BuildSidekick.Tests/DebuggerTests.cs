@@ -90,7 +90,8 @@ namespace BuildSidekick.Tests
 
         private static void MouseOnNode(GoView view, GoObject node, bool doubleClick)
         {
-            RectangleCentre(view, node, out System.Drawing.Point point);
+            System.Drawing.RectangleF bounds = node.Bounds;
+            System.Drawing.Point point = view.ConvertDocToView(new System.Drawing.PointF(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2));
             MouseEventArgs args = new MouseEventArgs(MouseButtons.Left, doubleClick ? 2 : 1, point.X, point.Y, 0);
             Raise(view, "OnMouseDown", args);
             Raise(view, "OnMouseUp", args);
@@ -100,12 +101,6 @@ namespace BuildSidekick.Tests
                 Raise(view, "OnMouseDoubleClick", args);
             }
             Pump(50);
-        }
-
-        private static void RectangleCentre(GoView view, GoObject node, out System.Drawing.Point point)
-        {
-            System.Drawing.RectangleF bounds = node.Bounds;
-            point = view.ConvertDocToView(new System.Drawing.PointF(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2));
         }
 
         #endregion
