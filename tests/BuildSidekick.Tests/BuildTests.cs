@@ -136,6 +136,14 @@ namespace BuildSidekick.Tests
             return found;
         }
 
+        private static void KillChildProcesses(string commandLinePart)
+        {
+            foreach (int pid in ChildProcessesRunning(commandLinePart))
+            {
+                try { Process.GetProcessById(pid).Kill(); } catch (Exception) { }
+            }
+        }
+
         #endregion
 
         [Fact]
@@ -310,10 +318,7 @@ namespace BuildSidekick.Tests
             }
             finally
             {
-                foreach (int pid in ChildProcessesRunning("sleep 30"))
-                {
-                    try { Process.GetProcessById(pid).Kill(); } catch (Exception) { }
-                }
+                KillChildProcesses("sleep 30");
                 CloseMain(form);
             }
         }
@@ -346,10 +351,7 @@ namespace BuildSidekick.Tests
                 }
                 finally
                 {
-                    foreach (int pid in ChildProcessesRunning("sleep 30"))
-                    {
-                        try { Process.GetProcessById(pid).Kill(); } catch (Exception) { }
-                    }
+                    KillChildProcesses("sleep 30");
                     form.Dispose();
                     if (Project.Loaded)
                     {
