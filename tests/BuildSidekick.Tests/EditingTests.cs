@@ -110,9 +110,13 @@ namespace BuildSidekick.Tests
             Pump();
         }
 
-        private static ListView Dependencies(Form dialog)
+        /// <summary>
+        /// The rows of the dependencies dialog's list, each as the texts of its columns.
+        /// </summary>
+        private static IEnumerable<string[]> Dependencies(Form dialog)
         {
-            return All(dialog).OfType<ListView>().Single();
+            return All(dialog).OfType<ListView>().Single().Items.Cast<ListViewItem>()
+                .Select(item => item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
         }
 
         private static Button Button(Form dialog, string name)
@@ -391,10 +395,7 @@ namespace BuildSidekick.Tests
                 {
                     if (dialog is FormDependenciesCheck)
                     {
-                        foreach (ListViewItem item in Dependencies(dialog).Items)
-                        {
-                            listed.Add(item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
-                        }
+                        listed.AddRange(Dependencies(dialog));
                         if (result == DialogResult.OK)
                         {
                             Button(dialog, "buttonOK").PerformClick();
@@ -486,10 +487,7 @@ namespace BuildSidekick.Tests
                     {
                         return DialogResult.None;
                     }
-                    foreach (ListViewItem item in Dependencies(dialog).Items)
-                    {
-                        listed.Add(item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
-                    }
+                    listed.AddRange(Dependencies(dialog));
                     Button(dialog, "buttonOK").PerformClick();
                     return DialogResult.OK;
                 }))
