@@ -203,8 +203,7 @@ namespace BuildSidekick.Tests
 
         private static TaskElement Task(string name)
         {
-            TargetElement build = Project.ProjectElement.Children.OfType<TargetElement>().Single();
-            return build.Children.OfType<TaskElement>().Single(t => t.Name == name);
+            return TestEnvironment.Target("Build").Children.OfType<TaskElement>().Single(t => t.Name == name);
         }
 
         private static string HelpId(BaseElement element)
@@ -321,7 +320,7 @@ namespace BuildSidekick.Tests
 
                     // A target carries no [Help]: no request at all.
                     int requests = server.Log.Split('\n').Count(l => l.Contains("GetContent"));
-                    TargetElement build = Project.ProjectElement.Children.OfType<TargetElement>().Single();
+                    TargetElement build = TestEnvironment.Target("Build");
                     Assert.True(form.SelectElement(build));
                     AssertNoHelp(pane, build, "Build (Target)");
                     Pump(300);
@@ -440,7 +439,7 @@ namespace BuildSidekick.Tests
                 release.Reset();
                 copyAsked.Reset();
                 copyAnswered.Reset();
-                TargetElement build = Project.ProjectElement.Children.OfType<TargetElement>().Single();
+                TargetElement build = TestEnvironment.Target("Build");
                 Assert.True(form.SelectElement(copy));
                 Assert.True(copyAsked.WaitOne(30000));
                 Assert.True(form.SelectElement(exec));

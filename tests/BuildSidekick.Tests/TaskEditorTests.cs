@@ -69,7 +69,7 @@ namespace BuildSidekick.Tests
 			Project.Load(path);
 
 			Assert.Equal(schemaVersion, Project.BuildConfiguration.SchemaVersion);
-			return Project.ProjectElement.Children.OfType<TargetElement>().Single();
+			return TestEnvironment.Target("Build");
 		}
 
 		[Theory]
