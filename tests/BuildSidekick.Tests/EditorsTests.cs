@@ -35,21 +35,9 @@ namespace BuildSidekick.Tests
 			Assert.NotNull(Project.ProjectElement);
 		}
 
-		private static IEnumerable<BaseElement> All(BaseElement element)
-		{
-			yield return element;
-			foreach (BaseElement child in element.Children)
-			{
-				foreach (BaseElement descendant in All(child))
-				{
-					yield return descendant;
-				}
-			}
-		}
-
 		private static T Find<T>(ElementType type, string name) where T : BaseElement
 		{
-			return (T)All(Project.ProjectElement).Single(e => e.ElementType == type && e.Name == name);
+			return (T)TestEnvironment.Descendants(Project.ProjectElement).Single(e => e.ElementType == type && e.Name == name);
 		}
 
 		/// <summary>

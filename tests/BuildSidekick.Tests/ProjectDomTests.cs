@@ -90,6 +90,14 @@ namespace BuildSidekick.Tests
 		{
 			return Project.ProjectElement.Children.OfType<TargetElement>().Single(t => t.Name == name);
 		}
+
+		/// <summary>
+		/// The elements below one (imported projects' too), each before its own children.
+		/// </summary>
+		public static IEnumerable<BaseElement> Descendants(BaseElement element)
+		{
+			return element.Children.SelectMany(child => new[] { child }.Concat(Descendants(child)));
+		}
 	}
 
 	[Collection(ProjectDomCollection.Name)]

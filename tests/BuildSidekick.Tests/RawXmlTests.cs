@@ -102,12 +102,7 @@ namespace BuildSidekick.Tests
 
 		private static TargetElement Target(string name)
 		{
-			return Descendants(Project.ProjectElement).OfType<TargetElement>().Single(t => t.Name == name);
-		}
-
-		private static IEnumerable<BaseElement> Descendants(BaseElement element)
-		{
-			return element.Children.SelectMany(child => new[] { child }.Concat(Descendants(child)));
+			return TestEnvironment.Descendants(Project.ProjectElement).OfType<TargetElement>().Single(t => t.Name == name);
 		}
 
 		private static string Normalized(string xml)
