@@ -50,44 +50,14 @@ namespace Microsoft.Win32
             HashSet<string> seen = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (string gac in GetGacFolders())
             {
-                string[] assemblyFolders;
-                try
-                {
-                    assemblyFolders = Directory.GetDirectories(gac);
-                }
-                catch (IOException)
-                {
-                    continue;
-                }
-                catch (UnauthorizedAccessException)
-                {
-                    continue;
-                }
-                Array.Sort(assemblyFolders, StringComparer.OrdinalIgnoreCase);
-
-                foreach (string assemblyFolder in assemblyFolders)
+                foreach (string assemblyFolder in GetSortedSubfolders(gac))
                 {
                     string simpleName = Path.GetFileName(assemblyFolder);
                     if (!String.IsNullOrEmpty(name) && !String.Equals(simpleName, name, StringComparison.OrdinalIgnoreCase))
                     {
                         continue;
                     }
-                    string[] versionFolders;
-                    try
-                    {
-                        versionFolders = Directory.GetDirectories(assemblyFolder);
-                    }
-                    catch (IOException)
-                    {
-                        continue;
-                    }
-                    catch (UnauthorizedAccessException)
-                    {
-                        continue;
-                    }
-                    Array.Sort(versionFolders, StringComparer.OrdinalIgnoreCase);
-
-                    foreach (string versionFolder in versionFolders)
+                    foreach (string versionFolder in GetSortedSubfolders(assemblyFolder))
                     {
                         string displayName = GetDisplayName(simpleName, versionFolder);
                         if (displayName != null && seen.Add(displayName))
@@ -97,6 +67,28 @@ namespace Microsoft.Win32
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The folders in <paramref name="folder"/>, in name order; none when it cannot be read.
+        /// </summary>
+        private static string[] GetSortedSubfolders(string folder)
+        {
+            string[] subfolders;
+            try
+            {
+                subfolders = Directory.GetDirectories(folder);
+            }
+            catch (IOException)
+            {
+                return new string[0];
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return new string[0];
+            }
+            Array.Sort(subfolders, StringComparer.OrdinalIgnoreCase);
+            return subfolders;
         }
 
         /// <summary>
