@@ -35,10 +35,11 @@ namespace MtpsServer
                 Console.Error.WriteLine("MtpsServer: no such folder: " + folder);
                 return 2;
             }
+            string given = args.Length > 1 ? args[1] : DefaultAddress;
             Uri address;
-            if (!Uri.TryCreate(args.Length > 1 ? args[1] : DefaultAddress, UriKind.Absolute, out address) || address.Scheme != Uri.UriSchemeHttp)
+            if (!Uri.TryCreate(given, UriKind.Absolute, out address) || address.Scheme != Uri.UriSchemeHttp)
             {
-                Console.Error.WriteLine("MtpsServer: not an http address: " + (args.Length > 1 ? args[1] : DefaultAddress));
+                Console.Error.WriteLine("MtpsServer: not an http address: " + given);
                 return 2;
             }
 
