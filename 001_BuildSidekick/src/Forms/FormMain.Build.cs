@@ -371,16 +371,7 @@ namespace BuildSidekick.Forms
             {
                 return;
             }
-            session.Callbacks.StopRequested = true;
-            try
-            {
-                session.Builder.CancelBuild();
-            }
-            catch (Exception e)
-            {
-                Logger.TraceEvent(TraceEventType.Warning, e.ToString());
-            }
-            BuildProcesses.KillStartedSince(session.ProcessesAtStart);
+            RequestStop(session);
             _stopTimer.Stop();
             _stopTimer.Start();
             UpdateBuildCommands();
@@ -408,6 +399,16 @@ namespace BuildSidekick.Forms
             {
                 return;
             }
+            RequestStop(session);
+            CompleteBuild(session, false, null);
+        }
+
+        /// <summary>
+        /// Asks a build to stop: the StopLogger stops it at its next event, MSBuild is asked to
+        /// cancel, and the processes the build started are ended.
+        /// </summary>
+        private static void RequestStop(BuildSession session)
+        {
             session.Callbacks.StopRequested = true;
             try
             {
@@ -418,7 +419,6 @@ namespace BuildSidekick.Forms
                 Logger.TraceEvent(TraceEventType.Warning, e.ToString());
             }
             BuildProcesses.KillStartedSince(session.ProcessesAtStart);
-            CompleteBuild(session, false, null);
         }
 
         #endregion
