@@ -88,6 +88,12 @@ namespace BuildSidekick.Forms
         partial void OnBuildStarting(Builder builder, bool debug);
 
         /// <summary>
+        /// On the UI thread when Stop has asked the running build to stop. The debugger lets go
+        /// of a build it holds here, so that the StopLogger can end it.
+        /// </summary>
+        partial void OnBuildStopping(bool debug);
+
+        /// <summary>
         /// On the UI thread when a build is over (stopped or not), before its AppDomain is
         /// unloaded: the Builder can still be asked for evaluated properties and items.
         /// </summary>
@@ -375,6 +381,7 @@ namespace BuildSidekick.Forms
             _stopTimer.Stop();
             _stopTimer.Start();
             UpdateBuildCommands();
+            OnBuildStopping(session.Debug);
         }
 
         private void StopTimer_Tick(object sender, EventArgs e)

@@ -236,9 +236,6 @@ namespace BuildSidekick.Forms
             viewToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
                 viewDebugToolStripSeparator, diagramToolStripMenuItem, globalsToolStripMenuItem, autosToolStripMenuItem });
 
-            // The Build menu's Stop (run first, it stops the build) also lets go of a paused build.
-            stopBuildToolStripMenuItem.Click += StopBuildWhileDebugging_Click;
-
             UpdateDebugCommands();
         }
 
@@ -347,18 +344,6 @@ namespace BuildSidekick.Forms
             DeleteAllBreakpoints();
         }
 
-        private void StopBuildWhileDebugging_Click(object sender, EventArgs e)
-        {
-            DebugSession session = _debugSession;
-            if (session != null && !session.Completed && _buildSession != null && _buildSession.Callbacks.StopRequested)
-            {
-                session.Stopped = true;
-                session.Paused = false;
-                session.Callbacks.Stop();
-                UpdateDebugCommands();
-            }
-        }
-
         private void FormDiagram_ElementActivated(object sender, ElementEventArgs e)
         {
             SelectElement(e.BaseElement);
@@ -407,14 +392,10 @@ namespace BuildSidekick.Forms
             {
                 return false;
             }
-            session.Stopped = true;
-            // No pause from here on; the build thread is let go only once the stop is requested,
-            // so that the StopLogger ends the build at its next event.
+            // No pause from here on; the build thread is let go (OnBuildStopping) only once the
+            // stop is requested, so that the StopLogger ends the build at its next event.
             session.Callbacks.Stopping = true;
             StopBuild();
-            session.Paused = false;
-            session.Callbacks.Stop();
-            UpdateDebugCommands();
             return true;
         }
 
@@ -503,6 +484,23 @@ namespace BuildSidekick.Forms
             ShowDebugPane(_formAutos);
             ShowDebugPane(_formWatch);
             ShowDebugPane(_formDiagram);
+            UpdateDebugCommands();
+        }
+
+        /// <summary>
+        /// The build is being stopped (Stop Debugging or the Build menu's Stop): a paused build
+        /// is let go, never to pause again.
+        /// </summary>
+        partial void OnBuildStopping(bool debug)
+        {
+            DebugSession session = _debugSession;
+            if (!debug || session == null || session.Completed)
+            {
+                return;
+            }
+            session.Stopped = true;
+            session.Paused = false;
+            session.Callbacks.Stop();
             UpdateDebugCommands();
         }
 
