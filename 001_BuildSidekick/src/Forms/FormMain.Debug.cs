@@ -481,9 +481,9 @@ namespace BuildSidekick.Forms
             _formDiagram.StatusText = cStatusRunning;
             _formWatch.ClearWatches();
             _formAutos.ClearWatches();
-            ShowDebugPane(_formAutos);
-            ShowDebugPane(_formWatch);
-            ShowDebugPane(_formDiagram);
+            ShowPane(_formAutos);
+            ShowPane(_formWatch);
+            ShowPane(_formDiagram);
             UpdateDebugCommands();
         }
 
@@ -521,21 +521,8 @@ namespace BuildSidekick.Forms
             _formWatch.ClearWatches();
             _formAutos.ClearWatches();
             _formDiagram.StatusText = session.Stopped ? cStatusStopped : success ? cStatusSucceeded : cStatusFailed;
-            ShowDebugPane(_formDiagram);
+            ShowPane(_formDiagram);
             UpdateDebugCommands();
-        }
-
-        /// <summary>
-        /// Shows a pane in front, and repaints its tab strip and caption, which putting a pane in
-        /// front through DockPane.ActiveContent leaves showing the tab in front before.
-        /// </summary>
-        private void ShowDebugPane(DockContent pane)
-        {
-            ShowPane(pane);
-            if (pane.Pane != null)
-            {
-                pane.Pane.Invalidate(true);
-            }
         }
 
         /// <summary>
@@ -641,7 +628,7 @@ namespace BuildSidekick.Forms
             {
                 SelectElement(element);
             }
-            ShowDebugPane(_formDiagram);
+            ShowPane(_formDiagram);
             UpdateDebugCommands();
 
             EventHandler handler = DebuggerPaused;
