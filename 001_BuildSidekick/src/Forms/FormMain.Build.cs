@@ -1017,7 +1017,7 @@ namespace BuildSidekick.Forms
                 Post(delegate { _form._formBuildOrder.AddEvent(buildEvent); });
             }
 
-            public bool Stop(StopLogger.BuildEvent buildEvent)
+            public bool Stop()
             {
                 return _stopRequested;
             }
