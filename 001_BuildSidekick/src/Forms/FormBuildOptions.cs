@@ -225,21 +225,6 @@ namespace BuildSidekick.Forms
         }
 
         /// <summary>
-        /// Splits a DependsOnTargets value. Entries that need evaluation ($(…), @(…)) cannot be
-        /// followed here and are left out.
-        /// </summary>
-        private static IEnumerable<string> SplitTargets(string value)
-        {
-            if (String.IsNullOrEmpty(value)) yield break;
-            foreach (var part in value.Split(';'))
-            {
-                var name = part.Trim();
-                if (name.Length == 0 || name.Contains("$(") || name.Contains("@(") || name.Contains("%(")) continue;
-                yield return name;
-            }
-        }
-
-        /// <summary>
         /// Marks the targets that the checked ones pull in through DependsOnTargets (transitively),
         /// and says in the Note column which checked target needs them.
         /// </summary>
@@ -260,7 +245,8 @@ namespace BuildSidekick.Forms
                 while (stack.Count > 0)
                 {
                     var current = stack.Pop();
-                    foreach (var name in SplitTargets(current.Target.DependsOnTargets))
+                    // Entries that need evaluation ($(…), @(…)) cannot be followed here and are left out.
+                    foreach (var name in FormDiagram.SplitTargetList(current.Target.DependsOnTargets))
                     {
                         DependentTarget dependency;
                         if (!byName.TryGetValue(name, out dependency) || !seen.Add(dependency)) continue;
