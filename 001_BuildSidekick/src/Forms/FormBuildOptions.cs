@@ -404,22 +404,8 @@ namespace BuildSidekick.Forms
             }
 
             string duplicate;
-            var globals = BuildSidekickConfiguration.Instance.ApplicationConfiguration.GlobalProperties;
-            bool found = BuildConfiguration.DuplicatePropertyNamesExists(globals, properties, out duplicate);
-            if (!found)
-            {
-                // The environment properties (the /property: lines of the response file) go into
-                // the same dictionary.
-                var configuration = Project.BuildConfiguration;
-                if (configuration != null && configuration.PropertyConfigurationInfo != null)
-                {
-                    var environment = configuration.PropertyConfigurationInfo.Keys
-                        .Select(k => new PropertyConfiguration(k, configuration.PropertyConfigurationInfo[k]));
-                    found = BuildConfiguration.DuplicatePropertyNamesExists(environment,
-                        (globals ?? new List<PropertyConfiguration>()).Concat(properties), out duplicate);
-                }
-            }
-            if (found)
+            if (FindDuplicateProperty(Project.BuildConfiguration,
+                BuildSidekickConfiguration.Instance.ApplicationConfiguration.GlobalProperties, properties, out duplicate))
             {
                 DataGridViewRow offending = dataGridViewProperties.Rows.Cast<DataGridViewRow>()
                     .Where(r => !r.IsNewRow)
@@ -428,6 +414,21 @@ namespace BuildSidekick.Forms
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Finds a property name given twice among the global properties, the environment
+        /// properties (the /property: lines of the project's response file) and the project
+        /// properties, which the Builder adds to one dictionary. The name found is in lower case.
+        /// </summary>
+        internal static bool FindDuplicateProperty(BuildConfiguration configuration, List<PropertyConfiguration> global,
+            List<PropertyConfiguration> project, out string duplicate)
+        {
+            if (BuildConfiguration.DuplicatePropertyNamesExists(global, project, out duplicate)) return true;
+            if (configuration == null || configuration.PropertyConfigurationInfo == null) return false;
+            var environment = configuration.PropertyConfigurationInfo.Select(p => new PropertyConfiguration(p.Key, p.Value));
+            return BuildConfiguration.DuplicatePropertyNamesExists(environment,
+                (global ?? new List<PropertyConfiguration>()).Concat(project), out duplicate);
         }
 
         private void RefuseProperty(DataGridViewRow row, string message)

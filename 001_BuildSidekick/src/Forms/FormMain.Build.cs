@@ -443,18 +443,9 @@ namespace BuildSidekick.Forms
                 ? new List<PropertyConfiguration>()
                 : configuration.ProjectProperties.Where(p => p != null).ToList();
             List<PropertyConfiguration> global = (Settings.GlobalProperties ?? new List<PropertyConfiguration>()).Where(p => p != null).ToList();
-            List<PropertyConfiguration> environment = new List<PropertyConfiguration>();
-            if (configuration != null && configuration.PropertyConfigurationInfo != null)
-            {
-                foreach (KeyValuePair<string, string> pair in configuration.PropertyConfigurationInfo)
-                {
-                    environment.Add(new PropertyConfiguration(pair.Key, pair.Value));
-                }
-            }
 
             string duplicate;
-            if (BuildConfiguration.DuplicatePropertyNamesExists(global, project, out duplicate)
-                || BuildConfiguration.DuplicatePropertyNamesExists(environment, global.Concat(project).ToList(), out duplicate))
+            if (FormBuildOptions.FindDuplicateProperty(configuration, global, project, out duplicate))
             {
                 MessageBoxUtils.ShowErrorMessage(this, String.Format(Resources.ErrorDuplicatePropertyNameFormat, duplicate));
                 return false;
