@@ -42,7 +42,7 @@ namespace BuildSidekick.Controls
         private int _order;
 
         private static readonly Regex _targetSkipped = new Regex(
-            "^Target [\"'](?<name>[^\"']+)[\"'] (was )?skipped", RegexOptions.Compiled);
+            "^" + String.Format(DebugLogger.cTargetSkipped, DebugLogger.cPattern), RegexOptions.Compiled);
 
         /// <summary>
         /// The basic constructor, with the detailed verbosity and no handler.

@@ -7,13 +7,14 @@ namespace BuildSidekick.Controls
 	public class DebugLogger : ILogger
 	{
 		// Microsoft's MSBuild writes Target "X" skipped, Mono's Target 'X' was skipped because ...
-		private const string cTargetSkipped = "Target [\"']{0}[\"'] (?:was )?skipped";
+		// The BuildOrderLogger reads skipped targets with the same pattern.
+		internal const string cTargetSkipped = "Target [\"']{0}[\"'] (?:was )?skipped";
 		private const string cTaskSkipped = "Task [\"']{0}[\"'] (?:was )?skipped";
 		/// <summary>
 		/// Captures everything up to the next double or single quote, so a name containing a
 		/// quote is cut short at that quote.
 		/// </summary>
-		private const string cPattern = "(?<name>[^\\\"']+)";
+		internal const string cPattern = "(?<name>[^\\\"']+)";
 
 		public delegate void DebugWriteHandler(BuildEvent buildEvent);
 
