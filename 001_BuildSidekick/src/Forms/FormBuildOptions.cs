@@ -22,7 +22,6 @@ namespace BuildSidekick.Forms
     /// </summary>
     public class FormBuildOptions : BaseDialog
     {
-        private readonly bool _beforeBuild;
         private readonly EngineProperties _engineProperties;
         private readonly List<DependentTarget> _targets = new List<DependentTarget>();
         private bool _filling;
@@ -55,7 +54,6 @@ namespace BuildSidekick.Forms
         /// button then reads "Build".</param>
         public FormBuildOptions(bool beforeBuild)
         {
-            _beforeBuild = beforeBuild;
             InitializeComponent();
             buttonOK.Text = beforeBuild ? "&Build" : "OK";
             Text = beforeBuild ? "Build" : "Build Options";
@@ -69,11 +67,6 @@ namespace BuildSidekick.Forms
 
             FillTargets();
             FillProperties(configuration);
-        }
-
-        public FormBuildOptions()
-            : this(false)
-        {
         }
 
         #region Public members (the main window and tests)

@@ -132,11 +132,6 @@ namespace BuildSidekick.Forms
         /// </summary>
         public event EventHandler<ElementEventArgs> ElementActivated;
 
-        /// <summary>
-        /// A double click toggled the breakpoint of the element.
-        /// </summary>
-        public event EventHandler<ElementEventArgs> BreakpointToggled;
-
         #endregion
 
         #region Properties
@@ -529,11 +524,6 @@ namespace BuildSidekick.Forms
         /// <summary>
         /// The effective targets in build order (see the class remarks).
         /// </summary>
-        public static List<TargetElement> GetTargetsInBuildOrder(ProjectElement project)
-        {
-            return GetTargetsInBuildOrder(project, GetStaticProperties(project));
-        }
-
         private static List<TargetElement> GetTargetsInBuildOrder(ProjectElement project, Dictionary<string, string> properties)
         {
             List<TargetElement> targets = GetEffectiveTargets(project);
@@ -850,15 +840,7 @@ namespace BuildSidekick.Forms
             {
                 return;
             }
-            BaseElement element = node.UserObject as BaseElement;
-            if (ToggleBreakpoint(element))
-            {
-                EventHandler<ElementEventArgs> handler = BreakpointToggled;
-                if (handler != null)
-                {
-                    handler(this, new ElementEventArgs(element));
-                }
-            }
+            ToggleBreakpoint(node.UserObject as BaseElement);
         }
 
         protected override void Dispose(bool disposing)

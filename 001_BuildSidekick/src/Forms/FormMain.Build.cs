@@ -142,14 +142,6 @@ namespace BuildSidekick.Forms
         }
 
         /// <summary>
-        /// The Builder of the running build (a proxy into its AppDomain); null when none runs.
-        /// </summary>
-        internal Builder CurrentBuilder
-        {
-            get { return _buildSession == null ? null : _buildSession.Builder; }
-        }
-
-        /// <summary>
         /// Raised on the UI thread when a build is over and the window is ready for the next one.
         /// </summary>
         internal event EventHandler<BuildCompletedEventArgs> BuildCompleted;
