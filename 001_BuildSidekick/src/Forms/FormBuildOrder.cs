@@ -116,8 +116,7 @@ namespace BuildSidekick.Forms
                     break;
                 case BuildOrderLogger.BuildEvent.EventTypeT.BuildFinished:
                     // Whatever is still open ended with the build.
-                    for (int i = _open.Count - 1; i >= 0; i--) SetResult(_open[i], e.Succeeded, e.Timestamp);
-                    _open.Clear();
+                    CloseFrom(0, e.Succeeded, e.Timestamp);
                     Succeeded = e.Succeeded;
                     SetStatus(e.Succeeded);
                     break;
@@ -129,8 +128,7 @@ namespace BuildSidekick.Forms
         /// </summary>
         public void SetStopped()
         {
-            for (int i = _open.Count - 1; i >= 0; i--) SetResult(_open[i], false, DateTime.Now);
-            _open.Clear();
+            CloseFrom(0, false, DateTime.Now);
             Succeeded = false;
             toolStripLabelStatus.Text = "Build stopped";
             toolStripLabelStatus.ForeColor = Color.DarkOrange;
@@ -196,11 +194,19 @@ namespace BuildSidekick.Forms
                 if (startedProject == project && String.Equals(started.Name, e.Name, StringComparison.OrdinalIgnoreCase))
                 {
                     // Anything opened inside it and not closed ends with it.
-                    for (int j = _open.Count - 1; j >= i; j--) SetResult(_open[j], e.Succeeded, e.Timestamp);
-                    _open.RemoveRange(i, _open.Count - i);
+                    CloseFrom(i, e.Succeeded, e.Timestamp);
                     return;
                 }
             }
+        }
+
+        /// <summary>
+        /// Ends the open rows from <paramref name="index"/> on, innermost first.
+        /// </summary>
+        private void CloseFrom(int index, bool succeeded, DateTime end)
+        {
+            for (int i = _open.Count - 1; i >= index; i--) SetResult(_open[i], succeeded, end);
+            _open.RemoveRange(index, _open.Count - index);
         }
 
         private static void SetResult(ListViewItem item, bool succeeded, DateTime end)
