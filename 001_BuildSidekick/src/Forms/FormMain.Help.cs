@@ -251,35 +251,17 @@ namespace BuildSidekick.Forms
         }
 
         /// <summary>
-        /// The HelpUrl (MSBuild.ExtensionPack.HelpUrlAttribute) of the task class: from the
-        /// assembly of the UsingTask that declares the task, else from the MSBuild tasks assembly of
-        /// the project's tools version (as ParametrizedTaskElement finds its parameters). "" when
-        /// there is none, or for a task made by a task factory.
+        /// The HelpUrl (MSBuild.ExtensionPack.HelpUrlAttribute) of the task class, looked up in the
+        /// assembly ParametrizedTaskElement finds its parameters in (the UsingTask's, else the
+        /// MSBuild tasks assembly of the project's tools version). "" when there is none, or for a
+        /// task made by a task factory.
         /// </summary>
         private static string GetTaskHelpUrl(ParametrizedTaskElement task)
         {
             try
             {
-                AssemblyBrowser browser = AssemblyBrowserProxy.AssemblyBrowser;
-                string taskName = task.Name;
-                UsingTaskElement usingTask = FindUsingTask(Project.ProjectElement, taskName);
-                bool loaded;
-                if (usingTask == null)
-                {
-                    loaded = browser.Load(AssemblyBrowser.MicrosoftBuildTasks, null);
-                }
-                else
-                {
-                    UsingTaskWithInlineTaskElement inlineTask = usingTask as UsingTaskWithInlineTaskElement;
-                    if (inlineTask != null && !String.IsNullOrEmpty(inlineTask.TaskFactory))
-                    {
-                        return String.Empty;
-                    }
-                    taskName = usingTask.TaskName;
-                    string assemblyName = Resolver.ResolveAll(usingTask.Project, usingTask.AssemblyName, usingTask);
-                    loaded = browser.Load(assemblyName, usingTask.ResolvedPath);
-                }
-                return loaded ? browser.GetTaskHelpUrl(taskName) ?? String.Empty : String.Empty;
+                string taskName;
+                return task.LoadTaskAssembly(out taskName) ? AssemblyBrowserProxy.AssemblyBrowser.GetTaskHelpUrl(taskName) ?? String.Empty : String.Empty;
             }
             catch (Exception e)
             {
@@ -287,34 +269,6 @@ namespace BuildSidekick.Forms
                 Logger.TraceEvent(TraceEventType.Warning, "The help address of the task " + task.Name + " could not be read: " + e.Message);
                 return String.Empty;
             }
-        }
-
-        /// <summary>
-        /// The UsingTask declaring a task, by its name or by a full name ending in ".name", anywhere
-        /// in the project and its imports.
-        /// </summary>
-        private static UsingTaskElement FindUsingTask(BaseElement parent, string name)
-        {
-            if (parent == null || String.IsNullOrEmpty(name))
-            {
-                return null;
-            }
-            foreach (BaseElement child in parent.Children)
-            {
-                UsingTaskElement usingTask = child as UsingTaskElement;
-                if (usingTask != null && usingTask.TaskName != null &&
-                    (String.Equals(usingTask.TaskName, name, StringComparison.OrdinalIgnoreCase) ||
-                    usingTask.TaskName.EndsWith("." + name, StringComparison.OrdinalIgnoreCase)))
-                {
-                    return usingTask;
-                }
-                UsingTaskElement found = FindUsingTask(child, name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
         }
 
         /// <summary>

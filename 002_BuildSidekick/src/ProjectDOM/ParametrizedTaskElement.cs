@@ -79,9 +79,10 @@ namespace BuildSidekick.ProjectDOM
 		/// <summary>
 		/// Makes the shared AssemblyBrowser hold the assembly that should define the task, and gives
 		/// the name to look the class up by. False when there is none to look in: the assembly did
-		/// not load, or the task comes from a task factory.
+		/// not load, or the task comes from a task factory. (The Help tab reads the task's HelpUrl
+		/// this way too.)
 		/// </summary>
-		private bool LoadTaskAssembly(out string taskName)
+		public bool LoadTaskAssembly(out string taskName)
 		{
 			taskName = Name;
 			UsingTaskElement usingTask = FindUsingTask(ProjectDOM.Project.ProjectElement);
