@@ -33,11 +33,7 @@ namespace BuildSidekick.Forms
         public FormAbout()
         {
             InitializeComponent();
-            string product = AssemblyInfo.AssemblyProduct;
-            if (String.IsNullOrEmpty(product))
-            {
-                product = "BuildSidekick";
-            }
+            string product = FormUpdate.ProductName;
             Text = String.Format(cTitleFormat, product);
             labelProduct.Text = product;
             labelVersion.Text = String.Format(cVersionFormat, FormUpdate.FormatVersion(AssemblyInfo.AssemblyVersion));

@@ -136,7 +136,10 @@ namespace BuildSidekick.Forms
             get { return linkLabelDownload.Visible ? linkLabelDownload.Text : String.Empty; }
         }
 
-        private static string ProductName
+        /// <summary>
+        /// The product name of AssemblyInfo, "BuildSidekick" when it names none (also FormAbout's).
+        /// </summary>
+        internal static string ProductName
         {
             get
             {
