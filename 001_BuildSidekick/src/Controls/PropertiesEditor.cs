@@ -134,20 +134,13 @@ namespace BuildSidekick.Controls
 
         private void UpdateButtons()
         {
-            bool any = false;
-            foreach (DataGridViewRow row in gridProperties.SelectedRows)
-            {
-                any |= !row.IsNewRow;
-            }
-            DataGridViewCell current = gridProperties.CurrentCell;
-            any |= current != null && !gridProperties.Rows[current.RowIndex].IsNewRow;
-            buttonRemove.Enabled = any;
+            buttonRemove.Enabled = GetRowsToRemove().Count > 0;
         }
 
         /// <summary>
-        /// Removes the selected rows, or the row of the current cell.
+        /// The selected rows, or the row of the current cell; never the new row.
         /// </summary>
-        private void RemoveSelectedRows()
+        private List<DataGridViewRow> GetRowsToRemove()
         {
             List<DataGridViewRow> rows = new List<DataGridViewRow>();
             foreach (DataGridViewRow row in gridProperties.SelectedRows)
@@ -165,6 +158,15 @@ namespace BuildSidekick.Controls
                     rows.Add(row);
                 }
             }
+            return rows;
+        }
+
+        /// <summary>
+        /// Removes the selected rows, or the row of the current cell.
+        /// </summary>
+        private void RemoveSelectedRows()
+        {
+            List<DataGridViewRow> rows = GetRowsToRemove();
             if (rows.Count == 0)
             {
                 return;
