@@ -20,10 +20,9 @@ namespace BuildSidekick.Controls
         private const string cMessageNotRead = "The file {0} could not be read as XML.";
 
         public CustomImports()
+            : base(cDescription, "Project file", cFilter, cTitle)
         {
             Name = "CustomImports";
-            labelDescription.Text = cDescription;
-            columnEntry.Text = "Project file";
         }
 
         public StringCollection CustomImportsList
@@ -34,16 +33,6 @@ namespace BuildSidekick.Controls
         public void FillCustomImportsList()
         {
             FillList();
-        }
-
-        protected override string FileFilter
-        {
-            get { return cFilter; }
-        }
-
-        protected override string FileDialogTitle
-        {
-            get { return cTitle; }
         }
 
         protected override bool AcceptFile(string path)

@@ -19,10 +19,9 @@ namespace BuildSidekick.Controls
         private const string cMessageNoEditors = "The assembly {0} contains no task editors.";
 
         public CustomTaskEditors()
+            : base(cDescription, "Assembly", cFilter, cTitle)
         {
             Name = "CustomTaskEditors";
-            labelDescription.Text = cDescription;
-            columnEntry.Text = "Assembly";
         }
 
         public StringCollection CustomTaskEditorsList
@@ -33,16 +32,6 @@ namespace BuildSidekick.Controls
         public void FillCustomTaskEditorsList()
         {
             FillList();
-        }
-
-        protected override string FileFilter
-        {
-            get { return cFilter; }
-        }
-
-        protected override string FileDialogTitle
-        {
-            get { return cTitle; }
         }
 
         protected override bool AcceptFile(string path)

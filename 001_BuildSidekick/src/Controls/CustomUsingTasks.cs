@@ -31,10 +31,9 @@ namespace BuildSidekick.Controls
         private readonly Button buttonAddFromGac;
 
         public CustomUsingTasks()
+            : base(cDescription, "Assembly", cFilter, cTitle)
         {
             Name = "CustomUsingTasks";
-            labelDescription.Text = cDescription;
-            columnEntry.Text = "Assembly";
 
             buttonAddFromGac = new Button();
             buttonAddFromGac.Name = "buttonAddFromGac";
@@ -53,16 +52,6 @@ namespace BuildSidekick.Controls
         public void FillCustomUsingTasksList()
         {
             FillList();
-        }
-
-        protected override string FileFilter
-        {
-            get { return cFilter; }
-        }
-
-        protected override string FileDialogTitle
-        {
-            get { return cTitle; }
         }
 
         protected override bool AcceptFile(string path)

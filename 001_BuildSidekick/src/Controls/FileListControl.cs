@@ -18,6 +18,8 @@ namespace BuildSidekick.Controls
     {
         private const string cMissingToolTip = "The file does not exist.";
 
+        private readonly string _fileFilter;
+        private readonly string _fileDialogTitle;
         private StringCollection _entries;
 
         protected readonly Label labelDescription;
@@ -27,8 +29,14 @@ namespace BuildSidekick.Controls
         protected readonly Button buttonRemove;
         protected readonly FlowLayoutPanel panelButtons;
 
-        protected FileListControl()
+        /// <param name="description">The text above the list.</param>
+        /// <param name="entryColumn">The header of the list's column.</param>
+        /// <param name="fileFilter">The filter of the file dialog.</param>
+        /// <param name="fileDialogTitle">The title of the file dialog.</param>
+        protected FileListControl(string description, string entryColumn, string fileFilter, string fileDialogTitle)
         {
+            _fileFilter = fileFilter;
+            _fileDialogTitle = fileDialogTitle;
             labelDescription = new Label();
             listViewEntries = new ListView();
             columnEntry = new ColumnHeader();
@@ -41,8 +49,9 @@ namespace BuildSidekick.Controls
             labelDescription.Name = "labelDescription";
             labelDescription.Height = 36;
             labelDescription.Padding = new Padding(0, 0, 0, 4);
+            labelDescription.Text = description;
 
-            columnEntry.Text = "File";
+            columnEntry.Text = entryColumn;
             columnEntry.Width = 380;
 
             listViewEntries.Dock = DockStyle.Fill;
@@ -85,20 +94,10 @@ namespace BuildSidekick.Controls
             UpdateButtons();
         }
 
-        #region To be given by each page
-
-        /// <summary>The filter of the file dialog.</summary>
-        protected abstract string FileFilter { get; }
-
-        /// <summary>The title of the file dialog.</summary>
-        protected abstract string FileDialogTitle { get; }
-
         /// <summary>
         /// Whether the chosen file may be listed; a refusal tells the user why.
         /// </summary>
         protected abstract bool AcceptFile(string path);
-
-        #endregion
 
         /// <summary>
         /// The collection edited (in place).
@@ -296,8 +295,8 @@ namespace BuildSidekick.Controls
             string[] files;
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
-                dialog.Title = FileDialogTitle;
-                dialog.Filter = FileFilter;
+                dialog.Title = _fileDialogTitle;
+                dialog.Filter = _fileFilter;
                 dialog.Multiselect = true;
                 dialog.CheckFileExists = true;
                 if (dialog.ShowDialog(this) != DialogResult.OK)
