@@ -124,7 +124,7 @@ namespace BuildSidekick.Forms
             string url;
             GetHelpTopic(element, out id, out url);
             string description = DescribeForHelp(element);
-            HelpRequest request = new HelpRequest(element, source, id, cHelpLocale, GetHelpVersion(), description);
+            HelpRequest request = new HelpRequest(element, source, id, GetHelpVersion(), description);
             _helpRequest = request;
 
             if (!String.IsNullOrEmpty(url))
@@ -172,7 +172,7 @@ namespace BuildSidekick.Forms
                 string path;
                 try
                 {
-                    path = FetchHelpContent(request.Id, request.Locale, request.Version);
+                    path = FetchHelpContent(request.Id, cHelpLocale, request.Version);
                 }
                 catch (Exception e)
                 {
@@ -351,16 +351,14 @@ namespace BuildSidekick.Forms
             public readonly BaseElement Element;
             public readonly MsdnHelpSource Source;
             public readonly string Id;
-            public readonly string Locale;
             public readonly string Version;
             public readonly string Description;
 
-            public HelpRequest(BaseElement element, MsdnHelpSource source, string id, string locale, string version, string description)
+            public HelpRequest(BaseElement element, MsdnHelpSource source, string id, string version, string description)
             {
                 Element = element;
                 Source = source;
                 Id = id;
-                Locale = locale;
                 Version = version;
                 Description = description;
             }
