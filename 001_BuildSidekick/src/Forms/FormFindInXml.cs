@@ -47,7 +47,6 @@ namespace BuildSidekick.Forms
             Controls.AddRange(new Control[] { labelFind, textBoxFind, checkBoxMatchCase, labelStatus, buttonFindNext, buttonClose });
             AcceptButton = buttonFindNext;
             CancelButton = buttonClose;
-            StartPosition = FormStartPosition.CenterParent;
             ResumeLayout(false);
             PerformLayout();
 
