@@ -459,7 +459,7 @@ namespace BuildSidekick.Controls
         /// <summary>
         /// Identifies a node across rebuilds: its element, or its project and category.
         /// </summary>
-        private static object GetNodeKey(TreeListNode node)
+        internal static object GetNodeKey(TreeListNode node)
         {
             CategoryTreeNode category = node as CategoryTreeNode;
             if (category != null)
@@ -482,7 +482,10 @@ namespace BuildSidekick.Controls
             }
         }
 
-        private TreeListNode FindNodeByKey(object key)
+        /// <summary>
+        /// The first node (in tree order) with that key (GetNodeKey), or null.
+        /// </summary>
+        internal TreeListNode FindNodeByKey(object key)
         {
             foreach (TreeListNode node in GetAllNodes())
             {

@@ -1247,35 +1247,14 @@ namespace BuildSidekick.Forms
                 {
                     continue;
                 }
-                return GetKey(listNode);
+                return ProjectTreeView.GetNodeKey(listNode);
             }
             return null;
         }
 
-        private static object GetKey(TreeListNode node)
-        {
-            CategoryTreeNode category = node as CategoryTreeNode;
-            if (category != null)
-            {
-                return new KeyValuePair<ProjectElement, CategoryType>(category.Project, category.Category);
-            }
-            return node.Element;
-        }
-
         private void SelectNodeByKey(object key)
         {
-            TreeListNode found = null;
-            if (key != null)
-            {
-                foreach (TreeListNode node in ProjectTree.GetAllNodes())
-                {
-                    if (Equals(GetKey(node), key))
-                    {
-                        found = node;
-                        break;
-                    }
-                }
-            }
+            TreeListNode found = key == null ? null : ProjectTree.FindNodeByKey(key);
             if (found == null && ProjectTree.Nodes.Count > 0)
             {
                 found = ProjectTree.Nodes[0];
@@ -1907,14 +1886,10 @@ namespace BuildSidekick.Forms
             TreeListNode selected = ProjectTree.SelectedListNode;
             if (selected != null && selected.TreeView != ProjectTree)
             {
-                object key = GetKey(selected);
-                foreach (TreeListNode node in ProjectTree.GetAllNodes())
+                TreeListNode node = ProjectTree.FindNodeByKey(ProjectTreeView.GetNodeKey(selected));
+                if (node != null)
                 {
-                    if (Equals(GetKey(node), key))
-                    {
-                        ProjectTree.SelectedNode = node;
-                        break;
-                    }
+                    ProjectTree.SelectedNode = node;
                 }
             }
             UpdateTitle();
