@@ -57,6 +57,22 @@ namespace BuildSidekick.Controls
             return category == CategoryType.PropertiesTreeNode || category == CategoryType.ItemsTreeNode;
         }
 
+        /// <summary>
+        /// The group type whose children a list-only category lists (Properties: PropertyGroup,
+        /// Items: ItemGroup); null for the other categories.
+        /// </summary>
+        public ElementType? ListGroupType
+        {
+            get
+            {
+                if (!IsListOnly)
+                {
+                    return null;
+                }
+                return _category == CategoryType.PropertiesTreeNode ? ElementType.PropertyGroup : ElementType.ItemGroup;
+            }
+        }
+
         public override void UpdateCaption()
         {
             Text = GetCaption(_category);
@@ -88,13 +104,13 @@ namespace BuildSidekick.Controls
 
         public List<BaseElement> GetElementList()
         {
-            if (!IsListOnly)
+            ElementType? groupType = ListGroupType;
+            if (groupType == null)
             {
                 return GetCategoryElements();
             }
 
             // Every property (or item) of the groups directly under the project, in document order.
-            ElementType groupType = _category == CategoryType.PropertiesTreeNode ? ElementType.PropertyGroup : ElementType.ItemGroup;
             List<BaseElement> elements = new List<BaseElement>();
             foreach (BaseElement child in _project.Children)
             {

@@ -540,8 +540,8 @@ namespace BuildSidekick.Forms
             CategoryTreeNode category = node as CategoryTreeNode;
             if (category != null)
             {
-                ElementType? groupType = GetListGroupType(category);
-                foreach (ElementType type in GetCategoryTypes(category.Category))
+                ElementType? groupType = category.ListGroupType;
+                foreach (ElementType type in GetCategoryTypes(category))
                 {
                     AddRequest request = new AddRequest();
                     request.Parent = category.Project;
@@ -599,35 +599,19 @@ namespace BuildSidekick.Forms
             return message != null && message != CoreResources.MessageElementNotAllowedHere;
         }
 
-        private static IEnumerable<ElementType> GetCategoryTypes(CategoryType category)
+        /// <summary>
+        /// The types Add offers on a category node: the category's child type, and for Imports
+        /// and Using Tasks the second kind the category lists.
+        /// </summary>
+        private static IEnumerable<ElementType> GetCategoryTypes(CategoryTreeNode category)
         {
-            switch (category)
+            switch (category.Category)
             {
-                case CategoryType.PropertyGroupsTreeNode: return new ElementType[] { ElementType.PropertyGroup };
-                case CategoryType.ItemGroupsTreeNode: return new ElementType[] { ElementType.ItemGroup };
                 case CategoryType.ImportsTreeNode: return new ElementType[] { ElementType.Import, ElementType.ImportGroup };
                 case CategoryType.UsingTaskTreeNode: return new ElementType[] { ElementType.UsingTask, ElementType.UsingTaskWithInlineTask };
-                case CategoryType.TargetsTreeNode: return new ElementType[] { ElementType.Target };
-                case CategoryType.ChooseTreeNode: return new ElementType[] { ElementType.Choose };
-                case CategoryType.ProjectExtension: return new ElementType[] { ElementType.ProjectExtensions };
-                case CategoryType.PropertiesTreeNode: return new ElementType[] { ElementType.Property };
-                case CategoryType.ItemsTreeNode: return new ElementType[] { ElementType.Item };
-                case CategoryType.ItemDefinitionGroupsTreeNode: return new ElementType[] { ElementType.ItemDefinitionGroup };
-                default: return new ElementType[0];
             }
-        }
-
-        /// <summary>
-        /// The group type a list-only category adds into (Properties: PropertyGroup, Items:
-        /// ItemGroup); null for the other categories.
-        /// </summary>
-        private static ElementType? GetListGroupType(CategoryTreeNode category)
-        {
-            if (!category.IsListOnly)
-            {
-                return null;
-            }
-            return category.Category == CategoryType.PropertiesTreeNode ? ElementType.PropertyGroup : ElementType.ItemGroup;
+            ElementType type = category.ChildElementType;
+            return type == ElementType.Custom ? new ElementType[0] : new ElementType[] { type };
         }
 
         /// <summary>
@@ -1840,7 +1824,7 @@ namespace BuildSidekick.Forms
             CategoryTreeNode category = list as CategoryTreeNode;
             if (category != null)
             {
-                request.GroupType = GetListGroupType(category);
+                request.GroupType = category.ListGroupType;
             }
             BaseElement child = AddChild(request);
             if (child == null)
