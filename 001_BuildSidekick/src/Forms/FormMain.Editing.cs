@@ -1155,7 +1155,7 @@ namespace BuildSidekick.Forms
                     // Project frees the paths of a deleted Import; imports further down go here.
                     if (!(element is ImportElement))
                     {
-                        FreeImports(element);
+                        BaseElement.FreeImports(element);
                     }
                 }
             }
@@ -1191,22 +1191,6 @@ namespace BuildSidekick.Forms
                 }
             }
             return false;
-        }
-
-        private static void FreeImports(BaseElement element)
-        {
-            foreach (BaseElement child in element.Children)
-            {
-                ImportElement import = child as ImportElement;
-                if (import != null)
-                {
-                    Project.FreeImportsPaths(import);
-                }
-                else
-                {
-                    FreeImports(child);
-                }
-            }
         }
 
         /// <summary>
@@ -1509,7 +1493,7 @@ namespace BuildSidekick.Forms
             oldParent.RemoveChild(element);
             if (!(element is ImportElement))
             {
-                FreeImports(element);
+                BaseElement.FreeImports(element);
             }
 
             BaseElement placeholder = null;

@@ -640,10 +640,10 @@ namespace BuildSidekick.ProjectDOM
 		}
 
 		/// <summary>
-		/// Frees the paths of the imports below the element before its children are rebuilt, so
-		/// that loading them again is not taken for a circular import.
+		/// Frees the paths of the imports below the element before its children are rebuilt (or
+		/// once it is deleted), so that loading them again is not taken for a circular import.
 		/// </summary>
-		private static void FreeImports(BaseElement element)
+		public static void FreeImports(BaseElement element)
 		{
 			foreach (BaseElement child in element._children)
 			{
