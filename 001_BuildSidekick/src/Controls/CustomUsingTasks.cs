@@ -72,7 +72,10 @@ namespace BuildSidekick.Controls
             return IsFile(entry) ? base.Normalize(entry) : entry;
         }
 
-        private static bool IsFile(string entry)
+        /// <summary>
+        /// A file (rooted, or ending in .dll/.exe) rather than an assembly name of the GAC.
+        /// </summary>
+        internal static bool IsFile(string entry)
         {
             string extension;
             try

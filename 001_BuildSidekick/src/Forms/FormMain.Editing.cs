@@ -927,7 +927,7 @@ namespace BuildSidekick.Forms
         /// </summary>
         internal static List<string> GetAssemblyTasks(string assembly)
         {
-            bool isFile = IsAssemblyFile(assembly);
+            bool isFile = CustomUsingTasks.IsFile(assembly);
             AssemblyBrowser browser = new AssemblyBrowser();
             if (!browser.Load(isFile ? null : assembly, isFile ? ResolveProjectPath(assembly) : null))
             {
@@ -960,7 +960,7 @@ namespace BuildSidekick.Forms
             {
                 return null;
             }
-            bool isFile = IsAssemblyFile(assembly);
+            bool isFile = CustomUsingTasks.IsFile(assembly);
             int position = GetInsertPosition(project);
             int messageCount = Project.Messages.Count;
             UsingTaskElement last = null;
@@ -992,28 +992,6 @@ namespace BuildSidekick.Forms
                 SelectAndShow(last);
             }
             return last;
-        }
-
-        /// <summary>
-        /// A file (rooted, or ending in .dll/.exe) rather than an assembly name of the GAC, as the
-        /// Custom Using Tasks page tells them apart.
-        /// </summary>
-        private static bool IsAssemblyFile(string entry)
-        {
-            try
-            {
-                if (Path.IsPathRooted(entry))
-                {
-                    return true;
-                }
-                string extension = Path.GetExtension(entry);
-                return String.Equals(extension, ".dll", StringComparison.OrdinalIgnoreCase) ||
-                       String.Equals(extension, ".exe", StringComparison.OrdinalIgnoreCase);
-            }
-            catch (ArgumentException)
-            {
-                return false;
-            }
         }
 
         /// <summary>
