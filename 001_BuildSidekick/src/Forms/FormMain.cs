@@ -1077,11 +1077,21 @@ namespace BuildSidekick.Forms
         /// </summary>
         internal void RefreshProjectTree()
         {
+            RebuildTree(ProjectTree.RefreshTree);
+            UpdateTitle();
+        }
+
+        /// <summary>
+        /// Rebuilds the tree without acting on the selection events the rebuild raises; the panes
+        /// follow once it is over when the selected node changed.
+        /// </summary>
+        private void RebuildTree(MethodInvoker rebuild)
+        {
             TreeListNode selectedNode = ProjectTree.SelectedListNode;
             _suppressSelectionEvents = true;
             try
             {
-                ProjectTree.RefreshTree();
+                rebuild();
             }
             finally
             {
@@ -1091,7 +1101,6 @@ namespace BuildSidekick.Forms
             {
                 ShowNode(ProjectTree.SelectedListNode);
             }
-            UpdateTitle();
         }
 
         private void ProjectTree_BeforeSelect(object sender, TreeViewCancelEventArgs e)
@@ -1447,20 +1456,7 @@ namespace BuildSidekick.Forms
         {
             if (ProjectTree.ViewMode != mode)
             {
-                TreeListNode selectedNode = ProjectTree.SelectedListNode;
-                _suppressSelectionEvents = true;
-                try
-                {
-                    ProjectTree.ViewMode = mode;
-                }
-                finally
-                {
-                    _suppressSelectionEvents = false;
-                }
-                if (ProjectTree.SelectedListNode != selectedNode)
-                {
-                    ShowNode(ProjectTree.SelectedListNode);
-                }
+                RebuildTree(delegate { ProjectTree.ViewMode = mode; });
             }
             UpdateCommands();
         }
