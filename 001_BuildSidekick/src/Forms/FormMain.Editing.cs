@@ -1035,14 +1035,7 @@ namespace BuildSidekick.Forms
             }
             List<LogMessage> added = messages.GetRange(countBefore, messages.Count - countBefore);
             AddMessages(added);
-            foreach (LogMessage message in added)
-            {
-                if (message.Severity != LogViewSeverity.Information)
-                {
-                    ShowPane(_formProjectOutput);
-                    break;
-                }
-            }
+            ShowOutputOnProblems(added);
         }
 
         #endregion

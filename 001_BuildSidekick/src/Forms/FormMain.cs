@@ -810,14 +810,7 @@ namespace BuildSidekick.Forms
 
             AddRecentProject(path);
             ShowOpenedProject();
-            foreach (LogMessage message in Project.Messages)
-            {
-                if (message.Severity != LogViewSeverity.Information)
-                {
-                    ShowPane(_formProjectOutput);
-                    break;
-                }
-            }
+            ShowOutputOnProblems(Project.Messages);
             return true;
         }
 
@@ -1287,6 +1280,21 @@ namespace BuildSidekick.Forms
         internal void AddMessages(IEnumerable<LogMessage> messages)
         {
             _formProjectOutput.AddMessages(messages);
+        }
+
+        /// <summary>
+        /// Brings Project Output to the front when one of the messages is a warning or an error.
+        /// </summary>
+        private void ShowOutputOnProblems(IEnumerable<LogMessage> messages)
+        {
+            foreach (LogMessage message in messages)
+            {
+                if (message.Severity != LogViewSeverity.Information)
+                {
+                    ShowPane(_formProjectOutput);
+                    break;
+                }
+            }
         }
 
         #endregion
