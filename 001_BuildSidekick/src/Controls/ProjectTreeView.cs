@@ -27,11 +27,6 @@ namespace BuildSidekick.Controls
         public event EventHandler<ElementEventArgs> ElementModified;
 
         /// <summary>
-        /// Raised after the view mode changed and the tree was rebuilt.
-        /// </summary>
-        public event EventHandler ViewModeChanged;
-
-        /// <summary>
         /// Raised for a key before the tree acts on it (Mono's TreeView moves the selection on
         /// the arrow keys before it raises KeyDown); a handler that sets Handled keeps the key
         /// from the tree.
@@ -80,10 +75,6 @@ namespace BuildSidekick.Controls
                 }
                 _viewMode = value;
                 RefreshTree();
-                if (ViewModeChanged != null)
-                {
-                    ViewModeChanged(this, EventArgs.Empty);
-                }
             }
         }
 

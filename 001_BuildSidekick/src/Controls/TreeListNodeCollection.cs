@@ -40,14 +40,6 @@ namespace BuildSidekick.Controls
             return node;
         }
 
-        public void AddRange(IEnumerable<TreeListNode> nodes)
-        {
-            foreach (TreeListNode node in nodes)
-            {
-                _nodes.Add(node);
-            }
-        }
-
         public void Insert(int index, TreeListNode node)
         {
             _nodes.Insert(index, node);
@@ -59,11 +51,6 @@ namespace BuildSidekick.Controls
             _nodes.Remove(node);
         }
 
-        public void RemoveAt(int index)
-        {
-            Remove(this[index]);
-        }
-
         public void Clear()
         {
             foreach (TreeListNode node in this)
@@ -71,16 +58,6 @@ namespace BuildSidekick.Controls
                 node.Detach();
             }
             _nodes.Clear();
-        }
-
-        public bool Contains(TreeListNode node)
-        {
-            return _nodes.Contains(node);
-        }
-
-        public int IndexOf(TreeListNode node)
-        {
-            return _nodes.IndexOf(node);
         }
 
         public IEnumerator<TreeListNode> GetEnumerator()
