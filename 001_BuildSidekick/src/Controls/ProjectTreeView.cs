@@ -130,14 +130,7 @@ namespace BuildSidekick.Controls
                 return;
             }
 
-            HashSet<object> expanded = new HashSet<object>();
-            foreach (TreeListNode node in GetAllNodes())
-            {
-                if (node.IsExpanded)
-                {
-                    expanded.Add(GetNodeKey(node));
-                }
-            }
+            HashSet<object> expanded = GetExpandedKeys(GetAllNodes());
             object selectedKey = SelectedListNode == null ? null : GetNodeKey(SelectedListNode);
 
             BeginUpdate();
@@ -177,14 +170,7 @@ namespace BuildSidekick.Controls
         /// </summary>
         public void RebuildChildren(TreeListNode node)
         {
-            HashSet<object> expanded = new HashSet<object>();
-            foreach (TreeListNode child in GetAllNodes(node.Nodes))
-            {
-                if (child.IsExpanded)
-                {
-                    expanded.Add(GetNodeKey(child));
-                }
-            }
+            HashSet<object> expanded = GetExpandedKeys(GetAllNodes(node.Nodes));
 
             BeginUpdate();
             try
@@ -458,6 +444,19 @@ namespace BuildSidekick.Controls
                 return new KeyValuePair<ProjectElement, CategoryType>(category.Project, category.Category);
             }
             return node.Element;
+        }
+
+        private static HashSet<object> GetExpandedKeys(IEnumerable<TreeListNode> nodes)
+        {
+            HashSet<object> expanded = new HashSet<object>();
+            foreach (TreeListNode node in nodes)
+            {
+                if (node.IsExpanded)
+                {
+                    expanded.Add(GetNodeKey(node));
+                }
+            }
+            return expanded;
         }
 
         private static void RestoreExpansion(TreeListNode node, HashSet<object> expanded)
