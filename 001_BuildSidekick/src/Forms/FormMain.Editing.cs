@@ -1217,30 +1217,24 @@ namespace BuildSidekick.Forms
         private void MoveCommand(bool up, bool editMenu)
         {
             List<BaseElement> elements = GetCommandElements(editMenu);
-            if (elements.Count != 1)
-            {
-                return;
-            }
-            // Rows of the Item list stay current in the list.
-            bool row = elements[0] != ProjectTree.SelectedElement;
-            if (MoveElement(elements[0], up) && row)
-            {
-                _formItemList.RefreshList();
-                _formItemList.SelectRow(elements[0], false);
-            }
+            MoveSingle(elements, up, elements.Count == 1 && elements[0] != ProjectTree.SelectedElement);
         }
 
         private void MoveListRow(bool up)
         {
-            List<BaseElement> rows = _formItemList.SelectedElements;
-            if (rows.Count != 1)
-            {
-                return;
-            }
-            if (MoveElement(rows[0], up))
+            MoveSingle(_formItemList.SelectedElements, up, true);
+        }
+
+        /// <summary>
+        /// Moves the element when it is the only one; a row of the Item list stays current in the
+        /// list.
+        /// </summary>
+        private void MoveSingle(List<BaseElement> elements, bool up, bool row)
+        {
+            if (elements.Count == 1 && MoveElement(elements[0], up) && row)
             {
                 _formItemList.RefreshList();
-                _formItemList.SelectRow(rows[0], false);
+                _formItemList.SelectRow(elements[0], false);
             }
         }
 
