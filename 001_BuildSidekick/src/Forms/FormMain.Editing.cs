@@ -375,9 +375,6 @@ namespace BuildSidekick.Forms
 
         private void FillInsertImportItem(ToolStripMenuItem insertImport)
         {
-            ClearDropDown(insertImport);
-            insertImport.DropDownItems.Add(NewImportFileItem());
-
             List<string> imports = new List<string>();
             if (Settings.CustomImports != null)
             {
@@ -390,24 +387,12 @@ namespace BuildSidekick.Forms
             {
                 AddDistinct(imports, entry);
             }
-            if (imports.Count > 0)
-            {
-                insertImport.DropDownItems.Add(new ToolStripSeparator());
-            }
-            foreach (string entry in imports)
-            {
-                string path = entry;
-                ToolStripMenuItem item = new ToolStripMenuItem(EscapeMenuText(path), null, delegate { InsertImport(GetImportContainer(), path); });
-                item.Tag = path;
-                insertImport.DropDownItems.Add(item);
-            }
+            FillEntryItems(insertImport, NewImportFileItem(), imports, String.Empty,
+                delegate(string path) { InsertImport(GetImportContainer(), path); });
         }
 
         private void FillInsertUsingTaskItem(ToolStripMenuItem insertUsingTask)
         {
-            ClearDropDown(insertUsingTask);
-            insertUsingTask.DropDownItems.Add(NewUsingTaskFileItem());
-
             List<string> assemblies = new List<string>();
             if (Settings.CustomUsingTasks != null)
             {
@@ -416,16 +401,28 @@ namespace BuildSidekick.Forms
                     AddDistinct(assemblies, entry);
                 }
             }
-            if (assemblies.Count > 0)
+            FillEntryItems(insertUsingTask, NewUsingTaskFileItem(), assemblies, "...",
+                delegate(string assembly) { InsertUsingTaskFromAssembly(assembly); });
+        }
+
+        /// <summary>
+        /// Refills a sub-menu: its file entry first, then one entry per path (tagged with it) that
+        /// inserts it.
+        /// </summary>
+        private static void FillEntryItems(ToolStripMenuItem menu, ToolStripMenuItem fileItem, List<string> entries, string textSuffix, Action<string> insert)
+        {
+            ClearDropDown(menu);
+            menu.DropDownItems.Add(fileItem);
+            if (entries.Count > 0)
             {
-                insertUsingTask.DropDownItems.Add(new ToolStripSeparator());
+                menu.DropDownItems.Add(new ToolStripSeparator());
             }
-            foreach (string entry in assemblies)
+            foreach (string entry in entries)
             {
-                string assembly = entry;
-                ToolStripMenuItem item = new ToolStripMenuItem(EscapeMenuText(assembly) + "...", null, delegate { InsertUsingTaskFromAssembly(assembly); });
-                item.Tag = assembly;
-                insertUsingTask.DropDownItems.Add(item);
+                string path = entry;
+                ToolStripMenuItem item = new ToolStripMenuItem(EscapeMenuText(path) + textSuffix, null, delegate { insert(path); });
+                item.Tag = path;
+                menu.DropDownItems.Add(item);
             }
         }
 
