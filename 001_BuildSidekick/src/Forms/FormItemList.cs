@@ -62,7 +62,7 @@ namespace BuildSidekick.Forms
         /// <summary>
         /// The grid (for the other parts of the main window and for tests).
         /// </summary>
-        internal DataGridView Grid
+        internal DataGridViewIntelliSense Grid
         {
             get { return gridItems; }
         }

@@ -228,7 +228,7 @@ namespace BuildSidekick.Forms
                 _itemListAddItem, _itemListDeleteItem, new ToolStripSeparator(), _itemListMoveUpItem, _itemListMoveDownItem });
             _itemListContextMenu.Opening += ItemListContextMenu_Opening;
             _formItemList.Grid.ContextMenuStrip = _itemListContextMenu;
-            ((DataGridViewIntelliSense)_formItemList.Grid).CommandKeyDown += ItemListGrid_KeyDown;
+            _formItemList.Grid.CommandKeyDown += ItemListGrid_KeyDown;
             _formItemList.Grid.CellMouseDown += ItemListGrid_CellMouseDown;
         }
 
