@@ -112,7 +112,7 @@ namespace BuildSidekick.Forms
             {
                 error ? _errorImage : _warningImage,
                 error ? cErrorKey : cWarningKey,
-                OneLine(e.Message),
+                FormProjectOutput.OneLine(e.Message),
                 e.File ?? String.Empty,
                 // MSBuild gives 0 for "no position"; an empty cell says so better.
                 e.LineNumber > 0 ? (object)e.LineNumber : null,
@@ -143,12 +143,6 @@ namespace BuildSidekick.Forms
             int errors = ErrorCount, warnings = WarningCount;
             toolStripButtonErrors.Text = String.Format(errors == 1 ? "{0} Error" : "{0} Errors", errors);
             toolStripButtonWarnings.Text = String.Format(warnings == 1 ? "{0} Warning" : "{0} Warnings", warnings);
-        }
-
-        private static string OneLine(string text)
-        {
-            if (String.IsNullOrEmpty(text)) return String.Empty;
-            return text.Replace("\r\n", " ").Replace('\n', ' ').Replace('\r', ' ');
         }
 
         private void ActivateCurrentRow()

@@ -38,7 +38,7 @@ namespace BuildSidekick.Forms
             registerToolStripMenuItem.Name = "registerToolStripMenuItem";
             helpAboutToolStripSeparator = new ToolStripSeparator();
             helpAboutToolStripSeparator.Name = "helpAboutToolStripSeparator";
-            aboutToolStripMenuItem = new ToolStripMenuItem("&About " + ProductTitle + "...", null, AboutToolStripMenuItem_Click);
+            aboutToolStripMenuItem = new ToolStripMenuItem("&About " + FormUpdate.ProductName + "...", null, AboutToolStripMenuItem_Click);
             aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
 
             // After whatever the Help pane's part put into the menu.

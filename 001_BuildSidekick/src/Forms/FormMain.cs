@@ -187,7 +187,7 @@ namespace BuildSidekick.Forms
         {
             InitializeComponent();
             Icon = Core.Properties.Resources.AppIcon;
-            Text = ProductTitle;
+            Text = FormUpdate.ProductName;
 
             CreatePanes();
             LoadSettings();
@@ -296,15 +296,6 @@ namespace BuildSidekick.Forms
             }
         }
 
-        private static string ProductTitle
-        {
-            get
-            {
-                string product = AssemblyInfo.AssemblyProduct;
-                return String.IsNullOrEmpty(product) ? "BuildSidekick" : product;
-            }
-        }
-
         #endregion
 
         #region Start-up and shut-down
@@ -375,7 +366,7 @@ namespace BuildSidekick.Forms
             if (appMode == AppMode.Blocked)
             {
                 _blocked = true;
-                Text = ProductTitle;
+                Text = FormUpdate.ProductName;
                 OfferRegistration();
                 BeginInvoke(new MethodInvoker(Close));
                 return;
@@ -399,9 +390,9 @@ namespace BuildSidekick.Forms
                 string user = RegisterationInfo.GetRegisteredUserName();
                 string company = RegisterationInfo.GetRegisteredUserCompany();
                 string registeredTo = String.IsNullOrEmpty(company) ? user : String.Format("{0}, {1}", user, company);
-                return String.Format(cTitleRegisteredFormat, ProductTitle, registeredTo);
+                return String.Format(cTitleRegisteredFormat, FormUpdate.ProductName, registeredTo);
             }
-            return String.Format(cTitleTrialFormat, ProductTitle, Program.GetDaysLeft());
+            return String.Format(cTitleTrialFormat, FormUpdate.ProductName, Program.GetDaysLeft());
         }
 
         /// <summary>
@@ -409,7 +400,7 @@ namespace BuildSidekick.Forms
         /// </summary>
         private void OfferRegistration()
         {
-            if (MessageBoxUtils.ShowYesNoConfirmationMessage(this, String.Format(cMessageEvaluationEnded, ProductTitle)) == DialogResult.Yes)
+            if (MessageBoxUtils.ShowYesNoConfirmationMessage(this, String.Format(cMessageEvaluationEnded, FormUpdate.ProductName)) == DialogResult.Yes)
             {
                 RegisterLicenseFile();
             }
@@ -424,7 +415,7 @@ namespace BuildSidekick.Forms
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
                 dialog.Filter = cLicenseFilter;
-                dialog.Title = "Register " + ProductTitle;
+                dialog.Title = "Register " + FormUpdate.ProductName;
                 if (dialog.ShowDialog(this) != DialogResult.OK)
                 {
                     return false;
@@ -452,7 +443,7 @@ namespace BuildSidekick.Forms
                 return false;
             }
             BuildSidekickConfiguration.SaveLicenseFromXml(license);
-            MessageBoxUtils.ShowInfoMessage(String.Format(cMessageLicenseStored, ProductTitle));
+            MessageBoxUtils.ShowInfoMessage(String.Format(cMessageLicenseStored, FormUpdate.ProductName));
             return true;
         }
 
@@ -714,7 +705,7 @@ namespace BuildSidekick.Forms
             {
                 return;
             }
-            string title = _licenceTitle ?? ProductTitle;
+            string title = _licenceTitle ?? FormUpdate.ProductName;
             if (ProjectOpen)
             {
                 title = String.Format(cTitleProjectFormat, ProjectDisplayName, Project.CheckDirty() ? cDirtyMark : String.Empty, title);

@@ -125,7 +125,10 @@ namespace BuildSidekick.Forms
             return item;
         }
 
-        private static string OneLine(string text)
+        /// <summary>
+        /// The text on one line, for a list row (also the Errors/Warnings pane's).
+        /// </summary>
+        internal static string OneLine(string text)
         {
             if (String.IsNullOrEmpty(text))
             {

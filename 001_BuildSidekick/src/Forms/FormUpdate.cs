@@ -137,7 +137,7 @@ namespace BuildSidekick.Forms
         }
 
         /// <summary>
-        /// The product name of AssemblyInfo, "BuildSidekick" when it names none (also FormAbout's).
+        /// The product name of AssemblyInfo, "BuildSidekick" when it names none (also the main window's and FormAbout's).
         /// </summary>
         internal static string ProductName
         {
