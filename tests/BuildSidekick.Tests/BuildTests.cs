@@ -234,17 +234,22 @@ namespace BuildSidekick.Tests
             FormMain form = ShowMain(path);
             try
             {
-                using (FormBuildOptions options = new FormBuildOptions(false))
+                Assert.Equal("Main", ((BaseElement)form.DiagramPane.Nodes[0].UserObject).Name);
+                using (new ModalAnswerer(DialogResult.OK, dialog =>
+                    {
+                        FormBuildOptions options = (FormBuildOptions)dialog;
+                        Assert.Empty(options.CheckedTargets);
+                        options.SetCheckedTargets("Top");
+                        Assert.Equal(new[] { "Top" }, options.CheckedTargets.ToArray());
+                        Assert.Equal(new[] { "Base", "Middle" }, options.DependentTargets.OrderBy(n => n).ToArray());
+                        Assert.True(options.Accept());
+                        return DialogResult.OK;
+                    }))
                 {
-                    options.Show(form);
-                    Pump(50);
-                    Assert.Empty(options.CheckedTargets);
-                    options.SetCheckedTargets("Top");
-                    Assert.Equal(new[] { "Top" }, options.CheckedTargets.ToArray());
-                    Assert.Equal(new[] { "Base", "Middle" }, options.DependentTargets.OrderBy(n => n).ToArray());
-                    Assert.True(options.Accept());
-                    Assert.Equal(DialogResult.OK, options.DialogResult);
+                    Assert.True(form.ShowBuildOptions());
                 }
+                // The diagram follows the targets chosen.
+                Assert.Equal("Base", ((BaseElement)form.DiagramPane.Nodes[0].UserObject).Name);
                 Assert.Equal(0, Target("Top").BuildOrder);
                 Assert.Equal(-1, Target("Main").BuildOrder);
                 Assert.Equal(new[] { "Top" }, Project.BuildConfiguration.FillBuildTargets().ToArray());

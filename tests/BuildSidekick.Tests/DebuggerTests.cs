@@ -222,6 +222,9 @@ namespace BuildSidekick.Tests
                 Assert.DoesNotContain("Hello made by Prepare", form.ConsolePane.ConsoleText);
                 Assert.Null(form.DiagramPane.Current);
                 Assert.Contains("stopped", form.DiagramPane.StatusText);
+                // What was running when it stopped is not marked as run.
+                Assert.Equal(ElementNode.DebugStatusT.Unknown, form.DiagramPane.FindNode(first).DebugStatus);
+                Assert.Equal(ElementNode.DebugStatusT.Unknown, form.DiagramPane.FindNode(Target("Main")).DebugStatus);
 
                 // The window is ready for the next run: Step from the start stops at the
                 // first target, Prepare (Mono runs a target's dependencies before it).

@@ -172,6 +172,11 @@ namespace BuildSidekick.Tests
                 Assert.Same(properties, form.ProjectTree.SelectedNode);
                 Assert.Equal(4, form.ItemListPane.Grid.Rows.Count);
                 Assert.Same(row, form.ItemListPane.Grid.Rows[3].Tag);
+
+                // The ordered tree has no categories: the project is selected instead.
+                form.SetTreeViewMode(ProjectTreeViewMode.Ordered);
+                Assert.Same(Project.ProjectElement, form.ProjectTree.SelectedElement);
+                Assert.True(form.ItemListPane.IsHidden);
             }
             finally
             {
@@ -236,9 +241,12 @@ namespace BuildSidekick.Tests
                 Assert.Equal(new BaseElement[] { added, first }, group.Children);
                 Assert.Same(added, grid.Rows[0].Tag);
                 Assert.Equal(0, grid.CurrentCell.RowIndex);
-                Assert.True(Press(grid, Keys.Control | Keys.Down));
-                Pump();
+                // The Edit menu acts on the rows while the Item list holds the focus.
+                form.ItemListPane.Activate();
+                grid.Focus();
+                ClickEdit(form, "moveDownToolStripMenuItem");
                 Assert.Equal(new BaseElement[] { first, added }, group.Children);
+                Assert.Same(group, Project.ProjectElement.Children.OfType<ItemGroupElement>().Single());
                 Assert.Same(added, grid.Rows[1].Tag);
 
                 // A value the element refuses (an empty item type) stays as it was.
@@ -480,6 +488,17 @@ namespace BuildSidekick.Tests
                 }
                 GridItem name = AllGridItems(root).Single(i => i.PropertyDescriptor != null && i.PropertyDescriptor.Name == "Name");
 
+                // A name the property cannot take is refused before any search, and said in
+                // Project Output.
+                using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.OK))
+                {
+                    name.PropertyDescriptor.SetValue(grid.SelectedObject, "");
+                    Pump();
+                    Assert.Empty(answerer.Others);
+                }
+                Assert.Equal("Greeting", greeting.Name);
+                Assert.Contains(form.ProjectOutputPane.Messages, m => m.Element == greeting && m.Description.Contains("\"Name\""));
+
                 List<string[]> listed = new List<string[]>();
                 using (ModalAnswerer answerer = new ModalAnswerer(text => DialogResult.OK, dialog =>
                 {
@@ -513,6 +532,14 @@ namespace BuildSidekick.Tests
                 ActiproSoftware.SyntaxEditor.SyntaxEditor editor = All(form.RawXmlPane).OfType<ActiproSoftware.SyntaxEditor.SyntaxEditor>().First();
                 Assert.Contains("<Salutation>Hello</Salutation>", editor.Text);
                 Assert.Contains("p.proj*", form.Text);
+
+                // A comment typed in the Comments box is written when another node is selected.
+                TextBox comments = All(form.PropertiesPane).OfType<TextBox>().Single(t => t.Name == "textBoxComments");
+                comments.Text = "says hello";
+                comments.Modified = true;
+                Assert.True(form.SelectElement(Property("OutDir")));
+                Assert.Equal("says hello", greeting.CommentsString);
+                Assert.Equal("", comments.Text);
             }
             finally
             {
@@ -682,6 +709,10 @@ namespace BuildSidekick.Tests
                 Assert.NotNull(form.AddChild(build, ElementType.Task));
                 Assert.Same(message, form.DropElement(message, tree.FindNode(build)));
                 Assert.Same(message, build.Children.Last());
+
+                // A task onto a task of its target: it takes that task's place.
+                Assert.Same(message, form.DropElement(message, tree.FindNode(build.Children[0])));
+                Assert.Same(message, build.Children[0]);
             }
             finally
             {

@@ -261,6 +261,11 @@ namespace BuildSidekick.Tests
                 Assert.True(Project.Loaded);
                 Assert.Equal(path, Project.ProjectElement.MSBuildProjectFullPath);
                 Assert.Same(Project.ProjectElement, form.ProjectTree.Nodes[0].Element);
+
+                // Save As takes the build settings along to the new file.
+                string copy = Path.Combine(Path.GetDirectoryName(path), "copy2.proj");
+                Assert.True(form.SaveProjectAs(copy));
+                Assert.Equal(File.ReadAllText(path + "." + Environment.UserName), File.ReadAllText(copy + "." + Environment.UserName));
             }
             finally
             {
@@ -352,6 +357,12 @@ namespace BuildSidekick.Tests
 
                 Assert.True(PumpUntil(() => File.Exists(marker) && File.ReadAllText(marker).Length > 0));
                 Assert.Equal(path, File.ReadAllText(marker).Trim());
+
+                // With no project open there is no file to open.
+                Assert.True(form.SelectElement(Target("Build")));
+                Assert.True(form.CloseCurrentProject());
+                form.UpdateExternalEditorsMenu();
+                Assert.False(form.ToolsMenu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Open in Marker").Enabled);
             }
             finally
             {

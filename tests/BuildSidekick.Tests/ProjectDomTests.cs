@@ -342,6 +342,20 @@ namespace BuildSidekick.Tests
 		}
 
 		[Fact]
+		public void Validate_RefusesANameTheElementCannotTake()
+		{
+			LoadMainProject();
+			BaseElement source = Project.ProjectElement.Children[1].Children[0];
+			TargetElement build = TestEnvironment.Target("Build");
+
+			// A tag name must be an XML name; a target's Name attribute must not be empty.
+			Assert.False(source.Validate("Name", "1bad"));
+			Assert.True(source.Validate("Name", "Compile"));
+			Assert.False(build.Validate("Name", ""));
+			Assert.True(build.Validate("Name", "Build2"));
+		}
+
+		[Fact]
 		public void BuildConfiguration_RoundTripsPropertiesAndTargetOrder()
 		{
 			string folder = TestEnvironment.NewFolder();

@@ -8,7 +8,8 @@ namespace BuildSidekick.Controls
     /// <summary>
     /// A project tree node for one element. The caption is the element's short name, the tool tip
     /// its full name, the icon comes from ImageListProvider by element type and "imported", and the
-    /// state icon marks elements that carry a condition. The node follows ElementModified.
+    /// state icon marks elements that carry a condition. The node follows ElementModified and
+    /// passes ValidationFailed on to its tree.
     /// </summary>
     public class ElementTreeNode : TreeListNode
     {
@@ -47,10 +48,12 @@ namespace BuildSidekick.Controls
             {
                 _element.ElementModified -= _elementModified;
                 _element.ElementNameChanged -= _elementModified;
+                _element.ValidationFailed -= Element_ValidationFailed;
             }
             _element = element;
             _element.ElementModified += _elementModified;
             _element.ElementNameChanged += _elementModified;
+            _element.ValidationFailed += Element_ValidationFailed;
             UpdateCaption();
         }
 
@@ -94,7 +97,17 @@ namespace BuildSidekick.Controls
         {
             _element.ElementModified -= _elementModified;
             _element.ElementNameChanged -= _elementModified;
+            _element.ValidationFailed -= Element_ValidationFailed;
             base.Detach();
+        }
+
+        private void Element_ValidationFailed(object sender, ValidationEventArgs e)
+        {
+            ProjectTreeView tree = ProjectTree;
+            if (tree != null)
+            {
+                tree.OnNodeValidationFailed(e);
+            }
         }
 
         private void Element_ElementModified(object sender, EventArgs e)

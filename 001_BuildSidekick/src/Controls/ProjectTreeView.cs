@@ -27,6 +27,11 @@ namespace BuildSidekick.Controls
         public event EventHandler<ElementEventArgs> ElementModified;
 
         /// <summary>
+        /// Raised when the element of a node refused a value, with the messages saying why.
+        /// </summary>
+        public event EventHandler<ValidationEventArgs> ValidationFailed;
+
+        /// <summary>
         /// Raised for a key before the tree acts on it (Mono's TreeView moves the selection on
         /// the arrow keys before it raises KeyDown); a handler that sets Handled keeps the key
         /// from the tree.
@@ -143,11 +148,8 @@ namespace BuildSidekick.Controls
                 root.Expand();
                 if (selectedKey != null)
                 {
-                    TreeListNode selected = FindNodeByKey(selectedKey);
-                    if (selected != null)
-                    {
-                        SelectedNode = selected;
-                    }
+                    // A node that is gone (a category in Ordered mode) leaves the project selected.
+                    SelectedNode = FindNodeByKey(selectedKey) ?? root;
                 }
             }
             finally
@@ -253,6 +255,14 @@ namespace BuildSidekick.Controls
                 }
             }
             base.OnKeyDown(e);
+        }
+
+        internal void OnNodeValidationFailed(ValidationEventArgs e)
+        {
+            if (ValidationFailed != null)
+            {
+                ValidationFailed(this, e);
+            }
         }
 
         internal void OnNodeElementModified(ElementTreeNode node)

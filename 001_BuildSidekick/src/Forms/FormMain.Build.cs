@@ -171,7 +171,7 @@ namespace BuildSidekick.Forms
             buildProjectToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.Shift | Keys.B;
             stopBuildToolStripMenuItem = new ToolStripMenuItem("&Stop", null, StopBuildToolStripMenuItem_Click);
             stopBuildToolStripMenuItem.Name = "stopBuildToolStripMenuItem";
-            stopBuildToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.Cancel;
+            stopBuildToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.Pause;
             stopBuildToolStripMenuItem.ShortcutKeyDisplayString = "Ctrl+Break";
             buildToolStripSeparator1 = new ToolStripSeparator();
             buildToolStripSeparator1.Name = "buildToolStripSeparator1";
@@ -271,8 +271,13 @@ namespace BuildSidekick.Forms
             }
             using (FormBuildOptions dialog = new FormBuildOptions(false))
             {
-                return dialog.ShowDialog(this) == DialogResult.OK;
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return false;
+                }
             }
+            _formDiagram.RebuildDiagram();
+            return true;
         }
 
         /// <summary>
@@ -303,6 +308,7 @@ namespace BuildSidekick.Forms
                         return false;
                     }
                 }
+                _formDiagram.RebuildDiagram();
             }
             if (!CheckBuildProperties())
             {

@@ -516,7 +516,11 @@ namespace BuildSidekick.Forms
             session.PausedElement = null;
             session.Callbacks.Detach();
 
-            FinishRunning(session);
+            // A stopped build finished none of what was still running (the paused element among it).
+            if (!session.Stopped)
+            {
+                FinishRunning(session);
+            }
             _formDiagram.SetCurrent(null);
             _formWatch.ClearWatches();
             _formAutos.ClearWatches();

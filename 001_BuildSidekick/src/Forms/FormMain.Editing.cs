@@ -327,7 +327,7 @@ namespace BuildSidekick.Forms
         /// </summary>
         private List<BaseElement> GetCommandElements(bool editMenu)
         {
-            if (editMenu && dockPanel.ActiveContent == _formItemList && !_formItemList.IsHidden)
+            if (editMenu && _formItemList.ContainsFocus && !_formItemList.IsHidden)
             {
                 List<BaseElement> rows = _formItemList.SelectedElements;
                 if (rows.Count > 0)
@@ -1360,7 +1360,7 @@ namespace BuildSidekick.Forms
                     return null;
                 }
             }
-            if (!target.IsAcceptElement(dragged))
+            if (target.ElementType != dragged.ElementType && !target.IsAcceptElement(dragged))
             {
                 return null;
             }

@@ -311,6 +311,7 @@ namespace BuildSidekick.Forms
             ProjectTree.BeforeSelect += ProjectTree_BeforeSelect;
             ProjectTree.AfterSelect += ProjectTree_AfterSelect;
             ProjectTree.ElementModified += ProjectTree_ElementModified;
+            ProjectTree.ValidationFailed += ProjectTree_ValidationFailed;
             _formProjectOutput.MessageActivated += FormProjectOutput_MessageActivated;
             _formProperties.JumpToElement += FormProperties_JumpToElement;
             _formRawXml.UpdateElement += FormRawXml_UpdateElement;
@@ -482,7 +483,7 @@ namespace BuildSidekick.Forms
 
             if (ProjectOpen)
             {
-                SaveRsp();
+                SaveRsp(false);
                 RaiseProjectClosing();
             }
 
@@ -835,7 +836,7 @@ namespace BuildSidekick.Forms
                 return false;
             }
 
-            SaveRsp();
+            SaveRsp(false);
             RaiseProjectClosing();
 
             _suppressSelectionEvents = true;
@@ -933,6 +934,7 @@ namespace BuildSidekick.Forms
             {
                 return false;
             }
+            string oldPath = ProjectPath;
             try
             {
                 Project.WriteProject(path);
@@ -943,7 +945,7 @@ namespace BuildSidekick.Forms
                 MessageBoxUtils.ShowErrorMessage(this, cMessageSaveFailed, e);
                 return false;
             }
-            SaveRsp();
+            SaveRsp(oldPath != ProjectPath);
             AddRecentProject(path);
             ProjectTree.Nodes[0].UpdateCaption();
             UpdateAfterProjectChange();
@@ -951,11 +953,12 @@ namespace BuildSidekick.Forms
         }
 
         /// <summary>
-        /// Writes the per-user build settings when they changed (only for a project with a file).
+        /// Writes the per-user build settings when they changed, or always for a new file (only
+        /// for a project with a file).
         /// </summary>
-        private void SaveRsp()
+        private void SaveRsp(bool newFile)
         {
-            if (ProjectPath == null || Project.BuildConfiguration == null || !Project.BuildConfiguration.HasChanged)
+            if (ProjectPath == null || Project.BuildConfiguration == null || !(newFile || Project.BuildConfiguration.HasChanged))
             {
                 return;
             }
@@ -1209,6 +1212,12 @@ namespace BuildSidekick.Forms
             ShowPane(_formProjectOutput);
         }
 
+        private void ProjectTree_ValidationFailed(object sender, ValidationEventArgs e)
+        {
+            AddMessages(e.LogMessages);
+            ShowPane(_formProjectOutput);
+        }
+
         private void FormProperties_JumpToElement(object sender, JumpToElementEventArgs e)
         {
             BaseElement target = FindElement(e.Name, e.ElementType);
@@ -1298,7 +1307,7 @@ namespace BuildSidekick.Forms
         /// </summary>
         internal string GetFileForExternalEditor()
         {
-            BaseElement element = ProjectTree.SelectedElement;
+            BaseElement element = ProjectOpen ? ProjectTree.SelectedElement : null;
             if (element != null && element.Project != null && !String.IsNullOrEmpty(element.Project.MSBuildProjectFullPath))
             {
                 return element.Project.MSBuildProjectFullPath;

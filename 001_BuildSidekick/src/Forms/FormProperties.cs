@@ -221,6 +221,12 @@ namespace BuildSidekick.Forms
 		{
 			set 
 			{ 
+				// Mono raises no Leave when the focus goes to another pane: a comment typed in the
+				// box is written before the box shows another element.
+				if (textBoxComments.Modified)
+				{
+					ModifyComments();
+				}
 				_element = value;
 				// A null value clears the grid but leaves the comment box, the condition buttons
 				// and the jump list as they were.
@@ -231,6 +237,7 @@ namespace BuildSidekick.Forms
 					SubscribeToEvents(_element);
 
 					textBoxComments.Text = _element.CommentsString;
+					textBoxComments.Modified = false;
 					// Imported elements are shown but cannot be edited.
 					textBoxComments.ReadOnly = _element.IsReadOnly || _element.Imported;
 

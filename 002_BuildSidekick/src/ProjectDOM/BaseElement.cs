@@ -45,6 +45,7 @@ namespace BuildSidekick.ProjectDOM
 		private const string cMissingAttributeFormat = "The required attribute \"{0}\" is missing.";
 		private const string cTextNotAllowed = "Text is not allowed in this element.";
 		private const string cInvalidValueFormat = "The value of \"{0}\" is not valid.";
+		private const string cName = "Name";
 		#endregion
 
 		#region Fields
@@ -1010,10 +1011,15 @@ namespace BuildSidekick.ProjectDOM
 
 		/// <summary>
 		/// Vets a value typed in the property grid before it is written; false cancels the edit.
-		/// The base checks conditions.
+		/// The base checks conditions and names.
 		/// </summary>
 		public virtual bool Validate(string propertyName, string propertyValue)
 		{
+			if (propertyName == cName && !IsValidName(propertyValue))
+			{
+				NotifyTypeValidationFailed(new List<LogMessage>(), propertyName);
+				return false;
+			}
 			if (propertyName == cCondition)
 			{
 				string message = String.Empty;
@@ -1024,6 +1030,24 @@ namespace BuildSidekick.ProjectDOM
 				}
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// A name the element can take: not empty, and an XML name where it is the element's tag.
+		/// </summary>
+		private bool IsValidName(string name)
+		{
+			switch (ElementType)
+			{
+				case ElementType.Property:
+				case ElementType.Item:
+				case ElementType.ItemMetadata:
+					return XmlReader.IsName(name);
+				case ElementType.Target:
+					return !String.IsNullOrEmpty(name);
+				default:
+					return true;
+			}
 		}
 
 		/// <summary>
