@@ -6,7 +6,6 @@
 //   [address]  the endpoint address, by default http://127.0.0.1:8731/ContentService (the address of
 //              the client endpoint in 001_BuildSidekick/app.config).
 // GetContent answers with the primary document of the requested id; an id with no file is a fault.
-// GetNavigationPaths answers with the path root -> target when both documents exist.
 // It prints one line when it listens and runs until it is killed.
 using System;
 using System.IO;
@@ -114,41 +113,6 @@ namespace MtpsServer
             response.version = r.version;
             response.primaryDocuments = primaries.ToArray();
             return new GetContentResponse1(response);
-        }
-
-        public GetNavigationPathsResponse1 GetNavigationPaths(GetNavigationPathsRequest1 request)
-        {
-            getNavigationPathsRequest r = request == null ? null : request.getNavigationPathsRequest;
-            if (r == null || r.target == null || String.IsNullOrEmpty(r.target.contentIdentifier))
-                throw Fault("GetNavigationPaths", "The request names no target.");
-            Log("GetNavigationPaths " + (r.root == null ? "" : r.root.contentIdentifier) + " -> " + r.target.contentIdentifier);
-
-            List<navigationPathNode> nodes = new List<navigationPathNode>();
-            if (r.root != null && !String.IsNullOrEmpty(r.root.contentIdentifier)
-                && String.Compare(r.root.contentIdentifier, r.target.contentIdentifier, StringComparison.OrdinalIgnoreCase) != 0)
-                nodes.Add(Node(r.root, ReadDocument("GetNavigationPaths", r.root.contentIdentifier)));
-            nodes.Add(Node(r.target, ReadDocument("GetNavigationPaths", r.target.contentIdentifier)));
-
-            getNavigationPathsResponse response = new getNavigationPathsResponse();
-            response.navigationPaths = new navigationPath[] { new navigationPath { navigationPathNodes = nodes.ToArray() } };
-            return new GetNavigationPathsResponse1(response);
-        }
-
-        private static navigationPathNode Node(navigationKey key, XmlElement document)
-        {
-            return new navigationPathNode { title = Title(document, key.contentIdentifier), navigationNodeKey = key };
-        }
-
-        /// <summary>The first title or h1 of the document, else the id.</summary>
-        private static string Title(XmlElement document, string id)
-        {
-            foreach (string name in new string[] { "title", "h1" })
-            {
-                XmlNode n = document.SelectSingleNode("descendant-or-self::*[local-name() = '" + name + "']");
-                if (n != null && n.InnerText.Trim().Length > 0)
-                    return n.InnerText.Trim();
-            }
-            return id;
         }
 
         /// <summary>
