@@ -1,4 +1,4 @@
-// Stand-in for the commercial Actipro SyntaxEditor control: the document (read-only flag, offsets, insertion, undo, outlining).
+// Stand-in for the commercial Actipro SyntaxEditor control: the document (read-only flag, offsets, undo, outlining).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -42,15 +42,6 @@ namespace ActiproSoftware.SyntaxEditor
         /// <summary>No syntax colouring in the stand-in: the definition is not read.</summary>
         public void LoadLanguageFromXml(Stream stream, int options)
         {
-        }
-
-        /// <summary>Inserts text at a 0-based document offset; the caret keeps its place in the text.</summary>
-        public void InsertText(DocumentModificationType type, int offset, string text)
-        {
-            if (Editor != null)
-            {
-                Editor.InsertAt(offset, text);
-            }
         }
 
         /// <summary>Turns a 0-based line and character into a 0-based document offset. Lines end at '\n'.</summary>

@@ -118,10 +118,16 @@ namespace ActiproSoftware.SyntaxEditor
         }
 
         /// <summary>Kept for the callers; a read-only document is shown the way the text box shows read-only text.</summary>
-        public bool UseDisabledRenderingForReadOnlyMode { get; set; }
+        public bool UseDisabledRenderingForReadOnlyMode
+        {
+            set { }
+        }
 
         /// <summary>Kept for the callers; the stand-in has no line-number margin.</summary>
-        public bool LineNumberMarginVisible { get; set; }
+        public bool LineNumberMarginVisible
+        {
+            set { }
+        }
 
         /// <summary>No folding in the stand-in.</summary>
         public void RefreshOutlining()
@@ -205,18 +211,6 @@ namespace ActiproSoftware.SyntaxEditor
                 RaiseDocumentTextChanged();
             }
             return true;
-        }
-
-        /// <summary>Inserts text at an offset without moving the caret relative to the text around it.</summary>
-        internal void InsertAt(int offset, string text)
-        {
-            offset = Clamp(offset, 0, _textBox.TextLength);
-            int caret = CaretOffset;
-            int oldLength = _textBox.TextLength;
-            if (Replace(offset, 0, text))
-            {
-                CaretOffset = caret >= offset ? caret + (_textBox.TextLength - oldLength) : caret;
-            }
         }
 
         /// <summary>Undoes one step (no new step is recorded) and raises DocumentTextChanged.</summary>
@@ -439,14 +433,12 @@ namespace ActiproSoftware.SyntaxEditor
         /// <summary>Setting it empties the selection and puts the caret there.</summary>
         public int StartOffset
         {
-            get { return _editor.TextBox.SelectionStart; }
             set { _editor.CaretOffset = value; }
         }
 
         /// <summary>Setting it selects from the current start to this offset, and scrolls it into view.</summary>
         public int EndOffset
         {
-            get { return _editor.TextBox.SelectionStart + _editor.TextBox.SelectionLength; }
             set
             {
                 TextBox textBox = _editor.TextBox;

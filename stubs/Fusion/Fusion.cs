@@ -20,8 +20,8 @@ namespace Microsoft.Win32
 
         /// <summary>
         /// Adds to <paramref name="alAssems"/> the display name of every assembly in the cache chosen
-        /// by <paramref name="nFlag"/> (only the GAC, 0x2, exists here). A non-empty
-        /// <paramref name="name"/> keeps only the assemblies of that simple name (case-insensitive).
+        /// by <paramref name="nFlag"/> (only the GAC, 0x2, exists here). GacBrowser passes no
+        /// <paramref name="name"/> (null); only the framework's own type reads it.
         /// </summary>
         public static void ReadCache(ArrayList alAssems, string name, uint nFlag)
         {
@@ -53,10 +53,6 @@ namespace Microsoft.Win32
                 foreach (string assemblyFolder in GetSortedSubfolders(gac))
                 {
                     string simpleName = Path.GetFileName(assemblyFolder);
-                    if (!String.IsNullOrEmpty(name) && !String.Equals(simpleName, name, StringComparison.OrdinalIgnoreCase))
-                    {
-                        continue;
-                    }
                     foreach (string versionFolder in GetSortedSubfolders(assemblyFolder))
                     {
                         string displayName = GetDisplayName(simpleName, versionFolder);

@@ -105,7 +105,7 @@ namespace Northwoods.Go
     }
 
     /// <summary>A view's selection: at most one top-level object, the <see cref="Primary"/>.</summary>
-    public class GoSelection : IEnumerable<GoObject>
+    public class GoSelection
     {
         private readonly GoView _view;
         private GoObject _primary;
@@ -121,16 +121,6 @@ namespace Northwoods.Go
             get { return _primary; }
         }
 
-        public int Count
-        {
-            get { return _primary == null ? 0 : 1; }
-        }
-
-        public bool Contains(GoObject obj)
-        {
-            return obj != null && obj == _primary;
-        }
-
         /// <summary>Makes <paramref name="obj"/> (an object of the view's document, or null) the selection.</summary>
         public void Select(GoObject obj)
         {
@@ -144,16 +134,6 @@ namespace Northwoods.Go
         public void Clear()
         {
             Select(null);
-        }
-
-        public IEnumerator<GoObject> GetEnumerator()
-        {
-            if (_primary != null) yield return _primary;
-        }
-
-        IEnumerator IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 }

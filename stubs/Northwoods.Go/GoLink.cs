@@ -13,42 +13,26 @@ namespace Northwoods.Go
     {
         private const float ArrowLength = 8;
         private const float ArrowHalfWidth = 4;
-        private GoObject _from;
-        private GoObject _to;
-        private Pen _pen = Pens.Black;
+        private readonly GoObject _from;
+        private readonly GoObject _to;
+        private readonly Pen _pen;
 
-        public GoLink()
-        {
-        }
-
-        public GoLink(GoObject fromNode, GoObject toNode)
+        /// <summary>A link drawn with <paramref name="pen"/>; the arrow head is filled in its colour.</summary>
+        public GoLink(GoObject fromNode, GoObject toNode, Pen pen)
         {
             _from = fromNode;
             _to = toNode;
-        }
-
-        public GoLink(GoObject fromNode, GoObject toNode, Pen pen) : this(fromNode, toNode)
-        {
             _pen = pen;
         }
 
         public GoObject FromNode
         {
             get { return _from; }
-            set { _from = value; InvalidateViews(); }
         }
 
         public GoObject ToNode
         {
             get { return _to; }
-            set { _to = value; InvalidateViews(); }
-        }
-
-        /// <summary>The line's pen; the arrow head is filled in its colour. Default black, one pixel.</summary>
-        public Pen Pen
-        {
-            get { return _pen; }
-            set { _pen = value; InvalidateViews(); }
         }
 
         public override RectangleF Bounds

@@ -96,23 +96,17 @@ namespace Northwoods.Go
         }
     }
 
-    /// <summary>Data of the GoView object events: the object, the mouse button and where it was clicked.</summary>
+    /// <summary>Data of the GoView object events: the object and the mouse button.</summary>
     public class GoObjectEventArgs : EventArgs
     {
-        public GoObjectEventArgs(GoObject obj, MouseButtons buttons, PointF docPoint, Point viewPoint)
+        public GoObjectEventArgs(GoObject obj, MouseButtons buttons)
         {
             GoObject = obj;
             Buttons = buttons;
-            DocPoint = docPoint;
-            ViewPoint = viewPoint;
         }
 
         /// <summary>The top-level object under the mouse.</summary>
         public GoObject GoObject { get; private set; }
         public MouseButtons Buttons { get; private set; }
-        /// <summary>The mouse position in document coordinates.</summary>
-        public PointF DocPoint { get; private set; }
-        /// <summary>The mouse position in the view's client coordinates.</summary>
-        public Point ViewPoint { get; private set; }
     }
 }

@@ -38,13 +38,6 @@ namespace Northwoods.Go
             set { _shadowed = value; InvalidateViews(); }
         }
 
-        /// <summary>The size; a node's background is sized to the node.</summary>
-        public SizeF Size
-        {
-            get { return _size; }
-            set { _size = value; InvalidateViews(); }
-        }
-
         public override RectangleF Bounds
         {
             get { return new RectangleF(Position, _size); }
@@ -80,14 +73,8 @@ namespace Northwoods.Go
     /// <summary>A rectangle with rounded corners.</summary>
     public class GoRoundedRectangle : GoShape
     {
-        private SizeF _corner = new SizeF(6, 6);
-
         /// <summary>The horizontal and vertical radius of the corners (clamped to half the size).</summary>
-        public SizeF Corner
-        {
-            get { return _corner; }
-            set { _corner = value; InvalidateViews(); }
-        }
+        private readonly SizeF _corner = new SizeF(6, 6);
 
         protected override GraphicsPath CreatePath(RectangleF r)
         {

@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace Northwoods.Go
 {
     /// <summary>
-    /// Text drawn at <see cref="GoObject.Position"/>. Its size is measured with <see cref="Font"/>, or when that is
-    /// null with the font of the first view showing its document (<see cref="Control.DefaultFont"/> if none).
+    /// Black text drawn at <see cref="GoObject.Position"/>. Its size is measured with the font of the first view
+    /// showing its document (<see cref="Control.DefaultFont"/> if none).
     /// </summary>
     public class GoText : GoObject
     {
@@ -25,8 +25,6 @@ namespace Northwoods.Go
         private string _text = string.Empty;
         private bool _multiline;
         private bool _italic;
-        private Font _font;
-        private Color _textColor = Color.Black;
 
         private Font _styledBase;
         private Font _styledFont;
@@ -53,19 +51,6 @@ namespace Northwoods.Go
             set { _italic = value; InvalidateViews(); }
         }
 
-        /// <summary>The font; null (the default) uses the view's font.</summary>
-        public Font Font
-        {
-            get { return _font; }
-            set { _font = value; InvalidateViews(); }
-        }
-
-        public Color TextColor
-        {
-            get { return _textColor; }
-            set { _textColor = value; InvalidateViews(); }
-        }
-
         public override RectangleF Bounds
         {
             get { return new RectangleF(Position, MeasureSize()); }
@@ -75,10 +60,7 @@ namespace Northwoods.Go
         {
             string text = DisplayText;
             if (text.Length == 0) return;
-            using (var brush = new SolidBrush(_textColor))
-            {
-                g.DrawString(text, EffectiveFont, brush, Position, _multiline ? s_multiLine : s_singleLine);
-            }
+            g.DrawString(text, EffectiveFont, Brushes.Black, Position, _multiline ? s_multiLine : s_singleLine);
         }
 
         /// <summary>The size of the text as drawn, rounded up to whole pixels.</summary>
@@ -109,13 +91,9 @@ namespace Northwoods.Go
         {
             get
             {
-                Font font = _font;
-                if (font == null)
-                {
-                    GoDocument document = Document;
-                    GoView view = document != null ? document.FirstView : null;
-                    font = view != null ? view.Font : Control.DefaultFont;
-                }
+                GoDocument document = Document;
+                GoView view = document != null ? document.FirstView : null;
+                Font font = view != null ? view.Font : Control.DefaultFont;
                 if (!_italic || font.Italic) return font;
                 if (_styledFont == null || !Equals(_styledBase, font))
                 {

@@ -5,15 +5,15 @@ namespace Northwoods.Go
 {
     /// <summary>
     /// A node made of a <see cref="Label"/> and an optional <see cref="Background"/>. Its <see cref="Bounds"/> start at
-    /// <see cref="GoObject.Position"/> and are the label's measured size plus <see cref="TopLeftMargin"/> and
-    /// <see cref="BottomRightMargin"/>; the label sits inside the margins and the background fills the bounds.
+    /// <see cref="GoObject.Position"/> and are the label's measured size plus <see cref="TopLeftMargin"/> and a
+    /// bottom-right margin of 4, 2; the label sits inside the margins and the background fills the bounds.
     /// </summary>
     public class GoTextNode : GoObject
     {
         private readonly GoText _label;
         private GoObject _background;
         private SizeF _topLeftMargin = new SizeF(4, 2);
-        private SizeF _bottomRightMargin = new SizeF(4, 2);
+        private readonly SizeF _bottomRightMargin = new SizeF(4, 2);
 
         public GoTextNode()
         {
@@ -55,13 +55,6 @@ namespace Northwoods.Go
         {
             get { return _topLeftMargin; }
             set { _topLeftMargin = value; InvalidateViews(); }
-        }
-
-        /// <summary>Space between the label and the node's bottom-right corner. Default 4, 2.</summary>
-        public SizeF BottomRightMargin
-        {
-            get { return _bottomRightMargin; }
-            set { _bottomRightMargin = value; InvalidateViews(); }
         }
 
         public override RectangleF Bounds
