@@ -11,8 +11,8 @@ namespace Northwoods.Go
     /// </summary>
     public class GoLink : GoObject
     {
-        private const float ArrowLength = 8;
-        private const float ArrowHalfWidth = 4;
+        private const float cArrowLength = 8;
+        private const float cArrowHalfWidth = 4;
         private readonly GoObject _from;
         private readonly GoObject _to;
         private readonly Pen _pen;
@@ -42,7 +42,7 @@ namespace Northwoods.Go
                 PointF a, b;
                 if (!TryGetEnds(out a, out b)) return RectangleF.Empty;
                 var r = RectangleF.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
-                float grow = ArrowHalfWidth + PenWidth;
+                float grow = cArrowHalfWidth + PenWidth;
                 r.Inflate(grow, grow);
                 return r;
             }
@@ -55,10 +55,10 @@ namespace Northwoods.Go
             float dx = b.X - a.X, dy = b.Y - a.Y;
             float length = (float)Math.Sqrt(dx * dx + dy * dy);
             float ux = dx / length, uy = dy / length;
-            float head = Math.Min(ArrowLength + PenWidth, length);
+            float head = Math.Min(cArrowLength + PenWidth, length);
             var baseOfHead = new PointF(b.X - ux * head, b.Y - uy * head);
             g.DrawLine(_pen, a, baseOfHead);
-            float half = ArrowHalfWidth + PenWidth / 2;
+            float half = cArrowHalfWidth + PenWidth / 2;
             var arrow = new[]
             {
                 b,

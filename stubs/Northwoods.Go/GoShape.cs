@@ -9,7 +9,7 @@ namespace Northwoods.Go
     public abstract class GoShape : GoObject
     {
         /// <summary>How far the shadow is offset to the right and down, in pixels.</summary>
-        public const float ShadowOffset = 4;
+        internal const float cShadowOffset = 4;
         private static readonly Brush s_shadowBrush = new SolidBrush(Color.FromArgb(90, Color.Black));
 
         private Pen _pen = Pens.Black;
@@ -50,7 +50,7 @@ namespace Northwoods.Go
             if (_shadowed)
             {
                 RectangleF shadow = r;
-                shadow.Offset(ShadowOffset, ShadowOffset);
+                shadow.Offset(cShadowOffset, cShadowOffset);
                 using (GraphicsPath path = CreatePath(shadow)) g.FillPath(s_shadowBrush, path);
             }
             using (GraphicsPath path = CreatePath(r))
