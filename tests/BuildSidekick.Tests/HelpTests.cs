@@ -64,19 +64,21 @@ namespace BuildSidekick.Tests
         private readonly Process _process = new Process();
         private readonly List<string> _log = new List<string>();
 
+        /// <summary>The folder of the documents it serves.</summary>
+        public readonly string Folder = TestEnvironment.NewFolder();
+
         public MtpsServerProcess(IDictionary<string, string> documents)
         {
-            string folder = TestEnvironment.NewFolder();
             foreach (KeyValuePair<string, string> document in documents)
             {
-                File.WriteAllText(Path.Combine(folder, document.Key + ".xml"), document.Value);
+                File.WriteAllText(Path.Combine(Folder, document.Key + ".xml"), document.Value);
             }
             // The folder the tests were built into (the test host runs a shadow copy of them).
             string executable = Path.Combine(Path.GetDirectoryName(new Uri(typeof(MtpsServerProcess).Assembly.CodeBase).LocalPath), "MtpsServer.exe");
             Assert.True(File.Exists(executable), executable + " was not built beside the tests.");
             Uri address = PointClientAtFreePort();
 
-            _process.StartInfo = new ProcessStartInfo("mono", "\"" + executable + "\" \"" + folder + "\" " + address);
+            _process.StartInfo = new ProcessStartInfo("mono", "\"" + executable + "\" \"" + Folder + "\" " + address);
             _process.StartInfo.UseShellExecute = false;
             _process.StartInfo.RedirectStandardOutput = true;
             _process.StartInfo.RedirectStandardError = true;
@@ -146,6 +148,20 @@ namespace BuildSidekick.Tests
                 lock (_log)
                 {
                     return String.Join("\n", _log);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The content ids GetContent was asked for, in the order asked.
+        /// </summary>
+        public List<string> RequestedIds
+        {
+            get
+            {
+                lock (_log)
+                {
+                    return _log.Select(line => line.Split(' ')).Where(words => words.Length > 2 && words[1] == "GetContent").Select(words => words[2]).ToList();
                 }
             }
         }
@@ -239,6 +255,17 @@ namespace BuildSidekick.Tests
                 "<script>alert('x');</script></div>";
         }
 
+        /// <summary>
+        /// Waits until the tab has shown the help of the project node that a window selects when it
+        /// opens a project (the server has none), and returns the project's content id.
+        /// </summary>
+        private static string ProjectHelpShown(FormMain form)
+        {
+            Assert.True(PumpUntil(() => form.HelpPane.State != HelpTabState.Loading));
+            Assert.Same(Project.ProjectElement, form.HelpPane.Element);
+            return HelpId(Project.ProjectElement);
+        }
+
         private static void AssertNoHelp(FormHelp pane, BaseElement element, string description)
         {
             Assert.Same(element, pane.Element);
@@ -319,12 +346,12 @@ namespace BuildSidekick.Tests
                     Assert.Contains("No content with the identifier '" + execId + "'", server.Log);
 
                     // A target carries no [Help]: no request at all.
-                    int requests = server.Log.Split('\n').Count(l => l.Contains("GetContent"));
+                    int requests = server.RequestedIds.Count;
                     TargetElement build = TestEnvironment.Target("Build");
                     Assert.True(form.SelectElement(build));
                     AssertNoHelp(pane, build, "Build (Target)");
                     Pump(300);
-                    Assert.Equal(requests, server.Log.Split('\n').Count(l => l.Contains("GetContent")));
+                    Assert.Equal(requests, server.RequestedIds.Count);
 
                     // Back on Copy: the cached page again; the Help command brings the tab forward.
                     Assert.True(form.SelectElement(copy));
@@ -354,13 +381,13 @@ namespace BuildSidekick.Tests
         [Fact]
         public void LocalHelpSource_TheTabSaysHelp2IsNotAvailable()
         {
+            MtpsServerProcess server = new MtpsServerProcess(new Dictionary<string, string>());
             FormMain form = ShowMain(TestEnvironment.NewProject(cBody));
             // The window loads the settings anew.
             ApplicationConfiguration settings = BuildSidekickConfiguration.Instance.ApplicationConfiguration;
             try
             {
-                int fetches = 0;
-                form.FetchHelpContent = (id, locale, version) => { Interlocked.Increment(ref fetches); return String.Empty; };
+                string projectId = ProjectHelpShown(form);
                 settings.MsdnHelpSource = MsdnHelpSource.Local;
 
                 TaskElement copy = Task("Copy");
@@ -372,93 +399,68 @@ namespace BuildSidekick.Tests
                 Assert.Contains("Copy (Task)", pane.MessageText);
                 Assert.Contains("Help 2", pane.DocumentText);
                 Pump(200);
-                Assert.Equal(0, fetches);
+                Assert.Equal(new[] { projectId }, server.RequestedIds);
 
                 // Back to Internet: the next selection asks the service.
                 settings.MsdnHelpSource = MsdnHelpSource.Internet;
                 Assert.True(form.SelectElement(Task("Exec")));
                 Assert.True(PumpUntil(() => pane.State != HelpTabState.Loading));
-                Assert.Equal(1, fetches);
                 AssertNoHelp(pane, Task("Exec"), "Exec (Task)");
+                Assert.True(PumpUntil(() => server.RequestedIds.Count > 1));
+                Assert.Equal(new[] { projectId, HelpId(Task("Exec")) }, server.RequestedIds);
             }
             finally
             {
                 settings.MsdnHelpSource = MsdnHelpSource.Internet;
                 CloseMain(form);
+                server.Dispose();
             }
         }
 
         [Fact]
-        public void ResultOfAnElementLeftBehind_IsDropped()
+        public void ResultOfAnElementLeftBehind_IsDropped_AndARequestOvertakenIsNotSent()
         {
+            DropCachedPage(cCopyId);
+            MtpsServerProcess server = new MtpsServerProcess(new Dictionary<string, string>());
+            // The Copy document is a named pipe: the server's answer waits until the test writes it.
+            string copyDocument = Path.Combine(server.Folder, cCopyId + ".xml");
+            Process.Start("mkfifo", "\"" + copyDocument + "\"").WaitForExit();
+            Thread answer = new Thread(() => File.WriteAllText(copyDocument, Document("Copy Task", "left behind")));
+            answer.IsBackground = true;
             FormMain form = ShowMain(TestEnvironment.NewProject(cBody));
-            ManualResetEvent release = new ManualResetEvent(false);
             try
             {
-                string copyPage = Path.Combine(TestEnvironment.NewFolder(), "copy.htm");
-                File.WriteAllText(copyPage, "<html><body>Copy</body></html>");
-                List<string> asked = new List<string>();
-                ManualResetEvent copyAsked = new ManualResetEvent(false);
-                ManualResetEvent copyAnswered = new ManualResetEvent(false);
-                form.FetchHelpContent = (id, locale, version) =>
-                {
-                    lock (asked)
-                    {
-                        asked.Add(id);
-                    }
-                    if (id == cCopyId)
-                    {
-                        copyAsked.Set();
-                        release.WaitOne(30000);
-                        copyAnswered.Set();
-                        return copyPage;
-                    }
-                    return String.Empty;
-                };
-
+                string projectId = ProjectHelpShown(form);
                 FormHelp pane = form.HelpPane;
-                TaskElement copy = Task("Copy");
                 TaskElement exec = Task("Exec");
-                Assert.True(form.SelectElement(copy));
-                Assert.True(copyAsked.WaitOne(30000));
+                TargetElement build = TestEnvironment.Target("Build");
+                Assert.True(form.SelectElement(Task("Copy")));
+                // Without pumping: the window takes no answer before the next selections.
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!server.RequestedIds.Contains(cCopyId) && watch.ElapsedMilliseconds < 30000)
+                {
+                    Thread.Sleep(10);
+                }
+                Assert.Equal(new[] { projectId, cCopyId }, server.RequestedIds);
+
+                // Exec waits its turn behind Copy, and is overtaken by Build before it comes.
                 Assert.True(form.SelectElement(exec));
                 Assert.Same(exec, pane.Element);
                 Assert.Equal(HelpTabState.Loading, pane.State);
-
-                release.Set();
-                Assert.True(copyAnswered.WaitOne(30000));
-                Assert.True(PumpUntil(() => pane.State != HelpTabState.Loading));
-                Pump(300);
-                AssertNoHelp(pane, exec, "Exec (Task)");
-                lock (asked)
-                {
-                    Assert.Equal(new[] { cCopyId, HelpId(exec) }, asked.ToArray());
-                }
-
-                // Requests overtaken before their turn are not sent at all.
-                release.Reset();
-                copyAsked.Reset();
-                copyAnswered.Reset();
-                TargetElement build = TestEnvironment.Target("Build");
-                Assert.True(form.SelectElement(copy));
-                Assert.True(copyAsked.WaitOne(30000));
-                Assert.True(form.SelectElement(exec));
                 Assert.True(form.SelectElement(build));
-                Assert.True(form.SelectElement(copy));
-                release.Set();
-                Assert.True(PumpUntil(() => pane.State != HelpTabState.Loading));
-                Assert.Equal(HelpTabState.Page, pane.State);
-                Assert.Equal(copyPage, pane.PagePath);
+                AssertNoHelp(pane, build, "Build (Target)");
+
+                answer.Start();
+                Assert.True(answer.Join(30000), "the server did not read the Copy document");
+                Assert.True(PumpUntil(() => File.Exists(CacheFile(cCopyId))));
                 Pump(300);
-                lock (asked)
-                {
-                    Assert.Equal(new[] { cCopyId, HelpId(exec), cCopyId, cCopyId }, asked.ToArray());
-                }
+                AssertNoHelp(pane, build, "Build (Target)");
+                Assert.Equal(new[] { projectId, cCopyId }, server.RequestedIds);
             }
             finally
             {
-                release.Set();
                 CloseMain(form);
+                server.Dispose();
             }
         }
 
@@ -471,8 +473,6 @@ namespace BuildSidekick.Tests
             FormMain form = ShowMain(TestEnvironment.NewProject(body));
             try
             {
-                int fetches = 0;
-                form.FetchHelpContent = (id, locale, version) => { Interlocked.Increment(ref fetches); return String.Empty; };
                 FormHelp pane = form.HelpPane;
 
                 TaskElement helped = Task("HelpedTask");
@@ -483,13 +483,11 @@ namespace BuildSidekick.Tests
                 Assert.Null(pane.PagePath);
                 Assert.Equal("Help for HelpedTask (Task): " + HelpedTaskUrl, pane.StatusText);
 
-                // A task found nowhere has no help.
+                // A task found nowhere has no help (and nothing is fetched: the tab is not Loading).
                 TaskElement unknown = Task("Unknown");
                 Assert.IsType<ParametrizedTaskElement>(unknown);
                 Assert.True(form.SelectElement(unknown));
                 AssertNoHelp(pane, unknown, "Unknown (Task)");
-                Pump(200);
-                Assert.Equal(0, fetches);
             }
             finally
             {

@@ -171,6 +171,12 @@ namespace BuildSidekick.Tests
 			return form;
 		}
 
+		private static void ClickHelpCommand(FormMain form, string name)
+		{
+			ToolStripMenuItem help = (ToolStripMenuItem)form.MainMenuStrip.Items["helpToolStripMenuItem"];
+			help.DropDownItems[name].PerformClick();
+		}
+
 		#endregion
 
 		[Fact]
@@ -320,8 +326,7 @@ namespace BuildSidekick.Tests
 						return DialogResult.OK;
 					}))
 				{
-					ToolStripMenuItem help = (ToolStripMenuItem)main.MainMenuStrip.Items["helpToolStripMenuItem"];
-					help.DropDownItems["aboutToolStripMenuItem"].PerformClick();
+					ClickHelpCommand(main, "aboutToolStripMenuItem");
 				}
 			}
 			finally
@@ -344,12 +349,14 @@ namespace BuildSidekick.Tests
 			string file = Path.Combine(TestEnvironment.NewFolder(), "licence.xml");
 			File.WriteAllText(file, "<License><Data>" + data + "</Data><Signature>" + signature + "</Signature></License>");
 
-			FormMain form = new FormMain();
+			FormMain form = ShowMain(null);
 			try
 			{
-				using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.OK))
+				// Help > Register, its file dialog answered with the licence file.
+				using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.OK).OpenFiles(file))
 				{
-					Assert.True(form.RegisterLicense(file));
+					ClickHelpCommand(form, "registerToolStripMenuItem");
+					Assert.Equal(0, answerer.FilesLeft);
 					Assert.Contains("takes effect the next time", Assert.Single(answerer.Messages));
 				}
 				XmlDocument saved = new XmlDocument();
@@ -368,7 +375,7 @@ namespace BuildSidekick.Tests
 			}
 			finally
 			{
-				form.Dispose();
+				CloseMain(form);
 				XmlDocument empty = new XmlDocument();
 				empty.LoadXml("<License />");
 				BuildSidekickConfiguration.SaveLicenseFromXml(empty);

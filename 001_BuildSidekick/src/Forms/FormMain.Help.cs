@@ -58,15 +58,6 @@ namespace BuildSidekick.Forms
         /// </summary>
         private static readonly object _helpFetchLock = new object();
 
-        /// <summary>
-        /// Fetches a help page by content id, locale and version and returns the path of the cached
-        /// page, or "" (called on a worker thread). Tools.MtpsService unless a test puts another in.
-        /// </summary>
-        internal Func<string, string, string, string> FetchHelpContent = delegate(string id, string locale, string version)
-        {
-            return new Tools.MtpsService().GetContent(id, locale, version);
-        };
-
         #endregion
 
         #region Properties
@@ -172,7 +163,7 @@ namespace BuildSidekick.Forms
                 string path;
                 try
                 {
-                    path = FetchHelpContent(request.Id, cHelpLocale, request.Version);
+                    path = new Tools.MtpsService().GetContent(request.Id, cHelpLocale, request.Version);
                 }
                 catch (Exception e)
                 {

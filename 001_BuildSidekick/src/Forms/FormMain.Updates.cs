@@ -67,15 +67,6 @@ namespace BuildSidekick.Forms
             RegisterLicenseFile();
         }
 
-        /// <summary>
-        /// Register with the licence file already chosen (what the Register command does after its
-        /// file dialog).
-        /// </summary>
-        internal bool RegisterLicense(string fileName)
-        {
-            return RegisterLicenseFile(fileName);
-        }
-
         private void AboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             using (FormAbout formAbout = new FormAbout())
