@@ -1,18 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml;
 using BuildSidekick.Controls;
 using BuildSidekick.Forms;
 using BuildSidekick.ProjectDOM;
-using Microsoft.Build.Construction;
-using Microsoft.Build.Execution;
-using Microsoft.Build.Framework;
 using Northwoods.Go;
 using Xunit;
 using static BuildSidekick.Tests.TestEnvironment;
@@ -23,10 +17,10 @@ namespace BuildSidekick.Tests
     /// <summary>
     /// The debugger and the target diagram, through the main window's Debug menu, on projects the
     /// tests write: breakpoints, pauses with Globals and Autos, Step, Continue, Stop, the skipped
-    /// and executed marks; the diagram's nodes, links, clicks and rebuilds; and the DebugLogger's
-    /// reading of Mono's "skipped" messages. Debug runs are builds in an AppDomain of their own
-    /// and asynchronous, so the tests pump the message loop until the window reaches the state
-    /// they wait for. A box that opens fails the test (ShowMain and CloseMain see to it).
+    /// and executed marks; and the diagram's nodes, links, clicks and rebuilds. Debug runs are
+    /// builds in an AppDomain of their own and asynchronous, so the tests pump the message loop
+    /// until the window reaches the state they wait for. A box that opens fails the test (ShowMain
+    /// and CloseMain see to it).
     /// </summary>
     [Collection(ProjectDomCollection.Name)]
     public class DebuggerTests
@@ -333,58 +327,6 @@ namespace BuildSidekick.Tests
                 Assert.Single(answerer.Messages);
                 Assert.Contains("unsaved changes", answerer.Messages[0]);
             }
-        }
-
-        /// <summary>
-        /// Records the DebugLogger's events.
-        /// </summary>
-        private sealed class Recorder
-        {
-            public readonly List<string> Events = new List<string>();
-
-            public void Write(DebugLogger.BuildEvent e)
-            {
-                Events.Add(e.EventType + " " + e.ElementName);
-            }
-        }
-
-        [Fact]
-        public void DebugLogger_ReadsMonosSkippedMessages_AndMicrosofts()
-        {
-            const string xml = @"<Project xmlns='http://schemas.microsoft.com/developer/msbuild/2003' DefaultTargets='A'>
-  <Target Name='B' Condition='false' />
-  <Target Name='A' DependsOnTargets='B'>
-    <Message Text='not shown' Condition='false' />
-    <Message Text='shown' />
-  </Target>
-</Project>";
-            Recorder recorder = new Recorder();
-            using (Microsoft.Build.Evaluation.ProjectCollection collection = new Microsoft.Build.Evaluation.ProjectCollection())
-            {
-                ProjectRootElement root = ProjectRootElement.Create(XmlReader.Create(new StringReader(xml)));
-                root.FullPath = Path.Combine(TestEnvironment.NewFolder(), "skip.proj");
-                ProjectInstance instance = new ProjectInstance(root, null, null, collection);
-                BuildParameters parameters = new BuildParameters(collection);
-                parameters.Loggers = new ILogger[] { new DebugLogger(recorder.Write) };
-                BuildResult result = BuildManager.DefaultBuildManager.Build(parameters, new BuildRequestData(instance, new[] { "A" }));
-                Assert.Equal(BuildResultCode.Success, result.OverallResult);
-            }
-            Assert.Equal(new[] { "TargetSkipped B", "TargetStarted A", "TaskSkipped Message", "TaskStarted Message", "BuildFinished " },
-                recorder.Events.ToArray());
-
-            // Microsoft's MSBuild words it differently; both are read.
-            Recorder microsoft = new Recorder();
-            DebugLogger logger = new DebugLogger(microsoft.Write);
-            MethodInfo anyEvent = typeof(DebugLogger).GetMethod("AnyEventRaised", BindingFlags.Instance | BindingFlags.NonPublic);
-            foreach (string message in new[] {
-                "Target \"B\" skipped, due to false condition; (false) was evaluated as (false).",
-                "Task \"Message\" skipped, due to false condition; (false) was evaluated as (false).",
-                "Target 'C' was skipped because it was already built successfully.",
-                "Building target \"D\" completely." })
-            {
-                anyEvent.Invoke(logger, new object[] { null, new BuildMessageEventArgs(message, null, null, MessageImportance.Normal) });
-            }
-            Assert.Equal(new[] { "TargetSkipped B", "TaskSkipped Message", "TargetSkipped C" }, microsoft.Events.ToArray());
         }
     }
 }

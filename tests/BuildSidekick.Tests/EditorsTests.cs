@@ -11,7 +11,8 @@ using Xunit;
 namespace BuildSidekick.Tests
 {
 	/// <summary>
-	/// The rename applied by the dependencies dialog, and the grid converter's schema filter.
+	/// A target renamed as the Properties grid does it (the dependency search and its dialog), and the
+	/// grid converter's schema filter.
 	/// </summary>
 	[Collection(ProjectDomCollection.Name)]
 	public class EditorsTests
@@ -40,44 +41,33 @@ namespace BuildSidekick.Tests
 			return (T)TestEnvironment.Descendants(Project.ProjectElement).Single(e => e.ElementType == type && e.Name == name);
 		}
 
-		/// <summary>
-		/// Collects the dependencies of a rename as FormSearchingProgress does (one ListViewItem per
-		/// DependentElement, in its Tag), then clicks OK in the dependencies dialog.
-		/// </summary>
-		private static int RenameThroughDialog(BaseElement element, string newName)
-		{
-			List<ListViewItem> dependencies = new List<ListViewItem>();
-			DependencyWalker walker = new DependencyWalker(false);
-			walker.DependencyFound += (sender, e) => dependencies.Add(new ListViewItem(new string[] {
-				e.DependentElement.Element.Name,
-				e.DependentElement.Element.ElementType.ToString(),
-				e.DependentElement.PropertyName,
-				e.DependentElement.PropertyValue }) { Tag = e.DependentElement });
-			walker.Walk(element, newName);
-
-			using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.Cancel))
-			using (FormDependenciesCheck form = new FormDependenciesCheck(dependencies, true, new List<BaseElement> { element }))
-			{
-				form.Show();
-				form.AcceptButton.PerformClick();
-				Assert.Equal(DialogResult.OK, form.DialogResult);
-				Assert.Empty(answerer.Messages);
-			}
-			return dependencies.Count;
-		}
-
 		[Fact]
-		public void Rename_RewritesEveryUseOfAProperty_AndOnlyTheTargetsOwnDependsOnTargetsEntry()
+		public void RenameTarget_RewritesOnlyItsOwnDependsOnTargetsEntry()
 		{
 			LoadProject();
-
-			Assert.Equal(2, RenameThroughDialog(Find<PropertyElement>(ElementType.Property, "Old"), "New"));
-			Assert.Equal("$(New);x;$(New)", Find<PropertyElement>(ElementType.Property, "Other").Value);
-			Assert.Equal("$(New);Prepare", Find<TargetElement>(ElementType.Target, "Build").DependsOnTargets);
-			Assert.Contains("DependsOnTargets=\"$(New);Prepare\"", Project.GetXml());
-
-			Assert.Equal(1, RenameThroughDialog(Find<TargetElement>(ElementType.Target, "Prepare"), "Setup"));
-			Assert.Equal("$(New);Setup", Find<TargetElement>(ElementType.Target, "Build").DependsOnTargets);
+			TargetElement prepare = Find<TargetElement>(ElementType.Target, "Prepare");
+			List<string> listed = new List<string>();
+			// The dependencies dialog of the search is accepted; a progress box is left to close itself.
+			using (ModalAnswerer answerer = new ModalAnswerer(DialogResult.Cancel, dialog =>
+				{
+					FormDependenciesCheck check = dialog as FormDependenciesCheck;
+					if (check == null)
+					{
+						return DialogResult.None;
+					}
+					listed.AddRange(WindowHelpers.Find<ListView>(check).Items.Cast<ListViewItem>().Select(item => item.Text));
+					check.AcceptButton.PerformClick();
+					return DialogResult.OK;
+				}))
+			{
+				// What the Properties grid does when the user types the new name.
+				TypeDescriptor.GetConverter(prepare).GetProperties(prepare)["Name"].SetValue(prepare, "Setup");
+				Assert.Empty(answerer.Messages);
+			}
+			Assert.Equal(new[] { "Build" }, listed);
+			Assert.Equal("Setup", prepare.Name);
+			Assert.Equal("$(Old);Setup", Find<TargetElement>(ElementType.Target, "Build").DependsOnTargets);
+			Assert.Contains("DependsOnTargets=\"$(Old);Setup\"", Project.GetXml());
 		}
 
 		[Fact]

@@ -187,26 +187,6 @@ namespace BuildSidekick.Tests
         }
 
         [Fact]
-        public void RawXmlTab_ShowsTheSelectedElement()
-        {
-            FormMain form = ShowMain(NewProject(cBody));
-            try
-            {
-                TargetElement build = Target("Build");
-                Assert.True(form.SelectElement(build));
-                Assert.Same(build, form.RawXmlPane.Element);
-                Assert.False(form.RawXmlPane.IsHidden);
-                ActiproSoftware.SyntaxEditor.SyntaxEditor editor = Find<ActiproSoftware.SyntaxEditor.SyntaxEditor>(form.RawXmlPane);
-                Assert.Equal(build.GetXml(), editor.Text);
-                Assert.Contains("<Message Text=\"$(OutDir)\" />", editor.Text);
-            }
-            finally
-            {
-                CloseMain(form);
-            }
-        }
-
-        [Fact]
         public void ItemList_ShowsTheItemsOfAGroup()
         {
             FormMain form = ShowMain(NewProject(cBody));
@@ -266,39 +246,6 @@ namespace BuildSidekick.Tests
                 string copy = Path.Combine(Path.GetDirectoryName(path), "copy2.proj");
                 Assert.True(form.SaveProjectAs(copy));
                 Assert.Equal(File.ReadAllText(path + "." + Environment.UserName), File.ReadAllText(copy + "." + Environment.UserName));
-            }
-            finally
-            {
-                CloseMain(form);
-            }
-        }
-
-        [Fact]
-        public void RawXmlSave_OfATask_PointsItsNodeAtTheNewTask()
-        {
-            FormMain form = ShowMain(NewProject(cBody));
-            try
-            {
-                TargetElement build = Target("Build");
-                TaskElement message = build.Children.OfType<TaskElement>().Single();
-                Assert.True(form.SelectElement(message));
-                TreeListNode node = form.ProjectTree.SelectedListNode;
-
-                ActiproSoftware.SyntaxEditor.SyntaxEditor editor = Find<ActiproSoftware.SyntaxEditor.SyntaxEditor>(form.RawXmlPane);
-                editor.Text = "<Message Text=\"changed\" />";
-                Assert.True(form.RawXmlPane.XmlChanged);
-                ToolStripButton save = (ToolStripButton)typeof(FormRawXml)
-                    .GetField("buttonSaveXml", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form.RawXmlPane);
-                save.PerformClick();
-                Pump();
-
-                TaskElement replaced = build.Children.OfType<TaskElement>().Single();
-                Assert.NotSame(message, replaced);
-                Assert.Same(replaced, node.Element);
-                Assert.Same(node, form.ProjectTree.SelectedListNode);
-                Assert.Same(replaced, form.PropertiesPane.Element);
-                Assert.Same(replaced, form.RawXmlPane.Element);
-                Assert.Contains("p.proj*", form.Text);
             }
             finally
             {

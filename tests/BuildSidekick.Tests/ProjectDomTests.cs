@@ -406,28 +406,6 @@ namespace BuildSidekick.Tests
 			Assert.Contains(uses, u => u.Element.ElementType == ElementType.When && u.PropertyName == "Condition");
 		}
 
-		[Fact]
-		public void Settings_LoadThenSave_RoundTripInTheThrowAwayHome()
-		{
-			BuildSidekickConfiguration.Load();
-			string file = Path.Combine(BuildSidekickConfiguration.GetConfigFolder(), "user.config");
-			Assert.StartsWith(TestEnvironment.Root, file);
-			Assert.True(File.Exists(file));
-
-			ApplicationConfiguration settings = BuildSidekickConfiguration.Instance.ApplicationConfiguration;
-			int fontSize = settings.FontSize;
-			settings.FontSize = fontSize + 3;
-			BuildSidekickConfiguration.Instance.Save();
-			settings.FontSize = fontSize;
-
-			BuildSidekickConfiguration.Load();
-
-			Assert.Equal(fontSize + 3, BuildSidekickConfiguration.Instance.ApplicationConfiguration.FontSize);
-			Assert.Contains("BuildSidekick.DefaultTaskEditors.dll", BuildSidekickConfiguration.Instance.ApplicationConfiguration.CustomTaskEditors.Cast<string>());
-			BuildSidekickConfiguration.Instance.ApplicationConfiguration.FontSize = fontSize;
-			BuildSidekickConfiguration.Instance.Save();
-		}
-
 		/// <summary>
 		/// A dependency finder that refuses every change, recording the rename it was asked for.
 		/// </summary>

@@ -15,7 +15,7 @@ namespace BuildSidekick.Tests
 {
 	/// <summary>
 	/// The raw XML pane (FormRawXml over the SyntaxEditor stand-in), its find box and completion,
-	/// and completion in a DataGridViewIntelliSense cell, each on an element of a loaded project.
+	/// and completion in a cell of the main window's Item list, each on an element of a loaded project.
 	/// Keys go in through the controls' ProcessCmdKey, as the message loop would send them; a box
 	/// that opens fails the test.
 	/// </summary>
@@ -282,20 +282,15 @@ namespace BuildSidekick.Tests
 		}
 
 		[Fact]
-		public void GridCell_TypingDollarParenthesis_ListsTheProjectProperties()
+		public void ItemListCell_TypingDollarParenthesis_ListsTheProjectProperties()
 		{
-			Type gridType = typeof(FormRawXml).Assembly.GetType("BuildSidekick.Controls.DataGridViewIntelliSense", true);
-			using (Form host = new Form())
+			FormMain main = ShowMain(Project.ProjectElement.MSBuildProjectFullPath);
+			try
 			{
-				DataGridView grid = (DataGridView)Activator.CreateInstance(gridType, true);
-				grid.Dock = DockStyle.Fill;
-				grid.Columns.Add("Value", "Value");
-				grid.Rows.Add("x");
-				host.Controls.Add(grid);
-				host.Show();
-				Application.DoEvents();
-
-				grid.CurrentCell = grid.Rows[0].Cells[0];
+				Assert.True(main.SelectElement(Project.ProjectElement.Children.OfType<ItemGroupElement>().Single()));
+				main.ItemListPane.Activate();
+				DataGridView grid = main.ItemListPane.Grid;
+				grid.CurrentCell = grid.Rows[0].Cells[1];
 				Assert.True(grid.BeginEdit(true));
 				TextBox cell = (TextBox)grid.EditingControl;
 				ListBox list = grid.Controls.OfType<ListBox>().Single();
@@ -315,7 +310,11 @@ namespace BuildSidekick.Tests
 				Assert.Equal("Configuration", list.SelectedItem);
 				Assert.True(Press(cell, Keys.Enter));
 				Assert.False(list.Visible);
-				Assert.Equal("x$(Configuration)", cell.Text);
+				Assert.Equal("a.cs$(Configuration)", cell.Text);
+			}
+			finally
+			{
+				CloseMain(main);
 			}
 		}
 	}

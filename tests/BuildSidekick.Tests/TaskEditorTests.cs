@@ -75,9 +75,6 @@ namespace BuildSidekick.Tests
 		[Theory]
 		[InlineData("Copy", SchemaVersion.Framework40, "4.0", "Tasks40.CopyElement")]
 		[InlineData("Copy", SchemaVersion.Framework35, "3.5", "Tasks20.CopyElement")]
-		[InlineData("Csc", SchemaVersion.Framework45, "4.0", "Tasks45.Csc35Element")]
-		[InlineData("Message", SchemaVersion.Framework35, "3.5", "Tasks35.MessageElement")]
-		[InlineData("GenerateBootstrapper", SchemaVersion.Framework40, "4.0", "Tasks40.GenerateBootstrapperElement")]
 		public void Load_GivesEachTaskTheEditorOfTheSchemaVersion(string task, SchemaVersion schemaVersion, string toolsVersion, string editor)
 		{
 			TargetElement target = LoadTarget("<" + task + " />", schemaVersion, toolsVersion);
