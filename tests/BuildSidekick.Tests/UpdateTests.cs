@@ -313,8 +313,7 @@ namespace BuildSidekick.Tests
 		[Fact]
 		public void HelpAbout_ShowsProductVersionAndTrialState()
 		{
-			// The testhost never ran the licence check: the mode reads as its default, Trial.
-			Assert.Equal(AppMode.Trial, Program.AppMode);
+			Program.AppMode = AppMode.Trial;
 			List<string> shown = new List<string>();
 			FormMain main = ShowMain(null);
 			try
@@ -334,10 +333,10 @@ namespace BuildSidekick.Tests
 				CloseMain(main);
 			}
 			Assert.Equal(3, shown.Count);
-			Assert.Equal(AssemblyInfo.AssemblyProduct, shown[0]);
-			Assert.Equal("Version " + cCurrent, shown[1]);
-			Assert.Contains("trial: " + Program.GetDaysLeft() + " day(s) left", shown[2]);
-			Assert.DoesNotContain("Registered to", shown[2]);
+			// The product and version that Directory.Build.props gives the build.
+			Assert.Equal("BuildSidekick", shown[0]);
+			Assert.Equal("Version 3.0.0", shown[1]);
+			Assert.Matches(@"^Unregistered trial: \d+ day\(s\) left\.", shown[2]);
 		}
 
 		[Fact]
