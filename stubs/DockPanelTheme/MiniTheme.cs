@@ -186,15 +186,6 @@ namespace DockPanelTheme
                 return cHeight;
             }
 
-            protected override void OnRefreshChanges()
-            {
-                Invalidate();
-            }
-
-            protected override void EnsureTabVisible(IDockContent content)
-            {
-            }
-
             private Rectangle TabRect(int index)
             {
                 int x = cTabSpacing;
@@ -232,6 +223,15 @@ namespace DockPanelTheme
                 GraphicsPath outline = new GraphicsPath();
                 outline.AddRectangle(RectangleToScreen(TabRect(index)));
                 return outline;
+            }
+
+            protected override void EnsureTabVisible(IDockContent content)
+            {
+            }
+
+            protected override void OnRefreshChanges()
+            {
+                Invalidate();
             }
 
             protected override void OnPaint(PaintEventArgs e)
