@@ -15,7 +15,8 @@ namespace BuildSidekick.Tests
     /// thread (it ticks inside their modal loops). Of several alive, the newest one a test made acts;
     /// a fallback (ShowMain's) acts only when no other is alive. A message box (Mono shows it as a
     /// form of its own, text in its field msgbox_text) is recorded and closed with the test's answer.
-    /// A file dialog gets the next of the files queued with OpenFiles typed in, then Open clicked.
+    /// A file dialog gets the next of the files queued with OpenFiles: its folder, then the file, typed
+    /// in, each followed by a click on Open.
     /// Any other dialog goes to answerForm: it returns the dialog's result (after clicking a button
     /// of the dialog itself, if it likes), or None to leave it open (a progress box) and be asked
     /// again; without answerForm it is cancelled. Nothing stays open longer than a time limit, and
@@ -112,8 +113,15 @@ namespace BuildSidekick.Tests
             }
             if (_files.Count > 0 && IsFileDialog(form))
             {
-                WindowHelpers.All(form).OfType<ComboBox>().Single(IsFileNameBox).Text = _files.Dequeue();
-                WindowHelpers.All(form).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                ComboBox fileName = WindowHelpers.All(form).OfType<ComboBox>().Single(IsFileNameBox);
+                Button open = WindowHelpers.All(form).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open");
+                // Into the file's folder first: Mono refuses any file, with a box, while the folder the
+                // dialog starts in (the last one used, or the Desktop) does not exist.
+                string file = _files.Dequeue();
+                fileName.Text = System.IO.Path.GetDirectoryName(file);
+                open.PerformClick();
+                fileName.Text = file;
+                open.PerformClick();
                 return;
             }
             DialogResult result = DialogResult.Cancel;
