@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BuildSidekick.Configuration;
 using BuildSidekick.Controls;
 using BuildSidekick.Core.Forms;
+using BuildSidekick.Editors;
 using BuildSidekick.ProjectDOM;
 using CoreResources = BuildSidekick.Core.Properties.Resources;
 
@@ -996,22 +997,7 @@ namespace BuildSidekick.Forms
         /// </summary>
         private static string MakeRelativeToProject(string file)
         {
-            string projectPath = ProjectPath;
-            if (projectPath == null)
-            {
-                return file;
-            }
-            string folder = Path.GetDirectoryName(Path.GetFullPath(projectPath));
-            string full = Path.GetFullPath(file);
-            if (!folder.EndsWith(Path.DirectorySeparatorChar.ToString(), StringComparison.Ordinal))
-            {
-                folder += Path.DirectorySeparatorChar;
-            }
-            if (full.StartsWith(folder, StringComparison.Ordinal))
-            {
-                return full.Substring(folder.Length);
-            }
-            return full;
+            return ProjectPaths.MakeRelative(Path.GetFullPath(file), ProjectPaths.GetProjectDirectory());
         }
 
         private static string ResolveProjectPath(string path)
