@@ -6,6 +6,7 @@
 //   [address]  the endpoint address, by default http://127.0.0.1:8731/ContentService (the address of
 //              the client endpoint in 001_BuildSidekick/app.config).
 // GetContent answers with the primary document of the requested id; an id with no file is a fault.
+// GetNavigationPaths, which the program does not call, is a fault.
 // It prints one line when it listens and runs until it is killed.
 using System;
 using System.IO;
@@ -113,6 +114,12 @@ namespace MtpsServer
             response.version = r.version;
             response.primaryDocuments = primaries.ToArray();
             return new GetContentResponse1(response);
+        }
+
+        /// <summary>Nothing calls the navigation operation of the contract, so this stand-in does not serve it.</summary>
+        public GetNavigationPathsResponse1 GetNavigationPaths(GetNavigationPathsRequest1 request)
+        {
+            throw Fault("GetNavigationPaths", "This stand-in serves GetContent only.");
         }
 
         /// <summary>

@@ -1505,6 +1505,8 @@ namespace BuildSidekick.Forms
                 return;
             }
             _draggedElement = element;
+            // A node tool tip that opens under the pointer during the drag takes it (Mono), and the drop is lost.
+            ProjectTree.ShowNodeToolTips = false;
             try
             {
                 DataObject data = new DataObject();
@@ -1513,6 +1515,7 @@ namespace BuildSidekick.Forms
             }
             finally
             {
+                ProjectTree.ShowNodeToolTips = true;
                 _draggedElement = null;
                 SetDropHighlight(null);
             }

@@ -12,6 +12,17 @@ namespace BuildSidekick.MtpsService {
     public interface ContentServicePortType {
         
         /// <remarks/>
+        [System.ServiceModel.OperationContractAttribute(Action="urn:msdn-com:public-content-syndication/GetNavigationPaths", ReplyAction="*")]
+        [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(requestedDocument[]))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(primary[]))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(image[]))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(common[]))]
+        [System.ServiceModel.ServiceKnownTypeAttribute(typeof(feature[]))]
+        [System.ServiceModel.FaultContractAttribute(typeof(mtpsFaultDetailType), Action="urn:msdn-com:public-content-syndication/GetNavigationPaths", Name="mtpsFaultDetail")]
+        GetNavigationPathsResponse1 GetNavigationPaths(GetNavigationPathsRequest1 request);
+        
+        /// <remarks/>
         [System.ServiceModel.OperationContractAttribute(Action="urn:msdn-com:public-content-syndication/GetContent", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(requestedDocument[]))]

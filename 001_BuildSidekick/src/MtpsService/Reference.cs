@@ -430,6 +430,201 @@ namespace BuildSidekick.MtpsService {
         }
     }
     
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:msdn-com:public-content-syndication")]
+    public partial class getNavigationPathsRequest {
+        
+        private navigationKey rootField;
+        
+        private navigationKey targetField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public navigationKey root {
+            get {
+                return this.rootField;
+            }
+            set {
+                this.rootField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public navigationKey target {
+            get {
+                return this.targetField;
+            }
+            set {
+                this.targetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:msdn-com:public-content-syndication")]
+    public partial class navigationKey {
+        
+        private string contentIdentifierField;
+        
+        private string localeField;
+        
+        private string versionField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string contentIdentifier {
+            get {
+                return this.contentIdentifierField;
+            }
+            set {
+                this.contentIdentifierField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string locale {
+            get {
+                return this.localeField;
+            }
+            set {
+                this.localeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public string version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="urn:msdn-com:public-content-syndication")]
+    public partial class getNavigationPathsResponse {
+        
+        private navigationPath[] navigationPathsField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("navigationPath", IsNullable=false)]
+        public navigationPath[] navigationPaths {
+            get {
+                return this.navigationPathsField;
+            }
+            set {
+                this.navigationPathsField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:msdn-com:public-content-syndication")]
+    public partial class navigationPath {
+        
+        private navigationPathNode[] navigationPathNodesField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Order=0)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("navigationPathNode", IsNullable=false)]
+        public navigationPathNode[] navigationPathNodes {
+            get {
+                return this.navigationPathNodesField;
+            }
+            set {
+                this.navigationPathNodesField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="urn:msdn-com:public-content-syndication")]
+    public partial class navigationPathNode {
+        
+        private string titleField;
+        
+        private navigationKey navigationNodeKeyField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string title {
+            get {
+                return this.titleField;
+            }
+            set {
+                this.titleField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public navigationKey navigationNodeKey {
+            get {
+                return this.navigationNodeKeyField;
+            }
+            set {
+                this.navigationNodeKeyField = value;
+            }
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class GetNavigationPathsRequest1 {
+        
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="urn:msdn-com:public-content-syndication")]
+        public BuildSidekick.MtpsService.appId appId;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:msdn-com:public-content-syndication", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="urn:msdn-com:public-content-syndication")]
+        public BuildSidekick.MtpsService.getNavigationPathsRequest getNavigationPathsRequest;
+        
+        public GetNavigationPathsRequest1() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public partial class GetNavigationPathsResponse1 {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="urn:msdn-com:public-content-syndication", Order=0)]
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="urn:msdn-com:public-content-syndication")]
+        public BuildSidekick.MtpsService.getNavigationPathsResponse getNavigationPathsResponse;
+        
+        public GetNavigationPathsResponse1() {
+        }
+    }
+    
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -470,6 +665,11 @@ namespace BuildSidekick.MtpsService {
     public partial class ContentServicePortTypeClient : System.ServiceModel.ClientBase<BuildSidekick.MtpsService.ContentServicePortType>, BuildSidekick.MtpsService.ContentServicePortType {
         
         public ContentServicePortTypeClient() {
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        BuildSidekick.MtpsService.GetNavigationPathsResponse1 BuildSidekick.MtpsService.ContentServicePortType.GetNavigationPaths(BuildSidekick.MtpsService.GetNavigationPathsRequest1 request) {
+            return base.Channel.GetNavigationPaths(request);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
