@@ -110,6 +110,10 @@ namespace BuildSidekick.Controls
 		/// </summary>
 		void AnyEventRaised(object sender, BuildEventArgs e)
 		{
+			if (e.Message == null)
+			{
+				return;
+			}
 			var match = _targetSkipped.Match(e.Message);
 			if (match.Success)
 			{
