@@ -228,8 +228,8 @@ namespace BuildSidekick.Forms
 					ModifyComments();
 				}
 				_element = value;
-				// A null value clears the grid but leaves the comment box, the condition buttons
-				// and the jump list as they were.
+				// A null value clears the grid and hides the condition buttons but leaves the
+				// comment box and the jump list as they were.
 				propertyGridElement.SelectedObject = _element;
 				
 				if (_element != null)
@@ -245,6 +245,10 @@ namespace BuildSidekick.Forms
                     checkFileExistButton.Enabled = checkValueEmptyButton.Enabled = !(_element.Imported);
 					
 					InitializeJumpToList(_element);
+				}
+				else
+				{
+					ShowPropertyCheckButtons(false);
 				}
 			}
 			get 
