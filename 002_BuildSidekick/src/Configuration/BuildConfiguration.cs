@@ -293,9 +293,9 @@ namespace BuildSidekick.Configuration
                 }
                 if (line.StartsWith(cProjectProperty))
                 {
-                    // Splitting on every "=" keeps only the text up to the second "=" as the
-                    // value; "/p:A=b=c" stores "b".
-                    string[] nameValue = line.Substring(cProjectProperty.Length).Split(cCharEqual);
+                    // Splitting at the first "=" only keeps the rest of the line as the value;
+                    // "/p:A=b=c" stores "b=c".
+                    string[] nameValue = line.Substring(cProjectProperty.Length).Split(new[] { cCharEqual }, 2);
                     if (nameValue.Length >= 2)
                     {
                         _projectProperties.Add(new PropertyConfiguration(nameValue[0], nameValue[1]));
