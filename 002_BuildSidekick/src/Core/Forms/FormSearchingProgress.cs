@@ -176,7 +176,12 @@ namespace BuildSidekick.Core.Forms
 
             for(int i=0; i<lineList.Count; i++)
             {
+                int countBefore = lineList.Count;
                 CheckForSameElementInProject(lineList[i], lineList);
+                if (lineList.Count < countBefore)
+                {
+                    i--;
+                }
             }
 
             return lineList;
