@@ -250,11 +250,12 @@ namespace BuildSidekick.ProjectDOM
     /// <param name="taskName">Name of the task.</param>
     public bool FindTask(string taskName)
     {
+      if (_assembly == null) return false;
+
       string key = string.Format(cKeyFormat, _assembly.FullName, taskName);
 
       // Calling this first fills the parameter cache when the task exists, so the TryGetValue
-      // below reports whether a matching task type was found. This throws when no assembly is
-      // loaded, because the full name is read before the parameter call's own null check.
+      // below reports whether a matching task type was found.
       GetTaskParameters(taskName);
 
       IList<TaskParameter> taskParameters = null;
