@@ -42,7 +42,7 @@ namespace BuildSidekick.ProjectDOM {
 				if( !string.IsNullOrEmpty(propertyValue) ) {
 					// Strips the "$(" and ")" from the match. Example: $(Config) with value Debug
 					// gives <Config>Debug</Config>.
-					var s = string.Format("<{0}>{1}</{0}>", msProperty.Substring(2, msProperty.Length - 3), propertyValue);
+					var s = string.Format("<{0}>{1}</{0}>", msProperty.Substring(2, msProperty.Length - 3), System.Security.SecurityElement.Escape(propertyValue));
 					// The same reference used several times gives only one definition.
 					if( !propertiesList.Contains(s) ) {
 						propertiesList.Add(s);
@@ -61,7 +61,7 @@ namespace BuildSidekick.ProjectDOM {
 					var geItemValue = Resolver.GetValue(Project.ProjectElement, msITem, currentElement);
 					if( !string.IsNullOrEmpty(geItemValue) ) {
 						// Example: @(Files) resolving to a.cs gives <Files Include="a.cs" />.
-						var s = string.Format("<{0} Include=\"{1}\" />", msITem.Substring(2, msITem.Length - 3), geItemValue);
+						var s = string.Format("<{0} Include=\"{1}\" />", msITem.Substring(2, msITem.Length - 3), System.Security.SecurityElement.Escape(geItemValue));
 						if( !itemsList.Contains(s) ) {
 							itemsList.Add(s);
 						}
@@ -71,6 +71,7 @@ namespace BuildSidekick.ProjectDOM {
 			}
 
 			string condString = string.Empty;
+			condition = System.Security.SecurityElement.Escape(condition);
 			// Types not listed leave condString empty, so only the property and item groups are
 			// loaded.
 			switch( currentElement.ElementType ) {
@@ -108,8 +109,8 @@ namespace BuildSidekick.ProjectDOM {
 					break;
 			}
 
-			// The condition is put into the XML without escaping, so quotes or markup in it change
-			// how the project parses.
+			// The condition is escaped before it is put into the XML, so quotes or markup in it keep
+			// their literal meaning.
 			var contentString = "<Project xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">" + "<PropertyGroup> " + FormatList(propertiesList) + "</PropertyGroup> "
 						  + "<ItemGroup> " + FormatList(itemsList) + "</ItemGroup> "
 						  + condString + "</Project>";
