@@ -30,6 +30,11 @@ namespace BuildSidekick.ProjectDOM
 
         private const string cGroup = "group";
         private const string cGroupFormat = "{0}{1}";
+        /// <summary>
+        /// The search pattern narrowed to the matches of one named group, so an entry reported for
+        /// that group rewrites only its own reference form.
+        /// </summary>
+        private const string cGroupOnlyPatternFormat = "(?:{0})(?({1})|(?!))";
 
         /// <summary>
         /// Each alternative is a named group "groupN"; group N pairs with replacement N+1 in the
@@ -388,21 +393,25 @@ namespace BuildSidekick.ProjectDOM
                 if (propertyValue != null)
                 {
                     Match match = regex.Match(propertyValue.ToString());
-                    if (match.Success)
+                    bool[] reported = new bool[replacements.Count];
+                    while (match.Success)
                     {
                         // One match can fill several groups, and each group that succeeded is
-                        // reported with its own replacement. Only the first match in the value is
-                        // examined.
+                        // reported with its own replacement. Every match in the value is
+                        // examined, and each group is reported once, with the pattern of that group.
                         for (int i = 1; i < replacements.Count; i++)
                         {
                             // The key is built as "group" + (i-1), for example i = 1 gives
                             // "group0".
-                            Group group = match.Groups[string.Format(cGroupFormat, cGroup, i - 1)];
-                            if (group != null && group.Success)
+                            string groupName = string.Format(cGroupFormat, cGroup, i - 1);
+                            Group group = match.Groups[groupName];
+                            if (group != null && group.Success && !reported[i])
                             {
-                                OnDependencyFound(new DependentElement(parentElement, property.Name, propertyValue.ToString(), searchPattern, replacements[i]));
+                                reported[i] = true;
+                                OnDependencyFound(new DependentElement(parentElement, property.Name, propertyValue.ToString(), string.Format(cGroupOnlyPatternFormat, searchPattern, groupName), replacements[i]));
                             }
                         }
+                        match = match.NextMatch();
                     }
                 }
             }
@@ -458,23 +467,27 @@ namespace BuildSidekick.ProjectDOM
                 {
                     matchString = parameter.ParameterValue.ToString();
                     match = regex.Match(matchString);
-                    if (match.Success)
+                    bool[] reported = new bool[replacements.Count];
+                    while (match.Success)
                     {
                         for (int i = 1; i < replacements.Count; i++)
                         {
-                            Group group = match.Groups[string.Format(cGroupFormat, cGroup, i - 1)];
-                            if (group != null && group.Success)
+                            string groupName = string.Format(cGroupFormat, cGroup, i - 1);
+                            Group group = match.Groups[groupName];
+                            if (group != null && group.Success && !reported[i])
                             {
+                                reported[i] = true;
                                 // The last flag marks the entry as a task parameter so the
                                 // consumer edits the parameter rather than an attribute.
                                 OnDependencyFound(new DependentElement(parentElement, 
                                                                        parameter.ParameterName, 
                                                                        matchString, 
-                                                                       searchPattern,  
+                                                                       string.Format(cGroupOnlyPatternFormat, searchPattern, groupName),  
                                                                        replacements[i],
                                                                        true));
                             }
                         }
+                        match = match.NextMatch();
                     }
                 }
             }
