@@ -156,8 +156,8 @@ namespace BuildSidekick.ProjectDOM
                 elements.Add(cMSBuildBinPath);
             }
 
-            // MSBuildToolsPath is added only when IsPre35Scheme is true.
-            if (Project.BuildConfiguration.IsPre35Scheme)
+            // MSBuildToolsPath is added only when IsPre35Scheme is false.
+            if (!Project.BuildConfiguration.IsPre35Scheme)
             {
                 if (elements.Contains(cMSBuildToolsPath) == false)
                 {
