@@ -128,7 +128,7 @@ namespace BuildSidekick.ProjectDOM
         #region Methods
 
         /// <summary>
-        /// Condition is always accepted and Project is optional. Label is accepted only for schemas
+        /// Project is required and Condition is optional. Label is accepted only for schemas
         /// from 4.0 on.
         /// </summary>
         protected override bool ValidateAttributes(System.Collections.Generic.List<LogMessage> messages)
@@ -177,7 +177,7 @@ namespace BuildSidekick.ProjectDOM
             // Re-resolution happens only when the Project attribute actually changes and both
             // auto-dependency settings are on. Otherwise only the attributes are updated and the
             // imported tree is kept.
-            if (this.ImportedProject != presentation.Element.Attributes[cProject].Value
+            if (this.ImportedProject != (presentation.Element.Attributes[cProject] == null ? string.Empty : presentation.Element.Attributes[cProject].Value)
                 && BuildSidekickConfiguration.Instance.ApplicationConfiguration.AutoDependenciesSearch
                 && BuildSidekickConfiguration.Instance.ApplicationConfiguration.AutoDependenciesSearchForRawXml)
             {                
