@@ -183,13 +183,16 @@ namespace BuildSidekick.ProjectDOM
 			if (CheckEmptyPath(path, import))
 				return;
 
-			// Check for self reference, which we never add and do not need to clean up
-			if (path.Equals(ProjectElement.MSBuildProjectFullPath))
-				return;
+			foreach (string file in GetFiles(path))
+			{
+				// Check for self reference, which we never add and do not need to clean up
+				if (file.Equals(ProjectElement.MSBuildProjectFullPath))
+					continue;
 
-			// Remove drops only the first occurrence. A file imported twice through different
-			// elements therefore stays listed once after one of them is deleted.
-			_importedProjectsPaths.Remove(path);
+				// Remove drops only the first occurrence. A file imported twice through different
+				// elements therefore stays listed once after one of them is deleted.
+				_importedProjectsPaths.Remove(file);
+			}
 
 		}
 
