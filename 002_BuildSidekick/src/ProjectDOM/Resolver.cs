@@ -402,6 +402,7 @@ namespace BuildSidekick.ProjectDOM
 		/// <returns>The value of the property or null</returns>
 		private static string GetPropertyValue(BaseElement parent, string propertyName, BaseElement _currentElement)
 		{
+			string result = null;
 			foreach (BaseElement element in parent.Children)
 			{
 				//Process removes and excludes
@@ -449,7 +450,7 @@ namespace BuildSidekick.ProjectDOM
 							continue;
 						}
 
-						return ResolveAllFromString(element.Project, value, element);
+						result = ResolveAllFromString(element.Project, value, element);
 					}
 					
 					// Only group-like containers are searched, so properties inside Target
@@ -464,13 +465,33 @@ namespace BuildSidekick.ProjectDOM
 
 						if (value != null)
 						{
-							return value;
+							result = value;
+						}
+
+						if (_currentElement != null && IsAncestorOf(element, _currentElement))
+						{
+							break;
 						}
 					}
 				}
 			}
 
-			return null;
+			return result;
+		}
+
+		/// <summary>
+		/// Checks if the given element is an ancestor of another element.
+		/// </summary>
+		private static bool IsAncestorOf(BaseElement ancestor, BaseElement element)
+		{
+			for (BaseElement current = element.Parent; current != null; current = current.Parent)
+			{
+				if (current.Equals(ancestor))
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>
