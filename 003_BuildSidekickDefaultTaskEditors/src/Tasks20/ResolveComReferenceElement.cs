@@ -132,10 +132,11 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20 {
 		/// <returns>A <see cref="Hashtable" /> object whose keys are the supported output parameter names and whose boolean values 
 		/// determine if the parameter is a required output parameter.</returns>
 		public override Hashtable GetOutputParameters() {
-			// Lists ResolvedModules and ResolvedFiles, both marked optional (false). Hashtable.Add
+			// Lists ResolvedAssemblyReferences, ResolvedModules and ResolvedFiles, all marked optional (false). Hashtable.Add
 			// throws on a repeated key, so each name may be added only once.
 			Hashtable h = new Hashtable ();
 			
+			h.Add (cResolvedAssemblyReferences, false);
 			h.Add (cResolvedModules, false);
 			h.Add (cResolvedFiles, false);
 			

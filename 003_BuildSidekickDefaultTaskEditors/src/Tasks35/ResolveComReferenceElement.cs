@@ -149,13 +149,13 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
 
         #region Overrides
         /// <summary>
-        /// Offers only ResolvedModules and ResolvedFiles, both flagged false; the other outputs are
-        /// not listed.
+        /// Offers ResolvedAssemblyReferences, ResolvedModules and ResolvedFiles, all flagged false.
         /// </summary>
         public override Hashtable GetOutputParameters()
         {
             Hashtable outputs = new Hashtable();
 
+            outputs.Add(cResolvedAssemblyReferences, false);
             outputs.Add(cResolvedModules, false);
             outputs.Add(cResolvedFiles, false);
 

@@ -206,7 +206,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
         public string ResolvedAssemblyReferences
 		{
 			// Output parameter, but with a setter and no ReadOnly mark, so it can be edited in the
-			// grid. It is not in the GetOutputParameters table.
+			// grid as well.
 			get { return base.GetAttributeValue(cResolvedAssemblyReferences); }
 			set { base.SetAttributeValue(cResolvedAssemblyReferences, value); }
 		}
@@ -301,8 +301,8 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
         {
             // A new table on every call; Hashtable.Add throws on a duplicate key.
             Hashtable Parameters = new Hashtable();
-            // Only two outputs are listed, both with false; ResolvedAssemblyReferences is marked
-            // Output but is not in this table.
+            // The three outputs are listed, all with false.
+            Parameters.Add(cResolvedAssemblyReferences, false);
             Parameters.Add(cResolvedModules, false);
             Parameters.Add(cResolvedFiles, false);
             return Parameters;

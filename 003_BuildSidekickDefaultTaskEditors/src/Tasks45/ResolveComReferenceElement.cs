@@ -202,14 +202,14 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
 		  : base(parent, node, comments) { }
 
 		/// <summary>
-		/// Only ResolvedModules and ResolvedFiles are reported as outputs, each mapped to false.
-		/// ResolvedAssemblyReferences is not reported, although it is marked Output. Adding a name
-		/// twice would make Hashtable.Add throw.
+		/// ResolvedAssemblyReferences, ResolvedModules and ResolvedFiles are reported as outputs,
+		/// each mapped to false. Adding a name twice would make Hashtable.Add throw.
 		/// </summary>
 		public override System.Collections.Hashtable GetOutputParameters()
 		{
 			System.Collections.Hashtable lParameters = new System.Collections.Hashtable();
 
+			lParameters.Add(cResolvedAssemblyReferences, false);
 			lParameters.Add(cResolvedModules, false);
 			lParameters.Add(cResolvedFiles, false);
 
