@@ -74,7 +74,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
             required.AddRange(new string[] { cTextAttribute });
             // Condition and ContinueOnError are written out by name because they are common to all
             // tasks and have no constants in this class.
-            optional.AddRange(new string[] { "Condition", "ContinueOnError", cCodeAttribute, cHelpKeywordAttribute });
+            optional.AddRange(new string[] { "Condition", "ContinueOnError", cCodeAttribute, cHelpKeywordAttribute, cFile });
 
             return base.ValidateAttributes(optional, required, messages);
         }

@@ -64,7 +64,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     }
 
     /// <summary>
-    /// Text is passed in the error list while Condition, ContinueOnError, Code and HelpKeyword are
+    /// Text is passed in the error list while Condition, ContinueOnError, Code, HelpKeyword and File are
     /// passed as allowed. The base overload decides what each list means and which messages are
     /// added.
     /// </summary>
@@ -74,7 +74,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
       List<string> lErrors = new List<string>();
 
       lErrors.AddRange(new string[] { cTextAttribute });
-      lOK.AddRange(new string[] { "Condition", "ContinueOnError", cCodeAttribute, cHelpKeywordAttribute });
+      lOK.AddRange(new string[] { "Condition", "ContinueOnError", cCodeAttribute, cHelpKeywordAttribute, cFile });
 
       return ValidateAttributes(lOK, lErrors, messages);
     }
