@@ -40,8 +40,8 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
             // Text is passed in its own list, apart from the optional names, which keeps it
             // distinct from attributes that may be omitted.
             attributes.AddRange(new string[] { cTextAttribute });
-            // File is absent from this list even though it is exposed as a property below.
-            elements.AddRange(new string[] { "Condition", "ContinueOnError", cCodeAttribute, cHelpKeywordAttribute });
+            // File is in this list because it is exposed as a property below.
+            elements.AddRange(new string[] { "Condition", "ContinueOnError", cCodeAttribute, cHelpKeywordAttribute, cFile });
 
             // Calls the base overload that takes the two name lists.
             return ValidateAttributes(elements, attributes, messages);
