@@ -74,13 +74,16 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 		#region Methods
 
 		/// <summary>
-		/// Only Path is reported as an output, with false as its flag, even though all four
-		/// properties are marked Output.
+		/// All four properties are marked Output and are reported as outputs, with false as their
+		/// flag.
 		/// </summary>
 		public override System.Collections.Hashtable GetOutputParameters()
 		{
 			System.Collections.Hashtable hashtable = new System.Collections.Hashtable();
 			hashtable.Add(cPathAttribute, false);
+			hashtable.Add(cFrameworkSdkVersion20PathAttribute, false);
+			hashtable.Add(cFrameworkSdkVersion35PathAttribute, false);
+			hashtable.Add(cFrameworkSdkVersion40PathAttribute, false);
 			return hashtable;
 		}
 

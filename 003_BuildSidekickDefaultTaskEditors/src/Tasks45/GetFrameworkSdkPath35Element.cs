@@ -112,14 +112,19 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     #endregion
     #region Output parameters
     /// <summary>
-    /// Only Path is listed here, even though every property is tagged [Output]. The SDK version
-    /// paths are therefore not returned as output parameters.
+    /// Every property tagged [Output] is listed here, so Path and the SDK version paths are all
+    /// returned as output parameters.
     /// </summary>
     public override Hashtable GetOutputParameters()
     {
       Hashtable result= new Hashtable();
       // Hashtable.Add throws on a duplicate key, so each constant may appear only once.
       result.Add(cPathAttribute, false);
+      result.Add(cFrameworkSdkVersion20PathAttribute, false);
+      result.Add(cFrameworkSdkVersion35PathAttribute, false);
+      result.Add(cFrameworkSdkVersion40PathAttribute, false);
+      result.Add(cFrameworkSdkVersion45PathAttribute, false);
+      result.Add(cFrameworkSdkVersion451PathAttribute, false);
       return result;
     }
     #endregion
