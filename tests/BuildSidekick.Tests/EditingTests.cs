@@ -500,23 +500,27 @@ namespace BuildSidekick.Tests
                 Assert.Contains(form.ProjectOutputPane.Messages, m => m.Element == greeting && m.Description.Contains("\"Name\""));
 
                 List<string[]> listed = new List<string[]>();
-                using (ModalAnswerer answerer = new ModalAnswerer(text => DialogResult.OK, dialog =>
+                Action<string> rename = newName =>
                 {
-                    if (!(dialog is FormDependenciesCheck))
+                    using (ModalAnswerer answerer = new ModalAnswerer(text => DialogResult.OK, dialog =>
                     {
-                        return DialogResult.None;
+                        if (!(dialog is FormDependenciesCheck))
+                        {
+                            return DialogResult.None;
+                        }
+                        listed.AddRange(Dependencies(dialog));
+                        Button(dialog, "buttonOK").PerformClick();
+                        return DialogResult.OK;
+                    }))
+                    {
+                        // What the grid does when the user types the new name.
+                        name.PropertyDescriptor.SetValue(grid.SelectedObject, newName);
+                        grid.Refresh();
+                        Pump();
+                        Assert.Empty(answerer.Messages);
                     }
-                    listed.AddRange(Dependencies(dialog));
-                    Button(dialog, "buttonOK").PerformClick();
-                    return DialogResult.OK;
-                }))
-                {
-                    // What the grid does when the user types the new name.
-                    name.PropertyDescriptor.SetValue(grid.SelectedObject, "Salutation");
-                    grid.Refresh();
-                    Pump();
-                    Assert.Empty(answerer.Messages);
-                }
+                };
+                rename("Salutation");
 
                 string[] message = Assert.Single(listed);
                 Assert.Equal("Message", message[0]);
@@ -540,6 +544,19 @@ namespace BuildSidekick.Tests
                 Assert.True(form.SelectElement(Property("OutDir")));
                 Assert.Equal("says hello", greeting.CommentsString);
                 Assert.Equal("", comments.Text);
+
+                // An item used in two forms in one attribute has each form rewritten.
+                messageTask.GetType().GetProperty("Text").SetValue(messageTask, "@(Compile) %(Compile.Identity)", null);
+                ItemElement compile = Project.ProjectElement.Children.OfType<ItemGroupElement>().Single().Children.OfType<ItemElement>().Single();
+                Assert.True(form.SelectElement(compile));
+                root = grid.SelectedGridItem;
+                while (root.Parent != null)
+                {
+                    root = root.Parent;
+                }
+                name = AllGridItems(root).Single(i => i.PropertyDescriptor != null && i.PropertyDescriptor.Name == "Name");
+                rename("Sources");
+                Assert.Contains("Text=\"@(Sources) %(Sources.Identity)\"", messageTask.GetXml());
             }
             finally
             {

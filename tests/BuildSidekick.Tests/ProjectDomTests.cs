@@ -326,6 +326,10 @@ namespace BuildSidekick.Tests
 
 			Assert.Equal("OutputDir", finder.NewName);
 			Assert.Equal("OutDir", outDir.Name);
+			// An import typed without its Project attribute asks the finder too.
+			ImportElement import = Child<ImportElement>(Project.ProjectElement);
+			Assert.False(import.SetXml("<Import />", finder));
+			Assert.Equal("parts/*.targets", import.ImportedProject);
 			Assert.False(Project.CheckDirty());
 		}
 
@@ -353,6 +357,8 @@ namespace BuildSidekick.Tests
 			Assert.True(source.Validate("Name", "Compile"));
 			Assert.False(build.Validate("Name", ""));
 			Assert.True(build.Validate("Name", "Build2"));
+			// A condition is checked as MSBuild reads it, markup characters included.
+			Assert.True(build.Validate("Condition", "'$(OutDir)' < 'c' and '@(Source)' != 'a&b'"));
 		}
 
 		[Fact]
@@ -365,6 +371,7 @@ namespace BuildSidekick.Tests
 			targets[2].BuildOrder = 0;
 			targets[0].BuildOrder = 1;
 			Project.BuildConfiguration.ProjectProperties.Add(new PropertyConfiguration("Configuration", "Release"));
+			Project.BuildConfiguration.ProjectProperties.Add(new PropertyConfiguration("DefineConstants", "LEVEL=2"));
 			Project.BuildConfiguration.PropertyConfigurationInfo.AddProperty("Verbosity", "minimal");
 			Assert.True(Project.BuildConfiguration.HasChanged);
 			Project.BuildConfiguration.SaveRSP();
@@ -373,9 +380,7 @@ namespace BuildSidekick.Tests
 
 			Assert.Equal(new[] { "C", "A" }, Project.BuildConfiguration.FillBuildTargets());
 			Assert.Equal(new[] { 1, -1, 0 }, Project.ProjectElement.Children.Cast<TargetElement>().Select(t => t.BuildOrder).ToArray());
-			PropertyConfiguration property = Project.BuildConfiguration.ProjectProperties.Single();
-			Assert.Equal("Configuration", property.Name);
-			Assert.Equal("Release", property.Value);
+			Assert.Equal(new[] { "Configuration=Release", "DefineConstants=LEVEL=2" }, Project.BuildConfiguration.ProjectProperties.Select(p => p.Name + "=" + p.Value).ToArray());
 			Assert.Equal("minimal", Project.BuildConfiguration.PropertyConfigurationInfo["Verbosity"]);
 			Assert.False(Project.BuildConfiguration.HasChanged);
 		}
@@ -404,6 +409,13 @@ namespace BuildSidekick.Tests
 			Assert.Contains(uses, u => u.Element.Name == "Greeting" && u.PropertyName == "Value" && u.RefactoredEntryValue == "$(OutputDir)");
 			Assert.Contains(uses, u => u.Element == build.Children[1] && u.PropertyName == "DestinationFolder");
 			Assert.Contains(uses, u => u.Element.ElementType == ElementType.When && u.PropertyName == "Condition");
+
+			// The last definition wins, up to the group of the element being resolved.
+			Project.Load(TestEnvironment.WriteProject(TestEnvironment.NewFolder(), "twice.proj",
+				"<PropertyGroup><A>1</A></PropertyGroup><PropertyGroup><A>2</A><B>$(A)</B></PropertyGroup><PropertyGroup><A>3</A></PropertyGroup>"));
+			PropertyElement b = (PropertyElement)Project.ProjectElement.Children[1].Children[1];
+			Assert.Equal("3", Resolver.GetValue(Project.ProjectElement, "$(A)", null));
+			Assert.Equal("2", Resolver.GetValue(Project.ProjectElement, b.Value, b));
 		}
 
 		/// <summary>
