@@ -8,7 +8,6 @@ using BuildSidekick.Configuration;
 
 namespace BuildSidekick.ProjectDOM
 {
-	//JIRA - CORE-921
 	//Does not work for properties like $(PropName)\$(PropName2) 
 	//[Notice the \ in between the properties]
 	//Known limitations:
@@ -429,7 +428,6 @@ namespace BuildSidekick.ProjectDOM
 						if (parentParentType == ElementType.When ||
 						    parentParentType == ElementType.Otherwise)
 						{
-							//JIRA - 1594 - Property from Mutually exclusive Choose should not be resolved
 							string message = string.Format(cMessageWarningFormat,
 							                               propertyName,
 							                               BuildSidekick.Core.Properties.Resources.MessagePropertyBelongsToChoose);
