@@ -91,18 +91,18 @@ namespace BuildSidekick.ProjectDOM {
 		/// </summary>
 		protected override bool ValidateAttributes(List<LogMessage> messages) {
 
-			// Consturcts lists of the attributes that are not allowed for the current element.
-			List<string> notRequiredAttributes = new List<string>();
-			List<string> unknownAttributes = new List<string>();
+			// Consturcts lists of the attributes that are allowed and required for the current element.
+			List<string> allowedAttributes = new List<string>();
+			List<string> requiredAttributes = new List<string>();
 
-			// Label is treated as not allowed only when the scheme is not pre-4.0. This matches
+			// Label is allowed only when the scheme is not pre-4.0. This matches
 			// the HideForFramework attributes on Label.
 			if( !IsPre40Scheme() ) {
-				notRequiredAttributes.Add(cLabelAttribute);
+				allowedAttributes.Add(cLabelAttribute);
 			}
 
 			// Validates the element's attribution.
-			return ValidateAttributes(notRequiredAttributes, unknownAttributes, messages);
+			return ValidateAttributes(allowedAttributes, requiredAttributes, messages);
 		}
 
 		/// <summary>

@@ -133,18 +133,18 @@ namespace BuildSidekick.ProjectDOM
         /// </summary>
         protected override bool ValidateAttributes(System.Collections.Generic.List<LogMessage> messages)
         {
-            List<string> reqAttributes = new List<string>();
-            List<string> optAttributes = new List<string>();
+            List<string> allowedAttributes = new List<string>();
+            List<string> requiredAttributes = new List<string>();
 
-            reqAttributes.AddRange(new string[] { cCondition });
-            optAttributes.AddRange(new string[] { cProject });
+            allowedAttributes.AddRange(new string[] { cCondition });
+            requiredAttributes.AddRange(new string[] { cProject });
 
             if (!IsPre40Scheme())
             {
-                reqAttributes.Add(cLabelAttribute);
+                allowedAttributes.Add(cLabelAttribute);
             }
 
-            return ValidateAttributes(reqAttributes, optAttributes, messages);
+            return ValidateAttributes(allowedAttributes, requiredAttributes, messages);
         }
 
         public override string GetFullName()

@@ -164,20 +164,20 @@ namespace BuildSidekick.ProjectDOM
         
         /// <summary>
         /// Condition is always accepted. Label is accepted only for schemas from 4.0 on. There are
-        /// no optional attributes.
+        /// no required attributes.
         /// </summary>
         protected override bool ValidateAttributes(System.Collections.Generic.List<LogMessage> messages)
         {
-            List<string> reqAttributes = new List<string>();
-            List<string> optAttributes = new List<string>();
+            List<string> allowedAttributes = new List<string>();
+            List<string> requiredAttributes = new List<string>();
 
-            reqAttributes.AddRange(new string[] { cCondition });
+            allowedAttributes.AddRange(new string[] { cCondition });
             if (!IsPre40Scheme())
             {
-                reqAttributes.Add(cLabelAttribute);
+                allowedAttributes.Add(cLabelAttribute);
             }
 
-            return ValidateAttributes(reqAttributes, optAttributes, messages);
+            return ValidateAttributes(allowedAttributes, requiredAttributes, messages);
         }
         
         #endregion

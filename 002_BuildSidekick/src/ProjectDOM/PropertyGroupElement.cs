@@ -205,7 +205,7 @@ namespace BuildSidekick.ProjectDOM
 		override protected bool ValidateAttributes(List<LogMessage> messages)
 		{
 			List<string> validAttributes = new List<string>(); 
-			List<string> ignoreOnLookupAttributes = new List<string>(); 
+			List<string> requiredAttributes = new List<string>(); 
 
 			validAttributes.Add(cConditionAttribute);
 			// Label is accepted only from the 4.0 schema on, matching the HideForFramework
@@ -215,7 +215,7 @@ namespace BuildSidekick.ProjectDOM
 				validAttributes.Add(cLabelAttribute);
 			}
 
-			return ValidateAttributes(validAttributes, ignoreOnLookupAttributes, messages);
+			return ValidateAttributes(validAttributes, requiredAttributes, messages);
 		}
 	}
 }

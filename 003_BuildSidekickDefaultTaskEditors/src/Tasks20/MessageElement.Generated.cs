@@ -151,13 +151,13 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 		/// <returns>True if everything is ok, false if not</returns>
 		protected override bool ValidateAttributes(List<LogMessage> messages)
 		{
-			// Text is listed to be shown, while Condition, Importance and ContinueOnError are
-			// listed to be ignored, so the base check leaves an unset Importance alone.
-			List<string> attributesToIgnore = new List<string>();
-			List<string> attributesToShow = new List<string>();
-			attributesToShow.AddRange(new string[] { cTextAttribute });
-			attributesToIgnore.AddRange(new string[] { "Condition", cImportanceAttribute, "ContinueOnError" });
-			return base.ValidateAttributes(attributesToIgnore, attributesToShow, messages);
+			// Text is required, while Condition, Importance and ContinueOnError are optional, so
+			// the base check leaves an unset Importance alone.
+			List<string> optional = new List<string>();
+			List<string> required = new List<string>();
+			required.AddRange(new string[] { cTextAttribute });
+			optional.AddRange(new string[] { "Condition", cImportanceAttribute, "ContinueOnError" });
+			return base.ValidateAttributes(optional, required, messages);
 		}
 
 

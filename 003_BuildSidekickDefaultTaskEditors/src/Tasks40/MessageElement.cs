@@ -110,15 +110,14 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 
 		protected override bool ValidateAttributes(List<LogMessage> messages)
 		{
-			List<string> referencedProperties = new List<string>();
-			List<string> referencedItems = new List<string>();
+			List<string> optional = new List<string>();
+			List<string> required = new List<string>();
 
-			// Text is passed in the item list, while Condition, Importance and ContinueOnError are
-			// passed in the property list.
-			referencedItems.AddRange(new string[] { cTextAttribute });
-			referencedProperties.AddRange(new string[] { "Condition", cImportanceAttribute, "ContinueOnError" });
+			// Text is required, while Condition, Importance and ContinueOnError are optional.
+			required.AddRange(new string[] { cTextAttribute });
+			optional.AddRange(new string[] { "Condition", cImportanceAttribute, "ContinueOnError" });
 
-			return base.ValidateAttributes(referencedProperties, referencedItems, messages);
+			return base.ValidateAttributes(optional, required, messages);
 		}
 
 		#endregion 

@@ -34,17 +34,16 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
         /// </summary>
         protected override bool ValidateAttributes(List<LogMessage> messages)
         {
-            var elements = new List<string>();
-            var attributes = new List<string>();
+            var optional = new List<string>();
+            var required = new List<string>();
 
-            // Text is passed in its own list, apart from the optional names, which keeps it
-            // distinct from attributes that may be omitted.
-            attributes.AddRange(new string[] { cTextAttribute });
+            // Text is required; the other names may be omitted.
+            required.AddRange(new string[] { cTextAttribute });
             // File is in this list because it is exposed as a property below.
-            elements.AddRange(new string[] { "Condition", "ContinueOnError", cCodeAttribute, cHelpKeywordAttribute, cFile });
+            optional.AddRange(new string[] { "Condition", "ContinueOnError", cCodeAttribute, cHelpKeywordAttribute, cFile });
 
             // Calls the base overload that takes the two name lists.
-            return ValidateAttributes(elements, attributes, messages);
+            return ValidateAttributes(optional, required, messages);
 
         }
 

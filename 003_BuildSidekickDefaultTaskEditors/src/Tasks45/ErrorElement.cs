@@ -64,19 +64,17 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     }
 
     /// <summary>
-    /// Text is passed in the error list while Condition, ContinueOnError, Code, HelpKeyword and File are
-    /// passed as allowed. The base overload decides what each list means and which messages are
-    /// added.
+    /// Text is required while Condition, ContinueOnError, Code, HelpKeyword and File are optional.
     /// </summary>
     protected override bool ValidateAttributes(List<LogMessage> messages)
     {
-      List<string> lOK = new List<string>();
-      List<string> lErrors = new List<string>();
+      List<string> optionalAttributes = new List<string>();
+      List<string> requiredAttributes = new List<string>();
 
-      lErrors.AddRange(new string[] { cTextAttribute });
-      lOK.AddRange(new string[] { "Condition", "ContinueOnError", cCodeAttribute, cHelpKeywordAttribute, cFile });
+      requiredAttributes.AddRange(new string[] { cTextAttribute });
+      optionalAttributes.AddRange(new string[] { "Condition", "ContinueOnError", cCodeAttribute, cHelpKeywordAttribute, cFile });
 
-      return ValidateAttributes(lOK, lErrors, messages);
+      return ValidateAttributes(optionalAttributes, requiredAttributes, messages);
     }
   }
 }

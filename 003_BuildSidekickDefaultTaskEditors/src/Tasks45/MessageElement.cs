@@ -178,18 +178,17 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     /// </summary>
     protected override bool ValidateAttributes(List<LogMessage> messages)
     {
-      // Text is listed as important, not required. Condition, Importance and ContinueOnError go in
-      // the required list that is passed to the base check.
+      // Text is required. Condition, Importance and ContinueOnError are optional.
+      List<string> optionalAttributes = new List<string>();
       List<string> requiredAttributes = new List<string>();
-      List<string> importantAttributes = new List<string>();
-      importantAttributes.AddRange(new string[]{
+      requiredAttributes.AddRange(new string[]{
         cTextAttribute
       });
-      requiredAttributes.AddRange(new string[]{
+      optionalAttributes.AddRange(new string[]{
         "Condition",
         cImportanceAttribute,
         "ContinueOnError"});
-      return base.ValidateAttributes(requiredAttributes, importantAttributes, messages);
+      return base.ValidateAttributes(optionalAttributes, requiredAttributes, messages);
     }
     #endregion
   }
