@@ -1,10 +1,10 @@
-// Stand-in for the MSDN content web service that 001_BuildSidekick/src/Tools/MtpsService.cs calls: serves its contract on loopback from a folder of documents.
+// Stand-in for the MSDN content web service that BuildSidekick/src/Tools/MtpsService.cs calls: serves its contract on loopback from a folder of documents.
 //
 // Usage: mono MtpsServer.exe <folder> [address]
 //   <folder>   holds one file per content id, <contentIdentifier>.xml, whose root element is the
 //              XHTML document of that id (the "Mtps.Xhtml" primary document).
 //   [address]  the endpoint address, by default http://127.0.0.1:8731/ContentService (the address of
-//              the client endpoint in 001_BuildSidekick/app.config).
+//              the client endpoint in BuildSidekick/app.config).
 // GetContent answers with the primary document of the requested id; an id with no file is a fault.
 // GetNavigationPaths, which the program does not call, is a fault.
 // It prints one line when it listens and runs until it is killed.
