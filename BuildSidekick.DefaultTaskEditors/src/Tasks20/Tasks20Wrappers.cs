@@ -147,12 +147,12 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
         {
             // Each key must appear once: Hashtable.Add throws on a duplicate key, so a repeated
             // constant here would fail at run time.
-            Hashtable orderBy = new Hashtable();
-            orderBy.Add(cExitCodeAttribute, false);
-            orderBy.Add(cOutputsAttribute, false);
-            orderBy.Add(cStdErrEncodingAttribute, false);
-            orderBy.Add(cStdOutEncodingAttribute, false);
-            return orderBy;
+            Hashtable outputParameters = new Hashtable();
+            outputParameters.Add(cExitCodeAttribute, false);
+            outputParameters.Add(cOutputsAttribute, false);
+            outputParameters.Add(cStdErrEncodingAttribute, false);
+            outputParameters.Add(cStdOutEncodingAttribute, false);
+            return outputParameters;
         }
     }
 
@@ -234,10 +234,10 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
         /// </summary>
         public override Hashtable GetOutputParameters()
         {
-            Hashtable orderBy = new Hashtable();
-            orderBy.Add(cInPathAttribute, false);
-            orderBy.Add(cOutOfPathAttribute, false);
-            return orderBy;
+            Hashtable outputParameters = new Hashtable();
+            outputParameters.Add(cInPathAttribute, false);
+            outputParameters.Add(cOutOfPathAttribute, false);
+            return outputParameters;
         }
     }
 
@@ -335,14 +335,14 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
         /// </summary>
         public override Hashtable GetOutputParameters()
         {
-            Hashtable orderBy = new Hashtable();
-            orderBy.Add(cContainedComComponents, false);
-            orderBy.Add(cContainedLooseEtcFiles, false);
-            orderBy.Add(cContainedLooseTlbFiles, false);
-            orderBy.Add(cContainedNetAssemblies, false);
-            orderBy.Add(cContainedTypeLibraries, false);
-            orderBy.Add(cContainingReferenceFiles, false);
-            return orderBy;
+            Hashtable outputParameters = new Hashtable();
+            outputParameters.Add(cContainedComComponents, false);
+            outputParameters.Add(cContainedLooseEtcFiles, false);
+            outputParameters.Add(cContainedLooseTlbFiles, false);
+            outputParameters.Add(cContainedNetAssemblies, false);
+            outputParameters.Add(cContainedTypeLibraries, false);
+            outputParameters.Add(cContainingReferenceFiles, false);
+            return outputParameters;
         }
     }
 
@@ -692,16 +692,16 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks35
         /// </summary>
         public override Hashtable GetOutputParameters()
         {
-            Hashtable orderBy = new Hashtable();
-            orderBy.Add(cCopyLocalFiles, false);
-            orderBy.Add(cRelatedFiles, false);
-            orderBy.Add(cResolvedDependencyFiles, false);
-            orderBy.Add(cResolvedFiles, false);
-            orderBy.Add(cSatelliteFiles, false);
-            orderBy.Add(cScatterFiles, false);
-            orderBy.Add(cSuggestedRedirects, false);
-            orderBy.Add(cSerializationAssemblyFiles, false);
-            return orderBy;
+            Hashtable outputParameters = new Hashtable();
+            outputParameters.Add(cCopyLocalFiles, false);
+            outputParameters.Add(cRelatedFiles, false);
+            outputParameters.Add(cResolvedDependencyFiles, false);
+            outputParameters.Add(cResolvedFiles, false);
+            outputParameters.Add(cSatelliteFiles, false);
+            outputParameters.Add(cScatterFiles, false);
+            outputParameters.Add(cSuggestedRedirects, false);
+            outputParameters.Add(cSerializationAssemblyFiles, false);
+            return outputParameters;
         }
     }
 }

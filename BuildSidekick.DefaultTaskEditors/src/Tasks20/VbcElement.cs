@@ -526,11 +526,11 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 		/// </summary>
 		public override Hashtable GetOutputParameters()
 		{
-			Hashtable i = new Hashtable();
+			Hashtable outputParameters = new Hashtable();
 			// Hashtable.Add throws on a duplicate key, so each native name may be added only once.
-			i.Add( cExitCode , false );
-			i.Add( cOutputAssembly , false );
-			return i;
+			outputParameters.Add( cExitCode , false );
+			outputParameters.Add( cOutputAssembly , false );
+			return outputParameters;
 		}
 
 		#endregion

@@ -62,7 +62,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 		/// This constant's name is used as it stands. Only its value, Targets, reaches the XML, so
 		/// renaming the identifier does not change the attribute.
 		/// </summary>
-		private const String ñTargetsAttribute = "Targets";
+		private const String cTargetsAttribute = "Targets";
 		private const String cUseResultsCacheAttribute = "UseResultsCache";
 
 		#endregion
@@ -106,8 +106,8 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 		{
 			// The target picker and the ContainsTargets marker apply only to this property. The
 			// text may list several target names, and it is stored exactly as given.
-			get { return GetAttributeValue(ñTargetsAttribute); }
-			set { SetAttributeValue(ñTargetsAttribute, value); }
+			get { return GetAttributeValue(cTargetsAttribute); }
+			set { SetAttributeValue(cTargetsAttribute, value); }
 		}
 
 		/// <summary>

@@ -66,7 +66,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 		private const String cDestinationFolderAttribute = "DestinationFolder";
 		private const String cSkipUnchangedFilesAttribute = "SkipUnchangedFiles";
 		private const String cSourceFilesAttribute = "SourceFiles";
-		private const String cOverwriteReadOnlyFileAttribute = "OverwriteReadOnlyFiles";
+		private const String cOverwriteReadOnlyFilesAttribute = "OverwriteReadOnlyFiles";
 		/// <summary>
 		/// Retries, RetryDelayMilliseconds and UseHardlinksIfPossible are not in the
 		/// Description-attributed group below. The grid shows them without description text.
@@ -199,8 +199,8 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 		{
 			// This constant's name ends in File while the attribute value is
 			// OverwriteReadOnlyFiles. Only the value reaches the XML.
-			get { return GetAttributeValue(cOverwriteReadOnlyFileAttribute); }
-			set { SetAttributeValue(cOverwriteReadOnlyFileAttribute, value); }
+			get { return GetAttributeValue(cOverwriteReadOnlyFilesAttribute); }
+			set { SetAttributeValue(cOverwriteReadOnlyFilesAttribute, value); }
 		}
         
         #endregion

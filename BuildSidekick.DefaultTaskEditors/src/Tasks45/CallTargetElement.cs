@@ -24,7 +24,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
         private const string cTargetOutputsAttribute = "TargetOutputs";
         // The attribute name must match the task parameter exactly, because the property reads and
         // writes the element attribute of this name.
-        private const string ñTargetsAttribute = "Targets";
+        private const string cTargetsAttribute = "Targets";
         private const string cUseResultsCacheAttribute = "UseResultsCache";
 
         [TypeConverter(typeof(BuildSidekickBooleanConverter))]
@@ -61,11 +61,11 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
         {
             get
             {
-                return GetAttributeValue(ñTargetsAttribute);
+                return GetAttributeValue(cTargetsAttribute);
             }
             set
             {
-                SetAttributeValue(ñTargetsAttribute, value);
+                SetAttributeValue(cTargetsAttribute, value);
             }
         }
 

@@ -26,7 +26,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
         private const string cSourceFilesAttribute = "SourceFiles";
         // The constant name drops the final "s", but the attribute written is
         // OverwriteReadOnlyFiles, matching the task parameter.
-        private const string cOverwriteReadOnlyFileAttribute = "OverwriteReadOnlyFiles";
+        private const string cOverwriteReadOnlyFilesAttribute = "OverwriteReadOnlyFiles";
         private const string cRetries = "Retries";
         private const string cRetryDelayMilliseconds = "RetryDelayMilliseconds";
         private const string cUseHardlinksIfPossible = "UseHardlinksIfPossible";
@@ -155,11 +155,11 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
         {
             get
             {
-                return GetAttributeValue(cOverwriteReadOnlyFileAttribute);
+                return GetAttributeValue(cOverwriteReadOnlyFilesAttribute);
             }
             set
             {
-                SetAttributeValue(cOverwriteReadOnlyFileAttribute, value);
+                SetAttributeValue(cOverwriteReadOnlyFilesAttribute, value);
             }
         }
 
