@@ -8,7 +8,7 @@ using BuildSidekick.DefaultTaskEditors.Editors;
 namespace BuildSidekick.DefaultTaskEditors.Tasks45
 {
 	/// <summary>
-	/// Binds this editor to the ResolveAssemblyReference task under the MSBuild14 runtime. The
+	/// Binds this editor to the ResolveAssemblyReference task under the 4.5 runtime. The
 	/// second argument is the element name matched in the script, and the third is the task's full
 	/// type name.
 	/// </summary>

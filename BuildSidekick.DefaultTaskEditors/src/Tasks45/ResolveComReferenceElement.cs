@@ -8,7 +8,7 @@ using BuildSidekick.DefaultTaskEditors.Editors;
 namespace BuildSidekick.DefaultTaskEditors.Tasks45
 {
 	/// <summary>
-	/// Binds this editor to the ResolveComReference task under the MSBuild14 runtime. The element
+	/// Binds this editor to the ResolveComReference task under the 4.5 runtime. The element
 	/// name and the full type name must match the task exactly.
 	/// </summary>
 	[Associate(RuntimeVersion.Framework45, "ResolveComReference", "Microsoft.Build.Tasks.ResolveComReference")]
