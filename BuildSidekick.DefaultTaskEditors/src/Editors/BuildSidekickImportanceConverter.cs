@@ -22,10 +22,9 @@ namespace BuildSidekick.DefaultTaskEditors.Editors
 
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            StandardValuesCollection values = new StandardValuesCollection(
+            return new StandardValuesCollection(
                 Enum.GetNames(typeof(MessageImportance))
                 );
-            return values;
         }
     }
 }

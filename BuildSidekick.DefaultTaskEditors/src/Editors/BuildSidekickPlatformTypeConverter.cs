@@ -21,8 +21,7 @@ namespace BuildSidekick.DefaultTaskEditors.Editors
 
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            StandardValuesCollection values = new StandardValuesCollection(Enum.GetNames(typeof(PlatformType)));
-            return values;
+            return new StandardValuesCollection(Enum.GetNames(typeof(PlatformType)));
         }
     }
 }

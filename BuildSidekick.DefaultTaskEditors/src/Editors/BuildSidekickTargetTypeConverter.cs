@@ -23,8 +23,7 @@ namespace BuildSidekick.DefaultTaskEditors.Editors
 
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            StandardValuesCollection values = new StandardValuesCollection(Enum.GetNames(typeof(TargetType)));
-            return values;
+            return new StandardValuesCollection(Enum.GetNames(typeof(TargetType)));
         }
     }
 }

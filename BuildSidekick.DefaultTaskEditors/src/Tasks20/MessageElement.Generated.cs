@@ -115,7 +115,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks20
 			// false result.
 			try
 			{
-				MessageImportance value = ( MessageImportance ) Enum.Parse( typeof( MessageImportance ), propertyValue, true );
+				Enum.Parse( typeof( MessageImportance ), propertyValue, true );
 			}
 			catch
 			{

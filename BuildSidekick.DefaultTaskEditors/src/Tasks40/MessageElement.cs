@@ -79,14 +79,11 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks40
 
 			try
 			{
-				MessageImportance test = (MessageImportance)Enum.Parse(typeof(MessageImportance), propertyValue, true);
+				Enum.Parse(typeof(MessageImportance), propertyValue, true);
 			}
 			catch
 			{
-				// The list is created empty just to pass to the notifier, and nothing in this
-				// method reads it afterwards.
-				List<BuildSidekick.ProjectDOM.LogMessage> messages = new List<LogMessage>();
-				NotifyTypeValidationFailed(messages, MessageElement.cImportanceAttribute);
+				NotifyTypeValidationFailed(new List<LogMessage>(), MessageElement.cImportanceAttribute);
 
 				return false;
 			}

@@ -101,7 +101,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
     {
       Hashtable result= new Hashtable();
       // Hashtable.Add throws on a duplicate key, so each constant may appear only once.
-      result.Add(BuildSidekick.DefaultTaskEditors.Tasks45.GetReferenceAssemblyPathsElement.cReferenceAssemblyPaths, false);
+      result.Add(cReferenceAssemblyPaths, false);
       result.Add(cFullFrameworkReferenceAssemblyPaths, false);
       result.Add(cTargetFrameworkMonikerDisplayName, false);
       return result;

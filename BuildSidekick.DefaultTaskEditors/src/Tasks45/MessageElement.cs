@@ -148,7 +148,7 @@ namespace BuildSidekick.DefaultTaskEditors.Tasks45
         {
           // The parse is case-insensitive, so "High" and "high" both pass. The parsed value is
           // thrown away; only the exception matters.
-          MessageImportance option = (MessageImportance)Enum.Parse(typeof(MessageImportance), propertyValue, true);
+          Enum.Parse(typeof(MessageImportance), propertyValue, true);
         }
         catch
         {
