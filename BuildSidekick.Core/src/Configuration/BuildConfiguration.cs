@@ -101,11 +101,11 @@ namespace BuildSidekick.Configuration
             {
                 return false;
             }
-            var groupedByProprties = allProperties.GroupBy(property => property.Name.ToLower())
+            var firstDuplicate = allProperties.GroupBy(property => property.Name.ToLower())
                                     .Select(grp => new { Name = grp.Key, Count = grp.Count() })
                                     .FirstOrDefault(property => property.Count > 1);
-            duplicateName = groupedByProprties == null ? null : groupedByProprties.Name;
-            return groupedByProprties != null;
+            duplicateName = firstDuplicate == null ? null : firstDuplicate.Name;
+            return firstDuplicate != null;
         }
 
         #region ICloneable Members

@@ -171,9 +171,9 @@ namespace BuildSidekick.ProjectDOM
 
         foreach (Type type in exportedTypes)
         {
-          Type ITask = typeof(Microsoft.Build.Framework.ITask);
+          Type taskType = typeof(Microsoft.Build.Framework.ITask);
 
-          if (ITask.IsAssignableFrom(type))
+          if (taskType.IsAssignableFrom(type))
           {
             tasks.Add(type.FullName);
           }
@@ -228,9 +228,9 @@ namespace BuildSidekick.ProjectDOM
 
         foreach (Type type in exportedTypes)
         {
-          Type ITask = typeof(Microsoft.Build.Framework.ILogger);
+          Type loggerType = typeof(Microsoft.Build.Framework.ILogger);
 
-          if (ITask.IsAssignableFrom(type))
+          if (loggerType.IsAssignableFrom(type))
           {
             if (type.Name.Equals(loggerName))
             {
@@ -338,9 +338,9 @@ namespace BuildSidekick.ProjectDOM
           if (string.Compare(type.Name, taskName, true) == 0 ||
             string.Compare(type.FullName, taskName, true) == 0)
           {
-            object[] taxtaskAttributes = type.GetCustomAttributes(true);
+            object[] typeAttributes = type.GetCustomAttributes(true);
 
-            foreach (object taskAttribute in taxtaskAttributes)
+            foreach (object taskAttribute in typeAttributes)
             {
               Type taskAttributeType = taskAttribute.GetType();
 
@@ -388,9 +388,9 @@ namespace BuildSidekick.ProjectDOM
 
         foreach (Type type in exportedTypes)
         {
-          Type ITask = typeof(Microsoft.Build.Framework.ITask);
+          Type taskType = typeof(Microsoft.Build.Framework.ITask);
 
-          if (ITask.IsAssignableFrom(type))
+          if (taskType.IsAssignableFrom(type))
           {
             // The name matches either the short or the full type name, ignoring case. The first
             // exported task type that matches wins, so two types with the same short name in
@@ -437,16 +437,16 @@ namespace BuildSidekick.ProjectDOM
 
                   foreach (object taskAttribute in taskAttributes)
                   {
-                    Type taskActionType = taskAttribute.GetType();
+                    Type attributeType = taskAttribute.GetType();
 
                     // The extension pack attributes are matched by full type name and read through
                     // reflection, so the pack assembly is never referenced at compile time. Any
                     // type with the same full name and the expected properties is read the same
                     // way.
-                    if (taskActionType.FullName == "MSBuild.ExtensionPack.TaskActionAttribute")
+                    if (attributeType.FullName == "MSBuild.ExtensionPack.TaskActionAttribute")
                     {
-                      PropertyInfo taskActionPropertyInfo = taskActionType.GetProperty("TaskAction");
-                      PropertyInfo requiredPropertyInfo = taskActionType.GetProperty("Required");
+                      PropertyInfo taskActionPropertyInfo = attributeType.GetProperty("TaskAction");
+                      PropertyInfo requiredPropertyInfo = attributeType.GetProperty("Required");
 
                       if (taskActionPropertyInfo != null && requiredPropertyInfo != null)
                       {
@@ -456,9 +456,9 @@ namespace BuildSidekick.ProjectDOM
                         taskParameter.TaskActions.Add(taskActionPropertyInfo.GetValue(taskAttribute, null) as string, (bool)requiredPropertyInfo.GetValue(taskAttribute, null));
                       }
                     }
-                    else if (taskActionType.FullName == "MSBuild.ExtensionPack.DropdownValueAttribute")
+                    else if (attributeType.FullName == "MSBuild.ExtensionPack.DropdownValueAttribute")
                     {
-                      PropertyInfo dropdownPropertyInfo = taskActionType.GetProperty("Value");
+                      PropertyInfo dropdownPropertyInfo = attributeType.GetProperty("Value");
 
                       if (dropdownPropertyInfo != null)
                       {

@@ -3,7 +3,7 @@ namespace BuildSidekick.ProjectDOM {
 	using System.Xml;
 	using System.Collections.Generic;
 	using System.ComponentModel;
-	using SysProperties = BuildSidekick.Core.Properties;
+	using CoreProperties = BuildSidekick.Core.Properties;
 
 	/// <summary>
 	/// Represents element with Condition attribute.
@@ -60,7 +60,7 @@ namespace BuildSidekick.ProjectDOM {
 		/// </summary>
 		public override bool CanAddChild(ElementType elementType, ref string message) {
 			if( Imported ) {
-				message = SysProperties.Resources.MessageCannotAddChildToImported;
+				message = CoreProperties.Resources.MessageCannotAddChildToImported;
 				return false;
 			}
 
@@ -70,7 +70,7 @@ namespace BuildSidekick.ProjectDOM {
 				case ElementType.Choose:
 					return true;
 				default:
-					message = SysProperties.Resources.MessageElementNotAllowedHere;
+					message = CoreProperties.Resources.MessageElementNotAllowedHere;
 					return false;
 			}
 		}

@@ -4,7 +4,7 @@ namespace BuildSidekick.ProjectDOM {
 	using System.Collections.Generic;
 	using System.ComponentModel;
 	using BuildSidekick.Configuration;
-	using SysProperties = BuildSidekick.Core.Properties;
+	using CoreProperties = BuildSidekick.Core.Properties;
 
 	/// <summary>
 	/// Represents <Choose> element of an MSBuild Project. 
@@ -119,7 +119,7 @@ namespace BuildSidekick.ProjectDOM {
 			}
 
 			messages.Add(
-				LogMessage.ElementValidationWarning(SysProperties.Resources.MessageWhenIsAbsent,
+				LogMessage.ElementValidationWarning(CoreProperties.Resources.MessageWhenIsAbsent,
 					Project.MSBuildProjectFullPath, this));
 			return false;
 		}
@@ -146,7 +146,7 @@ namespace BuildSidekick.ProjectDOM {
 						if( ++otherwiseCounter > cAllowedOtherwiseCount ) {
 							// Add warning if there are more than one "Otherwise"
 							messages.Add(
-								LogMessage.ElementValidationWarning(SysProperties.Resources.MessageMultipleOtherwise,
+								LogMessage.ElementValidationWarning(CoreProperties.Resources.MessageMultipleOtherwise,
 									Project.MSBuildProjectFullPath, this));
 							otherwiseCountError = true;
 							continue;
@@ -160,7 +160,7 @@ namespace BuildSidekick.ProjectDOM {
 						if( Children.IndexOf(child) != Children.Count - 1 ) {
 							// Add warning if "Otherwise" is not the last child of the "Choose"
 							messages.Add(
-								LogMessage.ElementValidationWarning(SysProperties.Resources.MessageMisplacedOtherwise,
+								LogMessage.ElementValidationWarning(CoreProperties.Resources.MessageMisplacedOtherwise,
 									Project.MSBuildProjectFullPath, this));
 							otherwisePositionError = true;
 						}
@@ -210,7 +210,7 @@ namespace BuildSidekick.ProjectDOM {
 		public override bool CanAddChild(ElementType elementType, ref string message) {
 			// Project File: When, Otherwise - specific
 			if( base.Imported ) {
-				message = SysProperties.Resources.MessageCannotAddChildToImported;
+				message = CoreProperties.Resources.MessageCannotAddChildToImported;
 				return false;
 			}
 
@@ -222,13 +222,13 @@ namespace BuildSidekick.ProjectDOM {
 					// InsertChild.
 					foreach( BaseElement element in Children ) {
 						if( element is OtherwiseElement ) {
-							message = SysProperties.Resources.MessageChooseContainsOtherwise;
+							message = CoreProperties.Resources.MessageChooseContainsOtherwise;
 							return false;
 						}
 					}
 					return true;
 				default:
-					message = SysProperties.Resources.MessageElementNotAllowedHere;
+					message = CoreProperties.Resources.MessageElementNotAllowedHere;
 					return false;
 			}
 		}

@@ -32,17 +32,17 @@ namespace BuildSidekick.ProjectDOM {
 
 			// Matches only $(Name) made of word characters, so property functions and dotted forms
 			// are not resolved.
-			var Rex          = new Regex(@"(\$\(\w+\))");
+			var regex          = new Regex(@"(\$\(\w+\))");
 			var sourceString = condition;
-			foreach( Match match in Rex.Matches(condition) ) {
-				var msProperty = match.Value;
-				var propertyValue = Resolver.GetValue(Project.ProjectElement, msProperty, currentElement);
+			foreach( Match match in regex.Matches(condition) ) {
+				var propertyReference = match.Value;
+				var propertyValue = Resolver.GetValue(Project.ProjectElement, propertyReference, currentElement);
 				// Properties that resolve to empty are skipped, so they stay undefined in the test
 				// project.
 				if( !string.IsNullOrEmpty(propertyValue) ) {
 					// Strips the "$(" and ")" from the match. Example: $(Config) with value Debug
 					// gives <Config>Debug</Config>.
-					var s = string.Format("<{0}>{1}</{0}>", msProperty.Substring(2, msProperty.Length - 3), System.Security.SecurityElement.Escape(propertyValue));
+					var s = string.Format("<{0}>{1}</{0}>", propertyReference.Substring(2, propertyReference.Length - 3), System.Security.SecurityElement.Escape(propertyValue));
 					// The same reference used several times gives only one definition.
 					if( !propertiesList.Contains(s) ) {
 						propertiesList.Add(s);
@@ -54,14 +54,14 @@ namespace BuildSidekick.ProjectDOM {
 			// Item lists @(Name) are resolved only for ItemGroup, Item and UsingTask conditions.
 			if( (currentElement.ElementType == ElementType.ItemGroup) || (currentElement.ElementType == ElementType.Item)
 				|| (currentElement.ElementType == ElementType.UsingTask) ) {
-				Rex = new Regex(@"(\@\(\w+\))");
+				regex = new Regex(@"(\@\(\w+\))");
 				sourceString = condition;
-				foreach( Match match in Rex.Matches(condition) ) {
-					var msITem = match.Value;
-					var geItemValue = Resolver.GetValue(Project.ProjectElement, msITem, currentElement);
-					if( !string.IsNullOrEmpty(geItemValue) ) {
+				foreach( Match match in regex.Matches(condition) ) {
+					var itemReference = match.Value;
+					var itemValue = Resolver.GetValue(Project.ProjectElement, itemReference, currentElement);
+					if( !string.IsNullOrEmpty(itemValue) ) {
 						// Example: @(Files) resolving to a.cs gives <Files Include="a.cs" />.
-						var s = string.Format("<{0} Include=\"{1}\" />", msITem.Substring(2, msITem.Length - 3), System.Security.SecurityElement.Escape(geItemValue));
+						var s = string.Format("<{0} Include=\"{1}\" />", itemReference.Substring(2, itemReference.Length - 3), System.Security.SecurityElement.Escape(itemValue));
 						if( !itemsList.Contains(s) ) {
 							itemsList.Add(s);
 						}

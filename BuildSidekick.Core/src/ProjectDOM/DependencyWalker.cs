@@ -269,13 +269,13 @@ namespace BuildSidekick.ProjectDOM
         {
             // A null list would throw here, so the element's target property is expected to be
             // non-null.
-            string[]     targetlets = targets.Split(cSemicolon);
+            string[]     targetNames = targets.Split(cSemicolon);
 
-            foreach (string targetlet in targetlets)
+            foreach (string entry in targetNames)
             {
                 // The comparison is exact and case-sensitive after trimming, so "Build" does not
                 // match "build".
-                if (targetlet.Trim().Equals(targetName))
+                if (entry.Trim().Equals(targetName))
                 {
                     // The whole list is reported, and the last flag marks it as a target
                     // dependency for the consumer.

@@ -61,13 +61,13 @@ namespace BuildSidekick.ProjectDOM
         {
             if (element.ElementType == ElementType.ItemMetadata)
             {
-                string item = element.Name;
+                string metadataName = element.Name;
 
                 // The metadata name is compared to the item name case-sensitively; a metadata
                 // element needs a parent here.
-                if ((element.Parent.Name == itemName) && (list.Contains(item) == false))
+                if ((element.Parent.Name == itemName) && (list.Contains(metadataName) == false))
                 {
-                    list.Add(item);
+                    list.Add(metadataName);
                 }
             }
 
@@ -97,27 +97,27 @@ namespace BuildSidekick.ProjectDOM
 
         private static void AddSpecialProperties(List<string> elements)
         {
-            string item = string.Empty;
+            string name = string.Empty;
 
             // The order sets the list order: project tree, project configuration, global,
             // environment, MSBuildProject* properties of the project element, then MSBuildBinPath.
             foreach (PropertyConfiguration property in Project.BuildConfiguration.ProjectProperties)
             {
-                item = property.Name;
+                name = property.Name;
 
-                if (elements.Contains(item) == false)
+                if (elements.Contains(name) == false)
                 {
-                    elements.Add(item);
+                    elements.Add(name);
                 }
             }
 
             foreach (PropertyConfiguration property in BuildSidekickConfiguration.Instance.ApplicationConfiguration.GlobalProperties)
             {
-                item = property.Name;
+                name = property.Name;
 
-                if (elements.Contains(item) == false)
+                if (elements.Contains(name) == false)
                 {
-                    elements.Add(item);
+                    elements.Add(name);
                 }
             }
 
@@ -127,11 +127,11 @@ namespace BuildSidekick.ProjectDOM
                 Dictionary<string, string> environmentProperties = Project.GetEnvironmentProperties();
                 foreach (KeyValuePair<string, string> property in environmentProperties)
                 {
-                    item = property.Key;
+                    name = property.Key;
 
-                    if (elements.Contains(item) == false)
+                    if (elements.Contains(name) == false)
                     {
-                        elements.Add(item);
+                        elements.Add(name);
                     }
                 }
             }
@@ -140,13 +140,13 @@ namespace BuildSidekick.ProjectDOM
 
             foreach (PropertyInfo property in browsableProperties)
             {
-                item = property.Name;
+                name = property.Name;
 
-                if (item.StartsWith(cMSBuildProjectPrefix))
+                if (name.StartsWith(cMSBuildProjectPrefix))
                 {
-                    if (elements.Contains(item) == false)
+                    if (elements.Contains(name) == false)
                     {
-                        elements.Add(item);
+                        elements.Add(name);
                     }
                 }
             }

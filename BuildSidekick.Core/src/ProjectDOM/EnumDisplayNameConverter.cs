@@ -11,7 +11,7 @@ namespace BuildSidekick.ProjectDOM
     /// </summary>
     public class EnumDisplayNameConverter : EnumConverter
     {
-        protected Type myVal;
+        protected Type _enumType;
         public static string GetEnumDisplayName(Enum value)
         {
             // Combined flag values or undefined values have no field with that name, so fieldInfo
@@ -25,9 +25,9 @@ namespace BuildSidekick.ProjectDOM
             return value.ToString();
         }
 
-        public static string GetEnumDisplayName(Type value,string name)
+        public static string GetEnumDisplayName(Type enumType,string name)
         {
-            FieldInfo fieldInfo = value.GetField(name);      
+            FieldInfo fieldInfo = enumType.GetField(name);      
             Tools.EnumDisplayNameAttribute[] customAttribute = (Tools.EnumDisplayNameAttribute[])fieldInfo.GetCustomAttributes(typeof(Tools.EnumDisplayNameAttribute), false);
             if (customAttribute.Length > 0)
             {
@@ -36,9 +36,9 @@ namespace BuildSidekick.ProjectDOM
             return name;
         }
 
-        public static object GetEnumValue(Type value, string displayName)
+        public static object GetEnumValue(Type enumType, string displayName)
         {
-            FieldInfo[] infos = value.GetFields();
+            FieldInfo[] infos = enumType.GetFields();
             foreach (FieldInfo info in infos)
             {
                 Tools.EnumDisplayNameAttribute[] customAttributes = (Tools.EnumDisplayNameAttribute[])info.GetCustomAttributes(typeof(Tools.EnumDisplayNameAttribute), false);
@@ -63,7 +63,7 @@ namespace BuildSidekick.ProjectDOM
         public EnumDisplayNameConverter(Type type)
             : base(type)
         {
-            myVal = type;
+            _enumType = type;
         }
 
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
@@ -76,7 +76,7 @@ namespace BuildSidekick.ProjectDOM
             // not a member throws.
             if ((value is string) && destinationType == typeof(string))
             {
-                return GetEnumDisplayName(myVal, (string)value);
+                return GetEnumDisplayName(_enumType, (string)value);
             }
 
             return base.ConvertTo(context, culture, value, destinationType);
@@ -87,7 +87,7 @@ namespace BuildSidekick.ProjectDOM
         {
             if (value is string)
             {
-                return GetEnumValue(myVal, (string)value);
+                return GetEnumValue(_enumType, (string)value);
             }
 
             // Enum input is turned into display text, not into an enum value.

@@ -1225,8 +1225,8 @@ namespace BuildSidekick.ProjectDOM
 		{
 			// The assembly name is expanded with all properties. The file path was already
 			// resolved when the element was created.
-			string expandedAssemblyFile = Resolver.ResolveAll(usingTask.Project, usingTask.AssemblyName, usingTask);
-			if (!AssemblyBrowserProxy.AssemblyBrowser.Load(expandedAssemblyFile, usingTask.ResolvedPath))
+			string expandedAssemblyName = Resolver.ResolveAll(usingTask.Project, usingTask.AssemblyName, usingTask);
+			if (!AssemblyBrowserProxy.AssemblyBrowser.Load(expandedAssemblyName, usingTask.ResolvedPath))
 			{
 				Messages.Add(new LogMessage(
 						LogViewSeverity.Warning,

@@ -32,7 +32,7 @@ namespace BuildSidekick.ProjectDOM
 
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
         {
-            ApplicationConfiguration aplConfiguration = value as ApplicationConfiguration;
+            ApplicationConfiguration configuration = value as ApplicationConfiguration;
             PropertyDescriptorCollection propertyCollection = new PropertyDescriptorCollection(null);
 
             // Uses a cached, browsable-only property list instead of reflecting the type each
@@ -57,22 +57,22 @@ namespace BuildSidekick.ProjectDOM
 
                             // A null or non-ApplicationConfiguration value throws here, but only
                             // when a property has a dependency.
-                            readOnly = !aplConfiguration.AutoDependenciesSearch;
+                            readOnly = !configuration.AutoDependenciesSearch;
                             break;
 
                         case DependsOn.AutoCheckForUpdates:
-                            readOnly = !aplConfiguration.AutoCheckForUpdates;
+                            readOnly = !configuration.AutoCheckForUpdates;
                             break;
 
                         case DependsOn.UseProxy:
 
-                            readOnly = !aplConfiguration.UseProxy;
+                            readOnly = !configuration.UseProxy;
                             break;
 
                         case DependsOn.MsdnHelpSource:
                             // The dependent property can be edited only when the help source is
                             // Local.
-                            readOnly = !(aplConfiguration.MsdnHelpSource == MsdnHelpSource.Local);
+                            readOnly = !(configuration.MsdnHelpSource == MsdnHelpSource.Local);
                             break;
                     }
                 }

@@ -249,17 +249,17 @@ namespace BuildSidekick.Forms
         /// </summary>
         private static string ReplaceTargetEntries(string targets, string oldName, string newName)
         {
-            string[] targetlets = targets.Split(cSemicolon);
-            for (int i = 0; i < targetlets.Length; i++)
+            string[] targetNames = targets.Split(cSemicolon);
+            for (int i = 0; i < targetNames.Length; i++)
             {
-                string trimmed = targetlets[i].Trim();
+                string trimmed = targetNames[i].Trim();
                 if (trimmed.Length > 0 && trimmed.Equals(oldName))
                 {
-                    int start = targetlets[i].IndexOf(trimmed, StringComparison.Ordinal);
-                    targetlets[i] = targetlets[i].Substring(0, start) + newName + targetlets[i].Substring(start + trimmed.Length);
+                    int start = targetNames[i].IndexOf(trimmed, StringComparison.Ordinal);
+                    targetNames[i] = targetNames[i].Substring(0, start) + newName + targetNames[i].Substring(start + trimmed.Length);
                 }
             }
-            return string.Join(cSemicolon.ToString(), targetlets);
+            return string.Join(cSemicolon.ToString(), targetNames);
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace BuildSidekick.Core.Forms
 
         int _checkingElementsCount;
 
-        ManualResetEvent _manualResetEvent;
+        ManualResetEvent _dialogShownEvent;
         ManualResetEvent _delayEvent;
 
         Dictionary<string, List<PropertyElement>> _properties;
@@ -312,7 +312,7 @@ namespace BuildSidekick.Core.Forms
             // Block the search thread until the dialog is shown (Shown handler) or Start decides
             // not to show it. Setting DialogResult before then would have no visible dialog to act
             // on.
-            _manualResetEvent.WaitOne();
+            _dialogShownEvent.WaitOne();
 
             DialogResult = DialogResult.OK;
         }
@@ -379,7 +379,7 @@ namespace BuildSidekick.Core.Forms
 
         bool Start(bool quiet)
         {
-            _manualResetEvent = new ManualResetEvent(false);
+            _dialogShownEvent = new ManualResetEvent(false);
             _delayEvent = new ManualResetEvent(false);
 
             _searching = true;
@@ -395,15 +395,15 @@ namespace BuildSidekick.Core.Forms
             // search that ends sooner wakes this call early and the dialog is never shown.
             _delayEvent.WaitOne(cDelay, true);
 
-            // The search already ended inside the delay. Release _manualResetEvent so that Stop,
+            // The search already ended inside the delay. Release _dialogShownEvent so that Stop,
             // blocked on the search thread, can return without a dialog ever appearing.
             if (!_searching)
             {
-                _manualResetEvent.Set();
+                _dialogShownEvent.Set();
             }
             else
             {
-                // Shown sets _manualResetEvent. Until then, Stop on the search thread keeps
+                // Shown sets _dialogShownEvent. Until then, Stop on the search thread keeps
                 // waiting, so its DialogResult and Close act on a dialog that is already visible.
                 DialogResult result = ShowDialog();
 
@@ -437,7 +437,7 @@ namespace BuildSidekick.Core.Forms
 
         private void FormSearchingProgress_Shown(object sender, EventArgs e)
         {
-            _manualResetEvent.Set();
+            _dialogShownEvent.Set();
         }
 
         public bool Refactor(string newName)
@@ -557,7 +557,7 @@ namespace BuildSidekick.Core.Forms
                 return;
             }
 
-            // Abort runs before Stop. Stop then waits on _manualResetEvent, which is already set
+            // Abort runs before Stop. Stop then waits on _dialogShownEvent, which is already set
             // because the dialog is showing.
             _thread.Abort();
             Logger.TraceEvent(TraceEventType.Information, Resources.MessageDependenciesSearchAborted);
