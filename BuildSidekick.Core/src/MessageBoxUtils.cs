@@ -75,7 +75,7 @@ namespace BuildSidekick
 		/// <param name="message"></param>
 		public static void ShowInfoMessage(string message)
 		{
-			MessageBox.Show((IWin32Window)null, message, Resources.InformationMessageTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			MessageBox.Show(null, message, Resources.InformationMessageTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 		
 		private static void _ShowErrorMessage(IWin32Window owner, string message)

@@ -277,8 +277,7 @@ namespace BuildSidekick.Configuration
         {
             XmlReader reader = new XmlNodeReader(section);
             XmlSerializer deserializer = new XmlSerializer(typeof(ApplicationConfiguration));
-            var result = (ApplicationConfiguration)deserializer.Deserialize(reader);
-            return result;
+            return deserializer.Deserialize(reader);
         }
 
         public void AddStandartTaskEditors()

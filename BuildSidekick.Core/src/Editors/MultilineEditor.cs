@@ -42,8 +42,7 @@ namespace BuildSidekick.Editors
 
             windowsFormsEditorService.DropDownControl(textBox);
             // The edited text is returned even if unchanged, using the TextBox's "\r\n" endings.
-            value = textBox.Text;
-            return value;
+            return textBox.Text;
         }
     }
 }

@@ -119,7 +119,7 @@ namespace BuildSidekick.ProjectDOM {
 				using( var innerReader = XmlReader.Create(new StringReader(contentString)) ) {
 					// Creating the project from the reader parses the generated XML. Any exception
 					// becomes a false result, and its text is returned in message.
-					ProjectRootElement pr = ProjectRootElement.Create(innerReader);
+					ProjectRootElement.Create(innerReader);
 				}
 			} catch( Exception ex ) {
 				message = ex.Message;

@@ -51,8 +51,7 @@ namespace BuildSidekick.ProjectDOM {
 			} else {
 				// With the limit of 20, a 30-character value keeps its first 20 characters, and
 				// cMultiDots is added after them.
-				string pvn = string.Format(cTextFormat, value.Substring(0, this.cMaxValueLength), cMultiDots);
-				return string.Format(cFullTextFormat, Name, pvn);
+				return string.Format(cFullTextFormat, Name, string.Format(cTextFormat, value.Substring(0, this.cMaxValueLength), cMultiDots));
 			}
 		}
 

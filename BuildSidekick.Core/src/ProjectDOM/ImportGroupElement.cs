@@ -123,9 +123,7 @@ namespace BuildSidekick.ProjectDOM
 
             // Added through the ElementType path, the new import has an empty Project, which the
             // user fills in later.
-            ImportElement import = InsertImport(string.Empty, position);                      
-            
-            return import;
+            return InsertImport(string.Empty, position);
         }
 
         /// <summary>

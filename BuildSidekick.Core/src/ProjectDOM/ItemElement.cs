@@ -312,9 +312,7 @@ namespace BuildSidekick.ProjectDOM
         throw new ProjectDOMException(lMsg);
       }
 
-      ItemMetadataElement lItemMetadata = InsertItemMetadata(position);
-
-      return lItemMetadata;
+      return InsertItemMetadata(position);
     }
 
     /// <summary>

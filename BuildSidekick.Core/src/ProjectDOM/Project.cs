@@ -747,7 +747,7 @@ namespace BuildSidekick.ProjectDOM
 					// names.
 					if (currentPathToken == ".." || currentPathToken == ".")
 					{
-						string newRootDir = Path.GetFullPath(Path.GetFullPath(Path.Combine(root, currentPathToken)));
+						string newRootDir = Path.GetFullPath(Path.Combine(root, currentPathToken));
 						return GetFilesRecursive(newRootDir, String.Join(Path.DirectorySeparatorChar.ToString(), tokens, 1, tokens.Length - 1));
 					}
 
@@ -942,8 +942,7 @@ namespace BuildSidekick.ProjectDOM
 			// snapshot taken at load, creation or the last save. For a solution the snapshot is an
 			// empty string, so a converted solution reports unsaved changes as soon as it has any
 			// content.
-			bool isDirty = !_initialXml.Equals(_xmlDocument.InnerXml);
-			return isDirty;
+			return !_initialXml.Equals(_xmlDocument.InnerXml);
 		}
         #endregion
 

@@ -292,9 +292,7 @@ namespace BuildSidekick.ProjectDOM
 			string resolvedString = stringWithProperties;
 
 			//Inspect each regular expression from unresolved string
-			string patternStr = @"(\$\(\w+\))|(\@\(\w+\))";
-
-			Regex r = new Regex(patternStr);
+			Regex r = new Regex(@"(\$\(\w+\))|(\@\(\w+\))");
 
 			// Matches are found in the original string, so values brought in by a replacement are
 			// not expanded again. Unresolved or empty references stay as written.
