@@ -416,7 +416,7 @@ namespace BuildSidekick.ProjectDOM
 
 		public virtual BaseElement AddChild(ElementType elementType)
 		{
-			return InsertChild(-1, elementType);
+			return InsertChild(ProjectDOM.Project.cDefaultPosition, elementType);
 		}
 
 		/// <summary>

@@ -96,7 +96,7 @@ namespace BuildSidekick.ProjectDOM {
 					return Children.Count - 1;
 				}
 			}
-			return -1;
+			return ProjectDOM.Project.cDefaultPosition;
 		}
 
 		/// <summary>
@@ -135,7 +135,7 @@ namespace BuildSidekick.ProjectDOM {
 
 			var pg = new PropertyGroupElement(this, newNode, new List<XmlComment>());
 			// -1 means append; any other value is passed on as a 0-based index.
-			if( position == -1 ) {
+			if( position == ProjectDOM.Project.cDefaultPosition ) {
 				AppendChild(pg);
 			} else {
 				InsertChild(position, pg);
@@ -151,7 +151,7 @@ namespace BuildSidekick.ProjectDOM {
 			XmlNode newNode = GetNodeFromTemplate(cItemGroupTemplate);
 
 			var ig = new ItemGroupElement(this, newNode, new List<XmlComment>());
-			if( position == -1 ) {
+			if( position == ProjectDOM.Project.cDefaultPosition ) {
 				AppendChild(ig);
 			} else {
 				InsertChild(position, ig);
@@ -166,7 +166,7 @@ namespace BuildSidekick.ProjectDOM {
 			XmlNode newNode = GetNodeFromTemplate(cChooseTemplate);
 
 			var choose = new ChooseElement(this, newNode, new List<XmlComment>());
-			if( position == -1 ) {
+			if( position == ProjectDOM.Project.cDefaultPosition ) {
 				AppendChild(choose);
 			} else {
 				InsertChild(position, choose);

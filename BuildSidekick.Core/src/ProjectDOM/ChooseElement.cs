@@ -241,7 +241,7 @@ namespace BuildSidekick.ProjectDOM {
 		/// <returns>New node</returns>
 		public override BaseElement AddChild(ElementType elementType) {
 			// -1 means append; InsertWhen still keeps a new When ahead of a trailing Otherwise.
-			return InsertChild(-1, elementType);
+			return InsertChild(ProjectDOM.Project.cDefaultPosition, elementType);
 		}
 
 		/// <summary>
@@ -304,7 +304,7 @@ namespace BuildSidekick.ProjectDOM {
 			XmlNode newNode = GetNodeFromTemplate(cWhenTemplate);
 
 			var when = new WhenElement(this, newNode, new List<XmlComment>());
-			if( position == -1 ) {
+			if( position == ProjectDOM.Project.cDefaultPosition ) {
 				// If the last child is an Otherwise, the new When goes just before it. Example:
 				// with 3 children, it is inserted at index 2.
 				if( (Children.Count > 0) && (Children[Children.Count - 1].ElementType == ElementType.Otherwise) ) {

@@ -105,7 +105,7 @@ namespace BuildSidekick.ProjectDOM
 
         public override BaseElement AddChild(ElementType elementType)
         {
-            return InsertChild(-1, elementType);
+            return InsertChild(ProjectDOM.Project.cDefaultPosition, elementType);
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace BuildSidekick.ProjectDOM
             ImportElement importElement = new ImportElement(this, node, new List<XmlComment>());           
 
             importElement.ImportedProject = importedProject;
-            if (position == -1)
+            if (position == ProjectDOM.Project.cDefaultPosition)
             {
                 AppendChild(importElement);                
             }

@@ -105,7 +105,7 @@ namespace BuildSidekick.ProjectDOM
 
         public override BaseElement AddChild(ElementType elementType)
         {
-            return InsertChild(-1, elementType);
+            return InsertChild(ProjectDOM.Project.cDefaultPosition, elementType);
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace BuildSidekick.ProjectDOM
             
             ItemElement itemElement = new ItemElement(this, node, new List<XmlComment>());
 
-            if (position == -1)
+            if (position == ProjectDOM.Project.cDefaultPosition)
             {
                 AppendChild(itemElement);
             }

@@ -291,7 +291,7 @@ namespace BuildSidekick.ProjectDOM
     public override BaseElement AddChild(ElementType elementType)
     {
       // Position -1 means append after the existing children.
-      return InsertChild(-1, elementType);
+      return InsertChild(ProjectDOM.Project.cDefaultPosition, elementType);
     }
 
     /// <summary>
@@ -344,7 +344,7 @@ namespace BuildSidekick.ProjectDOM
       ItemMetadataElement lItemMetadata = new ItemMetadataElement(this, lNode, new List<XmlComment>());
 
       // Position -1 appends; any other value is handed to the base insert as an index.
-      if (position == -1)
+      if (position == ProjectDOM.Project.cDefaultPosition)
       {
         this.AppendChild(lItemMetadata);
       }

@@ -351,7 +351,7 @@ namespace BuildSidekick.ProjectDOM
 		public override BaseElement AddChild(ElementType elementType)
 		{
 			// A position of -1 means append at the end. Every insert helper treats it this way.
-			return InsertChild(-1, elementType);
+			return InsertChild(ProjectDOM.Project.cDefaultPosition, elementType);
 		}
 		
 		/// <summary>
@@ -428,7 +428,7 @@ namespace BuildSidekick.ProjectDOM
 			XmlNode node = GetNodeFromTemplate(cPropertyGroupTemplate);
             PropertyGroupElement child = new PropertyGroupElement(this, node, new List<XmlComment>());
 
-			if (position == -1)
+			if (position == ProjectDOM.Project.cDefaultPosition)
 			{
 				AppendChild(child);
 			}
@@ -447,7 +447,7 @@ namespace BuildSidekick.ProjectDOM
 			XmlNode node = GetNodeFromTemplate(cItemGroupTemplate);
             ItemGroupElement child = new ItemGroupElement(this, node, new List<XmlComment>());
 
-			if (position == -1)
+			if (position == ProjectDOM.Project.cDefaultPosition)
 			{
 				AppendChild(child);
 			}
@@ -464,7 +464,7 @@ namespace BuildSidekick.ProjectDOM
 			XmlNode node = GetNodeFromTemplate(cItemDefinitionGroupTemplate);
             ItemDefinitionGroupElement child = new ItemDefinitionGroupElement(this, node, new List<XmlComment>());
 
-			if (position == -1)
+			if (position == ProjectDOM.Project.cDefaultPosition)
 			{
 				AppendChild(child);
 			}
@@ -481,7 +481,7 @@ namespace BuildSidekick.ProjectDOM
             XmlNode node = GetNodeFromTemplate(cChooseTemplate);
             ChooseElement child = new ChooseElement(this, node, new List<XmlComment>());
 
-            if (position == -1)
+            if (position == ProjectDOM.Project.cDefaultPosition)
             {
                 AppendChild(child);
             }
@@ -498,7 +498,7 @@ namespace BuildSidekick.ProjectDOM
             XmlNode node = GetNodeFromTemplate(cImportGroupTemplate);
             ImportGroupElement child = new ImportGroupElement(this, node, new List<XmlComment>());
 
-            if (position == -1)
+            if (position == ProjectDOM.Project.cDefaultPosition)
             {
                 AppendChild(child);
             }
@@ -572,7 +572,7 @@ namespace BuildSidekick.ProjectDOM
 			XmlNode node = GetNodeFromTemplate(String.Format(cTargetTemplateFormat, targetName));
 			TargetElement newChild = new TargetElement(this, node, new List<XmlComment>());
 
-			if (position == -1)
+			if (position == ProjectDOM.Project.cDefaultPosition)
 			{
 				AppendChild(newChild);
 			}
@@ -589,7 +589,7 @@ namespace BuildSidekick.ProjectDOM
 			XmlNode node = GetNodeFromTemplate(cProjectExtensionsTemplate);
 			ProjectExtensionsElement child = new ProjectExtensionsElement(this, node, new List<XmlComment>());
 
-			if (position == -1)
+			if (position == ProjectDOM.Project.cDefaultPosition)
 			{
 				AppendChild(child);
 			}
@@ -616,7 +616,7 @@ namespace BuildSidekick.ProjectDOM
 			newChild.ImportedProject = importedProject;
 
 			// Insert it
-			if (position == -1)
+			if (position == ProjectDOM.Project.cDefaultPosition)
 			{
 				AppendChild(newChild);
 			}
@@ -633,7 +633,7 @@ namespace BuildSidekick.ProjectDOM
         /// </summary>
         /// <param name="position">The position to insert the child.</param>
         /// <returns>The newly inserted child element.</returns>
-        public UsingTaskElement InsertUsingTask(String assemblyFile, String assemblyName, String taskName, int position = -1)
+        public UsingTaskElement InsertUsingTask(String assemblyFile, String assemblyName, String taskName, int position = ProjectDOM.Project.cDefaultPosition)
         {
             // Create using task element at specified position
             XmlNode node = GetNodeFromTemplate(cUsingTaskTemplate);
@@ -652,7 +652,7 @@ namespace BuildSidekick.ProjectDOM
             newChild.TaskName = taskName;
 
             // Insert it
-            if (position == -1)
+            if (position == ProjectDOM.Project.cDefaultPosition)
             {
                 AppendChild(newChild);
             }
@@ -669,7 +669,7 @@ namespace BuildSidekick.ProjectDOM
         /// </summary>
         /// <param name="position">The position to insert the child.</param>
         /// <returns>The newly inserted child element.</returns>
-        public UsingTaskWithInlineTaskElement InsertUsingTaskWithInlineTask(String assemblyFile, String assemblyName, String taskName, int position = -1)
+        public UsingTaskWithInlineTaskElement InsertUsingTaskWithInlineTask(String assemblyFile, String assemblyName, String taskName, int position = ProjectDOM.Project.cDefaultPosition)
         {
             // Create using task element at specified position
             XmlNode node = GetNodeFromTemplate(cUsingTaskWithInlineTaskTemplate);
@@ -688,7 +688,7 @@ namespace BuildSidekick.ProjectDOM
             newChild.TaskName = taskName;
 
             // Insert it
-            if (position == -1)
+            if (position == ProjectDOM.Project.cDefaultPosition)
             {
                 AppendChild(newChild);
             }

@@ -114,7 +114,7 @@ namespace BuildSidekick.ProjectDOM
 		/// <see cref="BuildSidekick.ProjectDOM.BaseElement.AddChild" />
 		public override BaseElement AddChild(ElementType elementType)
 		{
-			return InsertChild(-1, elementType);
+			return InsertChild(ProjectDOM.Project.cDefaultPosition, elementType);
 		}
 
 		/// <see cref="BuildSidekick.ProjectDOM.BaseElement.InsertChild" />
@@ -169,7 +169,7 @@ namespace BuildSidekick.ProjectDOM
 			PropertyElement inserted = new PropertyElement(this, propertyNode, new List<XmlComment>());
 			// -1 is the only value that appends; any other position goes to InsertChild on this
 			// element as a position.
-			if (position == -1)
+			if (position == ProjectDOM.Project.cDefaultPosition)
 			{
 				AppendChild(inserted);
 			}

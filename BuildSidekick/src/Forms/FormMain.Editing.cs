@@ -653,7 +653,7 @@ namespace BuildSidekick.Forms
                 }
                 return InsertImportFromFile(container);
             }
-            return AddChildAt(parent, request.Type, -1);
+            return AddChildAt(parent, request.Type, Project.cDefaultPosition);
         }
 
         /// <summary>
@@ -668,7 +668,7 @@ namespace BuildSidekick.Forms
                     return project.Children[i];
                 }
             }
-            return AddChildAt(project, groupType, -1);
+            return AddChildAt(project, groupType, Project.cDefaultPosition);
         }
 
         /// <summary>
