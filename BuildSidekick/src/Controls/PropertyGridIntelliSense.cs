@@ -21,16 +21,16 @@ namespace BuildSidekick.Controls {
 
     #region Constructors
     public PropertyGridIntelliSense() {
-      System.Windows.Forms.ListBox ListBox = new ListBox();
+      System.Windows.Forms.ListBox listBox = new ListBox();
       // Under Mono the grid view sits one level deeper, inside PropertyGrid+BorderHelperControl.
       foreach (System.Windows.Forms.Control ctrl in this.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Prepend(c))) {
         // The list box is parented to the grid view so it draws over the property rows; if no
         // child matches, it is never added to any control.
         if (ctrl.GetType().ToString() == cGridViewTypeName) {
-          ctrl.Controls.Add((Control)ListBox);
+          ctrl.Controls.Add(listBox);
         }
       }
-      this._intelliSence = new IntelliSence(ListBox, false);
+      this._intelliSence = new IntelliSence(listBox, false);
     }
     #endregion
 

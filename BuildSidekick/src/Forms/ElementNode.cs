@@ -177,7 +177,7 @@ namespace BuildSidekick.Forms
                 g.DrawImage(conditionImage, r, 0, 0, conditionImage.Width, conditionImage.Height, GraphicsUnit.Pixel, attr);
             }
             // The type icon is placed just right of the condition slot.
-            g.DrawImage(ElementTypeImage, new RectangleF((float)Bounds.X + conditionImage.Width, (float)Bounds.Y,
+            g.DrawImage(ElementTypeImage, new RectangleF(Bounds.X + conditionImage.Width, Bounds.Y,
                 ElementTypeImage.Width, ElementTypeImage.Height));
         }
 
@@ -207,8 +207,7 @@ namespace BuildSidekick.Forms
 
                 // A new background is built on each assignment, so subclasses apply their styling
                 // after calling this setter.
-                GoShape shape = new GoRoundedRectangle();
-                Background = shape;
+                Background = new GoRoundedRectangle();
                 (value as IDebugable).BreakpointChanged -= ElementNode_BreakpointChanged;
                 (value as IDebugable).BreakpointChanged += ElementNode_BreakpointChanged;
                 // The tooltip is built only at assignment and does not update when the element

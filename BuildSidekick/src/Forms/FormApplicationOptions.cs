@@ -104,11 +104,10 @@ namespace BuildSidekick.Forms
 
             // A true result means a duplicate was found, with its name returned in
             // duplicatedPropertyName.
-            var validated = BuildConfiguration.DuplicatePropertyNamesExists(_applicationConfiguration.GlobalProperties, buildProperties, out duplicatedPropertyName);
-            if (validated)
+            var duplicateFound = BuildConfiguration.DuplicatePropertyNamesExists(_applicationConfiguration.GlobalProperties, buildProperties, out duplicatedPropertyName);
+            if (duplicateFound)
             {
-                var msg = string.Format(Resources.ErrorDuplicatePropertyNameFormat, duplicatedPropertyName);
-                MessageBoxUtils.ShowErrorMessage(msg);
+                MessageBoxUtils.ShowErrorMessage(string.Format(Resources.ErrorDuplicatePropertyNameFormat, duplicatedPropertyName));
                 // Switches to the Global Properties page so the user lands on the offending entry.
                 listView.Items[4].Selected = true;                    
                 return false;

@@ -141,8 +141,7 @@ namespace BuildSidekick.Forms
                 {
                     // For tasks without a parameter list, browsable properties are read by
                     // reflection, except those marked as common parameters or search options.
-                    var properties = PropertyCache.GetBrowsableProperties(taskElement);
-                    foreach (var property in properties)
+                    foreach (var property in PropertyCache.GetBrowsableProperties(taskElement))
                     {
                         var attributes = property.GetCustomAttributes(true);
                         if (GetAttribute(attributes, typeof(SearchOverAttribute)) == null &&
