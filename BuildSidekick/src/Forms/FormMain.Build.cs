@@ -796,8 +796,8 @@ namespace BuildSidekick.Forms
                         {
                             continue;
                         }
-                        int l = info.LineNumber, c = info.LinePosition;
-                        if (l > line || (l == line && column > 0 && c > column))
+                        int elementLine = info.LineNumber, elementColumn = info.LinePosition;
+                        if (elementLine > line || (elementLine == line && column > 0 && elementColumn > column))
                         {
                             break;
                         }
@@ -815,7 +815,7 @@ namespace BuildSidekick.Forms
                         path = new List<int>(current);
                         names = new List<string>(currentNames);
                         targetName = target;
-                        if (l == line && c == column)
+                        if (elementLine == line && elementColumn == column)
                         {
                             break;
                         }

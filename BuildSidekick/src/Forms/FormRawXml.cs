@@ -184,7 +184,7 @@ namespace BuildSidekick.Forms
             {
                 string selectedIntelliItem = _intelliSence.AddClosingSymbolToInsertion(editorRawXml.IntelliPrompt.MemberList.SelectedItem.Text);
 
-                string[] splitText = editorRawXml.Text.Split('\n');
+                string[] splitText = editorRawXml.Text.Split(cNL);
                 // Caret lines are 1-based, hence the -1.
                 string line = splitText[editorRawXml.Caret.DisplayDocumentPosition.Line - 1];
                 int lineStartIndex = editorRawXml.Text.IndexOf(line);
@@ -193,10 +193,10 @@ namespace BuildSidekick.Forms
                 // starts at offset 100, WordStartIndex 3, CaretIndex 5, item "Exec": caret moves
                 // to 109, six backspaces clear offsets 103–108, then the item plus its closing
                 // symbol goes in at 103.
-                int textLength = _intelliSence.CaretIndex + lineStartIndex + editorRawXml.IntelliPrompt.MemberList.SelectedItem.Text.Length;
-                int textWordLength = _intelliSence.WordStartIndex + lineStartIndex;
-                editorRawXml.Caret.Offset = textLength;
-                for (int count = textWordLength; count < textLength; count++)
+                int endOffset = _intelliSence.CaretIndex + lineStartIndex + editorRawXml.IntelliPrompt.MemberList.SelectedItem.Text.Length;
+                int wordStartOffset = _intelliSence.WordStartIndex + lineStartIndex;
+                editorRawXml.Caret.Offset = endOffset;
+                for (int count = wordStartOffset; count < endOffset; count++)
                 {
                     editorRawXml.SelectedView.Backspace();
                 }
@@ -261,7 +261,7 @@ namespace BuildSidekick.Forms
             {
                 // Character is 1-based; the helper takes a 0-based column and the caret's line
                 // text.
-                if (_intelliSence.OnTextChanged(editorRawXml.Caret.DisplayDocumentPosition.Character - 1, editorRawXml.Text.Split('\n')[number - 1]))
+                if (_intelliSence.OnTextChanged(editorRawXml.Caret.DisplayDocumentPosition.Character - 1, editorRawXml.Text.Split(cNL)[number - 1]))
                 {
                     ShowListBox(_intelliSence.GetListFromListBox(), -1);
                 }
@@ -505,7 +505,7 @@ namespace BuildSidekick.Forms
             int caretIndex = editorRawXml.Caret.DisplayDocumentPosition.Character - 1;
 
             // is it the start of a tag (<), or are we inside a tag, or do we have a full and complete tag
-            if (!_intelliSence.ModifyExistingElement(editorRawXml.Text.Split('\n')[number - 1], caretIndex))
+            if (!_intelliSence.ModifyExistingElement(editorRawXml.Text.Split(cNL)[number - 1], caretIndex))
             {
                 _intelliSence.FillIntelliSenceStringList(caretIndex);
                 ShowListBox(_intelliSence.GetListFromListBox(), -1);
@@ -519,7 +519,7 @@ namespace BuildSidekick.Forms
             }
         }
 
-        private void ShowListBox(List<string> itemList, int selectedItem)
+        private void ShowListBox(List<string> itemList, int selectedIndex)
         {
             // clear the list first
             editorRawXml.IntelliPrompt.MemberList.Clear();
@@ -527,7 +527,7 @@ namespace BuildSidekick.Forms
             // add the selected items to the dropdown
             foreach (string item in itemList)
             {
-                IntelliPromptMemberListItem intelliPromptMemberListItem = new IntelliPromptMemberListItem(item, selectedItem);
+                IntelliPromptMemberListItem intelliPromptMemberListItem = new IntelliPromptMemberListItem(item, selectedIndex);
                 intelliPromptMemberListItem.AutoCompletePreText = item;
                 editorRawXml.IntelliPrompt.MemberList.Add(intelliPromptMemberListItem);
             }
@@ -543,10 +543,10 @@ namespace BuildSidekick.Forms
             }
 
             // highlight the requested item
-            if (selectedItem >= 0)
+            if (selectedIndex >= 0)
             {
-                // selectedItem must be below the item count; -1 means no preselection.
-                editorRawXml.IntelliPrompt.MemberList.SelectedItem = editorRawXml.IntelliPrompt.MemberList[selectedItem];
+                // selectedIndex must be below the item count; -1 means no preselection.
+                editorRawXml.IntelliPrompt.MemberList.SelectedItem = editorRawXml.IntelliPrompt.MemberList[selectedIndex];
             }
         }
     }

@@ -132,7 +132,7 @@ namespace BuildSidekick.Forms
             var newList = new List<DataRow>();
             var oldList = new List<DataRow>();
 
-            bool isNew = true;
+            bool matchesOldRow = true;
             foreach (DataRow newDataRow in value.Rows)
             {
                 if (data != null)
@@ -141,14 +141,14 @@ namespace BuildSidekick.Forms
                     {
                         foreach (DataRow oldDataRow in data.Rows)
                         {
-                            isNew = true;
+                            matchesOldRow = true;
                             for (int col = 0; col < oldDataRow.ItemArray.Length; col++)
                             {
                                 if (newDataRow[col].ToString() != oldDataRow[col].ToString())
-                                    isNew = false;
+                                    matchesOldRow = false;
                             }
 
-                            if (isNew)
+                            if (matchesOldRow)
                                 break;
                         }
                     }
@@ -162,7 +162,7 @@ namespace BuildSidekick.Forms
                     workingRow[col] = newDataRow[col];
                 }
 
-                if (isNew)
+                if (matchesOldRow)
                     oldList.Add(workingRow);
                 else
                     newList.Add(workingRow);

@@ -12,23 +12,23 @@ namespace BuildSidekick.GAC
     {
         public static ArrayList ReadGAC()
         {
-            // The type is looked up by name at run time. If it cannot be found, implementedType is
+            // The type is looked up by name at run time. If it cannot be found, fusionType is
             // null.
-            var implementedType = Type.GetType(cFusionNamespace);
+            var fusionType = Type.GetType(cFusionTypeName);
 
-            var readCache = implementedType.GetMethod(cReadCacheMethod, BindingFlags.Static | BindingFlags.Public);
+            var readCache = fusionType.GetMethod(cReadCacheMethod, BindingFlags.Static | BindingFlags.Public);
             // This flag is passed to ReadCache to choose the global assembly cache.
-            const uint assGac = 0x2;
+            const uint asmCacheGac = 0x2;
 
             var list = new ArrayList();
                 // ReadCache fills the list passed in. It is invoked as a static method, so the
                 // target is null.
-                readCache.Invoke(null, new object[] {list, null, assGac});
+                readCache.Invoke(null, new object[] {list, null, asmCacheGac});
 
             return list;
         }
 
-        private const string cFusionNamespace = "Microsoft.Win32.Fusion";
+        private const string cFusionTypeName = "Microsoft.Win32.Fusion";
         private const string cReadCacheMethod = "ReadCache";
     }
 }

@@ -179,17 +179,17 @@ namespace BuildSidekick.Tools
                 ToolsetDefinitionLocations.ConfigurationFile | ToolsetDefinitionLocations.Registry);
 
             // Load the project from its xml representation
-            ProjectRootElement xml;
+            ProjectRootElement projectRoot;
             using (var reader = XmlReader.Create(new StringReader(Xml)))
             {
                 try
                 {
                     // The project is parsed from the in-memory text rather than the file, so edits
                     // that are not saved yet are the ones built.
-                    xml = ProjectRootElement.Create(reader);
+                    projectRoot = ProjectRootElement.Create(reader);
                     // Setting the path lets relative imports and the project directory properties
                     // resolve as if the file were loaded from disk.
-                    xml.FullPath = FullFileName;
+                    projectRoot.FullPath = FullFileName;
                 }
                 catch (Exception e)
                 {
@@ -205,7 +205,7 @@ namespace BuildSidekick.Tools
             {
                 // The instance is kept after the build so the GetEvaluated methods can read from
                 // it. They need a Build call to have reached this line first.
-                _projectInstance = new ProjectInstance(xml, properties, xml.ToolsVersion, projectCollection);
+                _projectInstance = new ProjectInstance(projectRoot, properties, projectRoot.ToolsVersion, projectCollection);
             }
             catch (Exception e)
             {
@@ -270,28 +270,28 @@ namespace BuildSidekick.Tools
         {
             // Only console configurations produce a logger here. Other configuration types in the
             // list are skipped.
-            foreach (var logger in StandartLoggers)
+            foreach (var configuration in StandartLoggers)
             {
-                var consLogger = logger as ConsoleLoggerConfiguration;
-                if (consLogger != null)
+                var consoleConfiguration = configuration as ConsoleLoggerConfiguration;
+                if (consoleConfiguration != null)
                 {
                     // Create the logger
-                    var logger2 = new ConsoleLogger(consLogger.Verbosity, ConsoleWriteHandler, ColorSet, ColorReset);
+                    var consoleLogger = new ConsoleLogger(consoleConfiguration.Verbosity, ConsoleWriteHandler, ColorSet, ColorReset);
 
                     // Configure
-                    if (consLogger.PerformanceSummary)
-                        logger2.Parameters += cConsoleLoggerParameterPerformanceSummary;
+                    if (consoleConfiguration.PerformanceSummary)
+                        consoleLogger.Parameters += cConsoleLoggerParameterPerformanceSummary;
                     // The parameters are appended as text, and the first two constants end in ';'.
                     // With all three flags set, the result is
                     // "PerformanceSummary;NoSummary;NoItemAndPropertyList".
-                    if (consLogger.NoSummary)
-                        logger2.Parameters += cConsoleLoggerParameterNoSummary;
+                    if (consoleConfiguration.NoSummary)
+                        consoleLogger.Parameters += cConsoleLoggerParameterNoSummary;
                     // This constant has no trailing ';', so it must stay the last one appended.
-                    if (consLogger.NoItems)
-                        logger2.Parameters += cConsoleLoggerParameterNoItems;
+                    if (consoleConfiguration.NoItems)
+                        consoleLogger.Parameters += cConsoleLoggerParameterNoItems;
 
                     // Add it
-                    loggers.Add(logger2);
+                    loggers.Add(consoleLogger);
                 }
             }
 
@@ -324,13 +324,13 @@ namespace BuildSidekick.Tools
             var assemblyBrowser = new AssemblyBrowser();
 
             // Process all custom loggers
-            foreach (var logger in LoggersConfiguration)
+            foreach (var configuration in LoggersConfiguration)
             {
                 // Load the logger only if it's active
-                if (logger.Active && assemblyBrowser.Load(null, logger.Path))
+                if (configuration.Active && assemblyBrowser.Load(null, configuration.Path))
                 {
                     // Get the logger from the assembly
-                    var loggerType = assemblyBrowser.GetAssemblyLogger(logger.Name);
+                    var loggerType = assemblyBrowser.GetAssemblyLogger(configuration.Name);
 
                     // A logger name that is not found in its assembly is skipped without an error.
                     if (loggerType == null) continue;
@@ -339,16 +339,16 @@ namespace BuildSidekick.Tools
                     var loggerCtor = loggerType.GetConstructor(Type.EmptyTypes);
                     // The type needs a public parameterless constructor. If it has none,
                     // loggerCtor is null.
-                    var ilogger = loggerCtor.Invoke(new object[0]) as ILogger;
+                    var customLogger = loggerCtor.Invoke(new object[0]) as ILogger;
 
                     // Configure it
-                    ilogger.Parameters = logger.Parameters;
+                    customLogger.Parameters = configuration.Parameters;
                     // Parameters and verbosity come from the user's configuration and replace
                     // whatever the constructor set.
-                    ilogger.Verbosity = logger.Verbosity;
+                    customLogger.Verbosity = configuration.Verbosity;
 
                     // Custom loggers are added after the built-in ones.
-                    loggers.Add(ilogger);
+                    loggers.Add(customLogger);
                 }
             }
         }

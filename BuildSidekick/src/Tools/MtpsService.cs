@@ -52,10 +52,10 @@ namespace BuildSidekick.Tools
             // addresses.
             if (config.UseProxy)
             {
-                BasicHttpBinding bb = service.Endpoint.Binding as BasicHttpBinding;
-                bb.ProxyAddress = new Uri(String.Format(@"http://{0}:{1}", config.ProxyHost, config.ProxyPort));
-                bb.BypassProxyOnLocal = false;
-                bb.UseDefaultWebProxy = false;
+                BasicHttpBinding binding = service.Endpoint.Binding as BasicHttpBinding;
+                binding.ProxyAddress = new Uri(String.Format(@"http://{0}:{1}", config.ProxyHost, config.ProxyPort));
+                binding.BypassProxyOnLocal = false;
+                binding.UseDefaultWebProxy = false;
             }
 
             getContentResponse r = null;
@@ -163,15 +163,15 @@ namespace BuildSidekick.Tools
         /// </summary>
         private XslCompiledTransform GetTransform()
         {
-            XslCompiledTransform xst = new XslCompiledTransform();
+            XslCompiledTransform xslTransform = new XslCompiledTransform();
             XmlReaderSettings settings = new XmlReaderSettings();
             settings.CloseInput = true;
             XmlReader r = XmlReader.Create(new StringReader(Resources.mtps),
                 settings);
-            xst.Load(r);
+            xslTransform.Load(r);
 
             r.Close();
-            return xst;
+            return xslTransform;
         }
     }
 }
