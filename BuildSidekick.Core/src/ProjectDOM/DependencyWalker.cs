@@ -392,26 +392,38 @@ namespace BuildSidekick.ProjectDOM
                 object propertyValue = property.GetValue(parentElement, null);
                 if (propertyValue != null)
                 {
-                    Match match = regex.Match(propertyValue.ToString());
-                    bool[] reported = new bool[replacements.Count];
-                    while (match.Success)
+                    foreach (int i in MatchedSlots(regex, propertyValue.ToString(), replacements.Count))
                     {
-                        // One match can fill several groups, and each group that succeeded is
-                        // reported with its own replacement. Every match in the value is
-                        // examined, and each group is reported once, with the pattern of that group.
-                        for (int i = 1; i < replacements.Count; i++)
-                        {
-                            // The key is built as "group" + (i-1), for example i = 1 gives
-                            // "group0".
-                            string groupName = string.Format(cGroupFormat, cGroup, i - 1);
-                            Group group = match.Groups[groupName];
-                            if (group != null && group.Success && !reported[i])
-                            {
-                                reported[i] = true;
-                                OnDependencyFound(new DependentElement(parentElement, property.Name, propertyValue.ToString(), string.Format(cGroupOnlyPatternFormat, searchPattern, groupName), replacements[i]));
-                            }
-                        }
-                        match = match.NextMatch();
+                        OnDependencyFound(new DependentElement(parentElement, property.Name, propertyValue.ToString(), string.Format(cGroupOnlyPatternFormat, searchPattern, GroupName(i)), replacements[i]));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The key is built as "group" + (i-1), for example i = 1 gives "group0".
+        /// </summary>
+        private static string GroupName(int i)
+        {
+            return string.Format(cGroupFormat, cGroup, i - 1);
+        }
+
+        /// <summary>
+        /// The replacement slots whose group matches somewhere in the value. One match can fill
+        /// several groups, and each group that succeeded is reported with its own replacement.
+        /// Every match in the value is examined, and each group is reported once.
+        /// </summary>
+        private static IEnumerable<int> MatchedSlots(Regex regex, string value, int slotCount)
+        {
+            bool[] reported = new bool[slotCount];
+            for (Match match = regex.Match(value); match.Success; match = match.NextMatch())
+            {
+                for (int i = 1; i < slotCount; i++)
+                {
+                    if (!reported[i] && match.Groups[GroupName(i)].Success)
+                    {
+                        reported[i] = true;
+                        yield return i;
                     }
                 }
             }
@@ -456,7 +468,6 @@ namespace BuildSidekick.ProjectDOM
             }
 
             List<TaskParameter> parameters = taskElement.GetParameters();
-            Match match = null;
             string matchString = string.Empty;
 
             foreach (TaskParameter parameter in parameters)
@@ -466,28 +477,16 @@ namespace BuildSidekick.ProjectDOM
                 if (parameter.Output == false && parameter.ParameterValue != null)
                 {
                     matchString = parameter.ParameterValue.ToString();
-                    match = regex.Match(matchString);
-                    bool[] reported = new bool[replacements.Count];
-                    while (match.Success)
+                    foreach (int i in MatchedSlots(regex, matchString, replacements.Count))
                     {
-                        for (int i = 1; i < replacements.Count; i++)
-                        {
-                            string groupName = string.Format(cGroupFormat, cGroup, i - 1);
-                            Group group = match.Groups[groupName];
-                            if (group != null && group.Success && !reported[i])
-                            {
-                                reported[i] = true;
-                                // The last flag marks the entry as a task parameter so the
-                                // consumer edits the parameter rather than an attribute.
-                                OnDependencyFound(new DependentElement(parentElement, 
-                                                                       parameter.ParameterName, 
-                                                                       matchString, 
-                                                                       string.Format(cGroupOnlyPatternFormat, searchPattern, groupName),  
-                                                                       replacements[i],
-                                                                       true));
-                            }
-                        }
-                        match = match.NextMatch();
+                        // The last flag marks the entry as a task parameter so the consumer
+                        // edits the parameter rather than an attribute.
+                        OnDependencyFound(new DependentElement(parentElement, 
+                                                               parameter.ParameterName, 
+                                                               matchString, 
+                                                               string.Format(cGroupOnlyPatternFormat, searchPattern, GroupName(i)),  
+                                                               replacements[i],
+                                                               true));
                     }
                 }
             }
