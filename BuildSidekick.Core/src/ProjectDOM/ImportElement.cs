@@ -177,7 +177,7 @@ namespace BuildSidekick.ProjectDOM
             // Re-resolution happens only when the Project attribute actually changes and both
             // auto-dependency settings are on. Otherwise only the attributes are updated and the
             // imported tree is kept.
-            if (this.ImportedProject != (presentation.Element.Attributes[cProject] == null ? string.Empty : presentation.Element.Attributes[cProject].Value)
+            if (this.ImportedProject != presentation.Element.GetAttribute(cProject)
                 && BuildSidekickConfiguration.Instance.ApplicationConfiguration.AutoDependenciesSearch
                 && BuildSidekickConfiguration.Instance.ApplicationConfiguration.AutoDependenciesSearchForRawXml)
             {                
