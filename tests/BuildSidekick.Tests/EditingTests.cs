@@ -481,12 +481,17 @@ namespace BuildSidekick.Tests
                 Assert.True(form.SelectElement(greeting));
                 PropertyGrid grid = All(form.PropertiesPane).OfType<PropertyGrid>().First();
                 Assert.Same(greeting, grid.SelectedObject);
-                GridItem root = grid.SelectedGridItem;
-                while (root.Parent != null)
+                // The Name row of the grid's selected object.
+                Func<GridItem> nameRow = () =>
                 {
-                    root = root.Parent;
-                }
-                GridItem name = AllGridItems(root).Single(i => i.PropertyDescriptor != null && i.PropertyDescriptor.Name == "Name");
+                    GridItem root = grid.SelectedGridItem;
+                    while (root.Parent != null)
+                    {
+                        root = root.Parent;
+                    }
+                    return AllGridItems(root).Single(i => i.PropertyDescriptor != null && i.PropertyDescriptor.Name == "Name");
+                };
+                GridItem name = nameRow();
 
                 // A name the property cannot take is refused before any search, and said in
                 // Project Output.
@@ -549,12 +554,7 @@ namespace BuildSidekick.Tests
                 messageTask.GetType().GetProperty("Text").SetValue(messageTask, "@(Compile) %(Compile.Identity)", null);
                 ItemElement compile = Project.ProjectElement.Children.OfType<ItemGroupElement>().Single().Children.OfType<ItemElement>().Single();
                 Assert.True(form.SelectElement(compile));
-                root = grid.SelectedGridItem;
-                while (root.Parent != null)
-                {
-                    root = root.Parent;
-                }
-                name = AllGridItems(root).Single(i => i.PropertyDescriptor != null && i.PropertyDescriptor.Name == "Name");
+                name = nameRow();
                 rename("Sources");
                 Assert.Contains("Text=\"@(Sources) %(Sources.Identity)\"", messageTask.GetXml());
             }
