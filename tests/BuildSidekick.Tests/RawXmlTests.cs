@@ -259,6 +259,14 @@ namespace BuildSidekick.Tests
 			Type(EditorTextBox, "Ou");
 			Assert.True(Press(EditorTextBox, Keys.Enter));
 			Assert.Contains("Text=\"$(OutDir)Hello\"", Editor.Text);
+
+			// On a line whose text so far also stands on an earlier line, the name lands at the caret.
+			Editor.Text = "<Target Name=\"Build\">\n\t<Message Text=\"$(OutDir)\" />\n\t<Message Text=\"\n</Target>";
+			Editor.Caret.Offset = Editor.Text.IndexOf("\n</Target>");
+			Type(EditorTextBox, "$(");
+			Type(EditorTextBox, "Ou");
+			Assert.True(Press(EditorTextBox, Keys.Enter));
+			Assert.Equal("<Target Name=\"Build\">\n\t<Message Text=\"$(OutDir)\" />\n\t<Message Text=\"$(OutDir)\n</Target>", Editor.Text);
 		}
 
 		[Fact]

@@ -184,10 +184,9 @@ namespace BuildSidekick.Forms
             {
                 string selectedIntelliItem = _intelliSence.AddClosingSymbolToInsertion(editorRawXml.IntelliPrompt.MemberList.SelectedItem.Text);
 
-                string[] splitText = editorRawXml.Text.Split(cNL);
-                // Caret lines are 1-based, hence the -1.
-                string line = splitText[editorRawXml.Caret.DisplayDocumentPosition.Line - 1];
-                int lineStartIndex = editorRawXml.Text.IndexOf(line);
+                // The caret's line starts its 0-based column before the caret; Character is 1-based,
+                // hence the -1.
+                int lineStartIndex = editorRawXml.Caret.Offset - (editorRawXml.Caret.DisplayDocumentPosition.Character - 1);
 
                 // Counts the selected item text as already inserted after the caret. Example: line
                 // starts at offset 100, WordStartIndex 3, CaretIndex 5, item "Exec": caret moves
