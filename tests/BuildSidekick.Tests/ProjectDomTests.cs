@@ -359,6 +359,9 @@ namespace BuildSidekick.Tests
 			Assert.True(build.Validate("Name", "Build2"));
 			// A condition is checked as MSBuild reads it, markup characters included.
 			Assert.True(build.Validate("Condition", "'$(OutDir)' < 'c' and '@(Source)' != 'a&b'"));
+			// A condition that does not parse is refused; an import's condition that holds is valid.
+			Assert.False(source.Validate("Condition", "'$(OutDir)' =="));
+			Assert.True(Project.ProjectElement.Children.OfType<ImportElement>().First().Validate("Condition", "'$(OutDir)' != ''"));
 		}
 
 		[Fact]

@@ -117,10 +117,13 @@ namespace BuildSidekick.ProjectDOM {
 
 			try {
 				using( var innerReader = XmlReader.Create(new StringReader(contentString)) ) {
-					// Creating the project from the reader parses the generated XML. Any exception
+					// Creating the project from the reader parses the generated XML, and evaluating it
+					// parses and evaluates the conditions MSBuild evaluates on load. Any exception
 					// becomes a false result, and its text is returned in message.
-					ProjectRootElement.Create(innerReader);
+					new Microsoft.Build.Evaluation.Project(ProjectRootElement.Create(innerReader), null, null, new Microsoft.Build.Evaluation.ProjectCollection());
 				}
+			} catch( FileNotFoundException ) {
+				// The import's condition held, so the placeholder file it names was looked for.
 			} catch( Exception ex ) {
 				message = ex.Message;
 				return false;
