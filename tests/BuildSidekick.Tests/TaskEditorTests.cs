@@ -33,12 +33,15 @@ namespace BuildSidekick.Tests
 	}
 
 	/// <summary>
-	/// A task with a required output, which the grid shows as "*Echo".
+	/// A task with a required output, which the grid shows as "*Echo", and one shown under a label.
 	/// </summary>
 	public class EchoTask : Microsoft.Build.Utilities.Task
 	{
 		[Output, Required]
 		public string Echo { get; set; }
+
+		[Output, DisplayName("Echoed length")]
+		public string Length { get; set; }
 
 		public override bool Execute()
 		{
@@ -154,6 +157,13 @@ namespace BuildSidekick.Tests
 			Assert.Equal("Echo", echo.GetOutput("Echo").TaskParameter);
 			Assert.Equal("Said", echo.GetOutput("*Echo").PropertyName);
 			Assert.Equal("$(Said)", output.Converter.ConvertTo(context, null, null, typeof(string)));
+
+			PropertyDescriptor labelled = TypeDescriptor.GetConverter(echo).GetProperties(echo)
+				.Cast<PropertyDescriptor>().Single(p => p.DisplayName == "Echoed length" && p.Category == Categories.cCategoryOutputParameters);
+			GridContext labelledContext = new GridContext(echo, labelled);
+			labelled.Converter.GetProperties(labelledContext, null, null)[OutputParameterConverter.cItemName].SetValue(echo, "@(Lengths)");
+			Assert.Equal("Lengths", echo.GetOutput("Length").ItemName);
+			Assert.Equal("@(Lengths)", labelled.Converter.ConvertTo(labelledContext, null, null, typeof(string)));
 		}
 
 		[Fact]

@@ -29,15 +29,18 @@ namespace BuildSidekick.ProjectDOM
         }
 
         /// <summary>
-        /// The parent descriptor's DisplayName is used as the output's parameter name; a
-        /// required output shown as "*X" is written and looked up as "X".
+        /// A task parameter's Name, or else the parent descriptor's DisplayName, is used as the
+        /// output's parameter name: a typed editor's [DisplayName] names the parameter, while a
+        /// task parameter's display name may be a label. A required output shown as "*X" is
+        /// written and looked up as "X".
         /// </summary>
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
         {
+            string parameterName = context.PropertyDescriptor is ParameterDescriptor ? context.PropertyDescriptor.Name : context.PropertyDescriptor.DisplayName;
             return new PropertyDescriptorCollection(null)
             {
-                new OutputParameterPropertyDescriptor(context.Instance as TaskElement, context.PropertyDescriptor.DisplayName, cPropertyName),
-                new OutputParameterPropertyDescriptor(context.Instance as TaskElement, context.PropertyDescriptor.DisplayName, cItemName)
+                new OutputParameterPropertyDescriptor(context.Instance as TaskElement, parameterName, cPropertyName),
+                new OutputParameterPropertyDescriptor(context.Instance as TaskElement, parameterName, cItemName)
             };
         }
 
@@ -49,7 +52,7 @@ namespace BuildSidekick.ProjectDOM
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
             // Throws if the grid instance is not a TaskElement.
-            OutputElement output = (context.Instance as TaskElement).GetOutput(context.PropertyDescriptor.DisplayName);
+            OutputElement output = (context.Instance as TaskElement).GetOutput(context.PropertyDescriptor is ParameterDescriptor ? context.PropertyDescriptor.Name : context.PropertyDescriptor.DisplayName);
 
             if (output != null)
             {
