@@ -9,7 +9,7 @@ using BuildSidekick.DefaultTaskEditors.Editors;
 namespace BuildSidekick.DefaultTaskEditors.Tasks40
 {
     /// <summary>
-    /// Binds this element to the "Error" task for runtime version Two.
+    /// Binds this element to the "Error" task for the 4.0 runtime.
     /// </summary>
     [AssociateAttribute(RuntimeVersion.Framework40, "Error", "Microsoft.Build.Tasks.Error")]
     [HelpAttribute("e96a90ee-a8ae-4e5b-8ef2-b5cf5fedd8b2")]
