@@ -34,13 +34,17 @@ namespace BuildSidekick.ProjectDOM
         /// task parameter's display name may be a label. A required output shown as "*X" is
         /// written and looked up as "X".
         /// </summary>
+        private static string GetParameterName(ITypeDescriptorContext context)
+        {
+            return context.PropertyDescriptor is ParameterDescriptor ? context.PropertyDescriptor.Name : context.PropertyDescriptor.DisplayName;
+        }
+
         public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
         {
-            string parameterName = context.PropertyDescriptor is ParameterDescriptor ? context.PropertyDescriptor.Name : context.PropertyDescriptor.DisplayName;
             return new PropertyDescriptorCollection(null)
             {
-                new OutputParameterPropertyDescriptor(context.Instance as TaskElement, parameterName, cPropertyName),
-                new OutputParameterPropertyDescriptor(context.Instance as TaskElement, parameterName, cItemName)
+                new OutputParameterPropertyDescriptor(context.Instance as TaskElement, GetParameterName(context), cPropertyName),
+                new OutputParameterPropertyDescriptor(context.Instance as TaskElement, GetParameterName(context), cItemName)
             };
         }
 
@@ -52,7 +56,7 @@ namespace BuildSidekick.ProjectDOM
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
             // Throws if the grid instance is not a TaskElement.
-            OutputElement output = (context.Instance as TaskElement).GetOutput(context.PropertyDescriptor is ParameterDescriptor ? context.PropertyDescriptor.Name : context.PropertyDescriptor.DisplayName);
+            OutputElement output = (context.Instance as TaskElement).GetOutput(GetParameterName(context));
 
             if (output != null)
             {
